@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Any collider entering this trigger ends the round through Kontrola.KrajIgre.
+/// </summary>
+public class Impact : MonoBehaviour 
+{
+
+    void OnTriggerEnter(Collider col)
+    {
+        Debug.Log("kraj igre");
+        GameObject.Find("Kontrola").SendMessage("KrajIgre");
+    }
+}

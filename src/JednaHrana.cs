@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// One food entry: its type, its place within that type, its amount and an id.
+/// </summary>
+public struct JednaHrana
+{
+    public int tipHrane; //P, V, M
+    public int redniBrojHrane; //hleb 1, hleb 2
+    public int kolicinaHrane;
+    public int idHrane;
+
+    /// <summary>
+    /// Two entries match on type and number only; amount and id are ignored.
+    /// </summary>
+    public bool JednakiSu(JednaHrana pom2)
+    {
+        if (tipHrane == pom2.tipHrane && redniBrojHrane == pom2.redniBrojHrane)
+        {
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+    public void SmanjiKolicinuZaJedan()
+    {
+        // There is no lower bound, so the amount can drop below zero.
+        kolicinaHrane--;
+    }
+}

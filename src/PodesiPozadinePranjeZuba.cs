@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PodesiPozadinePranjeZuba : MonoBehaviour {
+    public Material zidPranjeZuba, plocicePranjeZuba, PandaMatPranjeZuba;
+    public GameObject sredinaOgledalo;
+    public Sprite sprite;
+    public Camera GlavnaKamera;
+
+    void OnEnable()
+    {
+        PodesiPandu();
+        PodesiZid();
+        PodesiPlocice();
+        PodesiOgledalo();
+    }
+    void PodesiPandu()
+    {
+        int kojiSkin = PlayerPrefs.GetInt("kojiSkin", 0);
+        PandaMatPranjeZuba.mainTexture = Resources.Load("Skins/TextureSkinPranjeZuba/" + kojiSkin.ToString()) as Texture2D;
+    }
+    void PodesiOgledalo()
+    {
+        // The mirror width grows linearly with the aspect ratio. For example, 16:9 (about 1.778)
+        // gives about 36.3 and 4:3 gives about 23.97.
+        float ratio = (float)Screen.width / (float)Screen.height;
+
+        float RerRez = ratio * 27.712765f - 12.984574f;
+        sredinaOgledalo.transform.localScale = new Vector3(RerRez, 1,1);
+    }
+    void PodesiZid()
+    {
+        int kojiZid = PlayerPrefs.GetInt("SelektovanPodKupatilo", 0);
+        plocicePranjeZuba.mainTexture = Resources.Load("MenjanjeSoba/Kupatilo/PaterniPlocice/" + kojiZid.ToString()) as Texture2D;
+        // Tiling is a quarter of the table value on both axes. kojiZid must be a valid index into
+        // TilingXZidPlocice.
+        plocicePranjeZuba.mainTextureScale = new Vector2(DecorKupatiloSoba.TilingXZidPlocice[kojiZid] / 4f, DecorKupatiloSoba.TilingXZidPlocice[kojiZid] / 4f);
+    }
+    void PodesiPlocice()
+    {
+        int kojiPod = PlayerPrefs.GetInt("SelektovanZidKupatilo", 0);
+        // The texture path here is under Kuhinja, while the tiling comes from
+        // DecorKupatiloSoba.TilingXZid.
+        zidPranjeZuba.mainTexture = Resources.Load("MenjanjeSoba/Kuhinja/PaterniZid/" + kojiPod.ToString()) as Texture2D;
+        zidPranjeZuba.mainTextureScale = new Vector2(DecorKupatiloSoba.TilingXZid[kojiPod] / 4f, DecorKupatiloSoba.TilingXZid[kojiPod] / 4f);
+    }
+}

@@ -1,0 +1,108 @@
+using UnityEngine;
+using System.Xml;
+
+/// <summary>
+/// Loads the chosen language's texts and font size for the game's text meshes.
+/// </summary>
+public class XMLWatchOut : MonoBehaviour {
+
+	public Font ObicanFont;
+	public Material ObicanFontMaterijal;
+	public Font taiFont;
+	public Material taiMaterijal;
+	public TextMesh[] Tekstovi;
+	private TextAsset aset;
+	private int brojPom;
+	/// <summary>
+	/// Child node indexes in the language file, matched in order to the Tekstovi entries.
+	/// </summary>
+	private int[] brojkeZaTekstove = new int[] {0,1,2,3, 16, 17, 18, 15};
+	private bool BioTaiJezik;
+
+	string[] ImenaLok = new string[] {"Engleski", "Francuski", "Spanski", "Ruski", "Portugalski", "Nemacki", "Arapski",
+		"Holandski", "Turski", "Danski", "Italijanski", "Vijetnamski", "Malezijski",
+		"Indonezanski", "Tajlandski", "Poljski", "Srpski", "Hrvatski", "Kineski", "Norveski"}; 
+
+
+	void Update()
+	{
+	}
+	
+	void OnEnable ()
+	{
+		PromeniJezik();
+	}
+	
+	public void PromeniJezik()
+	{
+		string sta = PlayerPrefs.GetString("jezik", ("Engleski"));
+		float sPom = 1f;
+		Vector3 Velicina = new Vector3(1f, 1f, 1f);
+		aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/" + sta);
+		XmlDocument doc = new XmlDocument();
+		// No external resolver is used, so the XML cannot pull in outside resources.
+		doc.XmlResolver = null;
+		doc.LoadXml(aset.ToString());
+		XmlNode root = doc.FirstChild;
+		if(sta == "Tajlandski")
+		{
+			PromeniFontZaTai();
+			BioTaiJezik = true;
+		}
+		else if(sta != "Tajlandski")
+		{
+			VartiObicanFont();
+		}
+
+		for(int i = 0; i < brojkeZaTekstove.Length; i++)
+		{
+			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
+			// The first attribute of each node is its text scale; parsing uses the current
+			// culture, so the decimal separator must match.
+			sPom = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			Velicina.x = sPom;
+			Velicina.y = sPom; 
+			Velicina.z = sPom;
+			Tekstovi[i].transform.localScale = Velicina;
+		}
+
+		// Arabic text is reshaped after loading, since TextMesh cannot join the letters itself.
+		if(sta == "Arapski")
+		{
+			SrediArapskiObicni();
+		}
+	}
+	
+	void PromeniFontZaTai()
+	{
+		for(int i = 0; i < brojkeZaTekstove.Length; i++)
+		{
+			Tekstovi[i].font = taiFont;
+			Tekstovi[i].GetComponent<Renderer>().material = taiMaterijal;
+		}
+	}
+	
+	void VartiObicanFont()
+	{
+		for(int i = 0; i < brojkeZaTekstove.Length; i++)
+		{
+			Tekstovi[i].font = ObicanFont;
+			Tekstovi[i].GetComponent<Renderer>().material = ObicanFontMaterijal;
+			if(BioTaiJezik)
+			{
+			}
+		}
+		if(BioTaiJezik)
+		{
+			BioTaiJezik = false;
+		}
+	}
+	
+	void SrediArapskiObicni()
+	{
+		for(int i = 0; i < brojkeZaTekstove.Length; i++)
+		{
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
+		}
+	}
+}

@@ -10,6 +10,7 @@ using UnityEngine.SceneManagement;
 
 public class GPlaySkripta : MonoBehaviour
 {
+    public enum leaderboards { Smash, Flappy, Spikes, Snakes, WatchOut, JumpOut, Majmuni, TapTheColor }
     public Komunikacija kom;
     /// <summary>
     /// This cached flag, not the live Social.localUser state, gates saving, scores and

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class Physics   
 {
+	public static Vector3 gravity { get { return UnityEngine.Physics.gravity; } set { UnityEngine.Physics.gravity = value; } }
 	static System.DateTime mlastTime=new System.DateTime (20000L, System.DateTimeKind.Local);
 	static string mlastKey="";
 	public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance)   {

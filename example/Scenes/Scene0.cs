@@ -1,0 +1,46 @@
+// Scene 0: Komunikacija (kept across loads), the intro and its loaders, the microphone screens, the native ad, SoftwareCheck.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Scene0()
+	{
+		Camera hud = Build.Camera("HudCamera", true);
+		Build.Camera("Main Camera", false);
+		Komunikacija kom = Build.Comp<Komunikacija>("Komunikacija");
+		kom.xmlObjekat = Build.Obj("xmlObjekat", null, false, typeof(xmlParserPrvaScena));
+
+		GameObject ui = Build.Hud("Intro");
+		LoaderIntro intro = Build.Comp<LoaderIntro>("loaderIntro", ui, false);
+		intro.kom = kom;
+		intro.HudCamera = hud;
+		intro.logoi = Build.Children(intro.gameObject, "Logo", 5, false);
+		kom.loaderIntro = intro.gameObject;
+		kom.loadeCeo = Build.Obj("LoaderCeo", intro.gameObject);
+		intro.loader_bar = Build.Obj("LoaderBar", kom.loadeCeo).transform;
+		kom.continueDugme = Build.Button("ContinueDugme", intro.gameObject, false);
+
+		LoaderTut tut = Build.Comp<LoaderTut>("loaderTutorijal", ui, false);
+		tut.logoi = Build.Children(tut.gameObject, "Logo", 5, false);
+		kom.loaderTutorijal = tut.gameObject;
+		// The main loader sits under Komunikacija, which is kept: after scene 1 loads it tells GooglePlay and then destroys itself.
+		LoaderGlavna glavna = Build.Comp<LoaderGlavna>("loaderGlavnaScena", kom.gameObject, false);
+		glavna.logoi = Build.Children(glavna.gameObject, "Logo", 5, false);
+		kom.loaderGlavnaScena = glavna.gameObject;
+		Loader loader = Build.Comp<Loader>("Loader", ui, false);
+		loader.logoi = Build.Children(loader.gameObject, "Logo", 5, false);
+
+		MikrofonEkranPrvaScenaAndroid mic = Build.Comp<MikrofonEkranPrvaScenaAndroid>("MikrofonEkranAndroid", ui, false);
+		mic.hudCamera = hud;
+		mic.xmlParser = kom.xmlObjekat.GetComponent<xmlParserPrvaScena>();
+		kom.mikrofonEkranAndroid = mic.gameObject;
+		MikrofonEkranPrvaScenaAndroid2 mic2 = Build.Comp<MikrofonEkranPrvaScenaAndroid2>("MikrofonEkranAndroid2", ui, false);
+		mic2.hudCamera = hud;
+		kom.mikrofonEkranAndroid2 = mic2.gameObject;
+
+		kom.nativeAdReklama = Build.Obj("NativeAdReklama", ui, false, typeof(native_ad_calculations));
+		kom.saljiSkor = Build.Comp<GPlaySkripta>("GooglePlay");
+		kom.saljiSkor.kom = kom;
+		Build.Comp<SoftwareCheck>("SofrwareCheck", ui).HudCamera = hud;
+	}
+}

@@ -954,7 +954,11 @@ public class Komunikacija : MonoBehaviour
 
     void PozoviEclipse(string imeFunkcije, string parametar)
     {
-       
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+            using (AndroidJavaObject obj = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
+                obj.Call(imeFunkcije, new object[1] { parametar });
+            }
+        }
     }
 
 

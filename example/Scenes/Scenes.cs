@@ -10,8 +10,11 @@ public static partial class Scenes
 		Engine.RegisterScene(0, "0.Intro", Scene0);
 		Engine.RegisterScene(1, "1.Glavna", Scene1);
 		Engine.RegisterScene(10, "Tutorijal", Scene10);
-		string[] miniGames = { "2.Smash", "3.Flappy", "4.IksOks", "5.Spikes", "6.Snake", "7.WatchOut", "8.Jump", "9.PandaMajmuni" };
-		foreach (string name in miniGames) Engine.RegisterScene(int.Parse(name.Substring(0, 1)), name, null);
-		Engine.RegisterScene(11, "10.TapTheColor", null);
+		// The mini games take the number in their name as index, but Tap the Color: 10 is the tutorial's.
+		string[] empty = { "2.Smash", "4.IksOks", "5.Spikes", "6.Snake", "8.Jump", "9.PandaMajmuni" };
+		foreach (string name in empty) Engine.RegisterScene(int.Parse(name.Substring(0, 1)), name, null);
+		Engine.RegisterScene((int)ScenePrefabs.ScenaFlappy, "3.Flappy", SceneFlappy);
+		Engine.RegisterScene(7, "7.WatchOut", SceneWatchOut);
+		Engine.RegisterScene(11, "10.TapTheColor", SceneTapTheColor);
 	}
 }

@@ -38,7 +38,7 @@ namespace UnityEngine
 			foreach (GameObject go in GameObject.all.ToArray()) go.destroyed = true;
 			GameObject.all.Clear(); timers.Clear(); coroutines.Clear(); destroyQueue.Clear(); pendingOperations.Clear();
 			pendingScene = null; loadedLevel = -1; loadedLevelName = "";
-			Time.Reset(); Input.Reset();
+			Time.Reset(); Input.Reset(); Microphone.Reset();
 		}
 
 		// ---------- lifecycle ----------

@@ -26,6 +26,7 @@ namespace UnityEngine
 			return clip;
 		}
 		public static void End(string deviceName) { CatchUp(); recording = false; }
+		internal static void Reset() { recording = false; fed.Clear(); }
 		public static bool IsRecording(string deviceName) { CatchUp(); return recording; }
 		public static int GetPosition(string deviceName) { CatchUp(); return recording ? (int)(written % clip.samples) : 0; }
 

@@ -42,12 +42,21 @@ namespace UnityEngine
 		}
 
 		// ---------- lifecycle ----------
+		static readonly Dictionary<(Type, string), MethodInfo[]> methodCache = new Dictionary<(Type, string), MethodInfo[]>();
 		internal static MethodInfo FindMethod(Type type, string name, object arg)
 		{
-			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				foreach (MethodInfo m in t.GetMethods(Members | BindingFlags.DeclaredOnly))
-					if (m.Name == name && m.GetParameters().Length <= 1 && (arg == null || m.GetParameters().Length == 0 || m.GetParameters()[0].ParameterType.IsInstanceOfType(arg) || IsConvertible(arg, m.GetParameters()[0].ParameterType)))
-						return m;
+			if (!methodCache.TryGetValue((type, name), out MethodInfo[] candidates))
+			{
+				List<MethodInfo> found = new List<MethodInfo>();
+				for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					found.AddRange(t.GetMethods(Members | BindingFlags.DeclaredOnly).Where(m => m.Name == name && m.GetParameters().Length <= 1));
+				methodCache[(type, name)] = candidates = found.ToArray();
+			}
+			foreach (MethodInfo m in candidates)
+			{
+				ParameterInfo[] p = m.GetParameters();
+				if (arg == null || p.Length == 0 || p[0].ParameterType.IsInstanceOfType(arg) || IsConvertible(arg, p[0].ParameterType)) return m;
+			}
 			return null;
 		}
 		static bool IsConvertible(object arg, Type to) { return arg is IConvertible && to.IsPrimitive; }
@@ -57,13 +66,14 @@ namespace UnityEngine
 		{
 			MethodInfo method = FindMethod(m.GetType(), name, arg);
 			if (method == null) return false;
-			object[] args = method.GetParameters().Length == 0 ? null : new[] { arg != null && method.GetParameters()[0].ParameterType.IsPrimitive ? Convert.ChangeType(arg, method.GetParameters()[0].ParameterType) : arg };
 			try
 			{
+				object[] args = method.GetParameters().Length == 0 ? null : new[] { arg != null && method.GetParameters()[0].ParameterType.IsPrimitive ? Convert.ChangeType(arg, method.GetParameters()[0].ParameterType) : arg };
 				object result = method.Invoke(m, args);
 				if (result is IEnumerator routine) StartCoroutine(m, routine, null);
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+			catch (FormatException e) { Debug.LogException(e); }
 			return true;
 		}
 

@@ -23,6 +23,17 @@ public abstract class GameRun : IDisposable
 
 	/// <summary>Starts the game as `dotnet run --project example` does, then runs the typed commands.</summary>
 	protected void Start(params string[] commands) { Host.Start(); Run(commands); }
+	/// <summary>Starts as a returning player: a first start goes through the intro into the tutorial and quits; the next opens the main scene.</summary>
+	protected void StartMainScene(params string[] commands)
+	{
+		Start(IntroToNextScene);
+		Run("quit");
+		Start(IntroToNextScene);
+		Run("wait 1");
+		Run(commands);
+	}
+	static readonly string[] IntroToNextScene = { "wait 13", "tap ContinueDugme", "wait 1" };
+
 	protected void Run(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
 	protected bool Logged(string part) { return log.Exists(l => l.Contains(part)); }
 

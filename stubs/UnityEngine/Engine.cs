@@ -89,7 +89,9 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in root.transform.SelfAndDescendants().ToArray())
 			{
-				if (go != root && !go.active) continue;
+				bool reached = true;
+				for (Transform t = go.transform; t != root.transform && reached; t = t.parent) reached = t.gameObject.active;
+				if (!reached) continue;
 				foreach (Component c in go.components.ToArray())
 				{
 					if (!(c is MonoBehaviour m) || !m) continue;

@@ -1002,11 +1002,11 @@ public class KontrolaEnergija : MonoBehaviour {
 
 		DateTime customTime = VratiVremeNotifikacije (zaKojeVreme);				
 
-		// The computed fire time is moved out of the night hours. Before 09:00 it is pushed
-		// forward to the 9 o'clock hour with its minutes kept, so 07:40 becomes 09:40.
+		// A fire time at night moves to the 9 o'clock hour, minutes kept: from 22:00 past midnight
+		// first, so 22:30 becomes 09:30 the next morning; before 09:00 on, so 07:40 becomes 09:40.
 		if(customTime.Hour > 21){
-			customTime = customTime.AddHours (9.0f);
 			customTime = customTime.AddHours (24 - customTime.Hour);
+			customTime = customTime.AddHours (9.0f);
 		}
 		else if(customTime.Hour < 9){
 			customTime = customTime.AddHours (9 - customTime.Hour);

@@ -100,6 +100,8 @@ public class SpavacaSoba : MonoBehaviour
 
   private void OnEnable()
   {
+    if (GameObject.Find("Komunikacija") != null)
+      kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
     UgasiBublove();
     DressUpIzSpavace = false;
     OnemoguciKlik = false;

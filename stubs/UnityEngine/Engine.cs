@@ -364,10 +364,19 @@ namespace UnityEngine
 				if (typeof(Object).IsAssignableFrom(e))
 					for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) as Object)) a.SetValue(Make(owner, e, f.Name + i, queue), i);
 				if (e == typeof(string)) for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue("", i);
+				if (SerializedClass(e)) for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Activator.CreateInstance(e), i);
 				f.SetValue(owner, a);
 				return;
 			}
 			if (typeof(Object).IsAssignableFrom(type) && !(value as Object)) f.SetValue(owner, Make(owner, type, f.Name, queue));
+			else if (value == null && SerializedClass(type)) f.SetValue(owner, Activator.CreateInstance(type));
+		}
+
+		/// <summary>A plain class that Unity serializes in place (never null in a scene): [Serializable] ones, engine data such as Gradient, lists.</summary>
+		static bool SerializedClass(Type t)
+		{
+			return t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
+				&& (t.IsSerializable || IsEngineType(t) || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>));
 		}
 
 		static Object Make(MonoBehaviour owner, Type type, string name, Queue<MonoBehaviour> queue)

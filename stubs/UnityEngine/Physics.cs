@@ -50,7 +50,7 @@ namespace UnityEngine
 			{
 				Vector3 p = col.transform.position, half = Vector3.Scale(col.Size(), col.transform.lossyScale) * 0.5f;
 				float d = (p.z - origin.z) * Mathf.Sign(direction.z);
-				if (direction.z == 0f || d < 0f || d > best) continue;
+				if (direction.z == 0f || d <= 0f || d > best) continue;
 				if (Mathf.Abs(p.x - origin.x) <= Mathf.Abs(half.x) && Mathf.Abs(p.y - origin.y) <= Mathf.Abs(half.y))
 				{ best = d; hitInfo = new RaycastHit { collider = col, point = new Vector3(origin.x, origin.y, p.z), distance = d }; }
 			}

@@ -1,6 +1,8 @@
 // The console host: does Unity's part for the game's scripts. It registers the scenes, runs frames and turns typed commands into taps, keys, native messages and collisions.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -11,6 +13,7 @@ public static class Host
 	public static void Start()
 	{
 		Engine.Reset();
+		ResetGameStatics();
 		PlayerPrefs.Reload();
 		Scenes.Register();
 		Engine.LoadNow(0);
@@ -18,6 +21,24 @@ public static class Host
 	}
 
 	static void Say(string line) { Console.WriteLine(line); }
+
+	static Dictionary<FieldInfo, object> initialStatics;
+	/// <summary>A start is a new process: the game's static fields take the values they had before the game first ran.</summary>
+	static void ResetGameStatics()
+	{
+		if (initialStatics == null)
+		{
+			initialStatics = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(Komunikacija).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+			{
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsLiteral && !f.IsInitOnly))
+					initialStatics[f] = Copy(f.GetValue(null));
+			}
+		}
+		else foreach (var pair in initialStatics) pair.Key.SetValue(null, Copy(pair.Value));
+	}
+	static object Copy(object value) { return value is Array a ? a.Clone() : value; }
 
 	/// <summary>Runs one typed command; false on quit.</summary>
 	public static bool Execute(string line)
@@ -117,6 +138,7 @@ public static class Host
 	{
 		GameObject a = words.Length > 2 ? Named(words[1]) : null, b = words.Length > 2 ? Named(words[2]) : null;
 		if (!a || !b) { Say("collide OBJECT OTHER: both must exist"); return true; }
+		if (!a.activeInHierarchy || !b.activeInHierarchy) { Say("collide: " + (a.activeInHierarchy ? b.name : a.name) + " is not active: no collision"); return true; }
 		Collider other = b.GetComponent<Collider>() ?? b.AddComponent<BoxCollider>();
 		foreach (MonoBehaviour m in a.GetComponents<MonoBehaviour>())
 		{

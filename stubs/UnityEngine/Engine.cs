@@ -39,6 +39,7 @@ namespace UnityEngine
 			GameObject.all.Clear(); timers.Clear(); coroutines.Clear(); destroyQueue.Clear(); pendingOperations.Clear();
 			pendingScene = null; loadedLevel = -1; loadedLevelName = "";
 			Time.Reset(); Input.Reset(); Microphone.Reset();
+			Physics.gravity = new Vector3(0f, -9.81f, 0f); AudioListener.volume = 1f;
 		}
 
 		// ---------- lifecycle ----------

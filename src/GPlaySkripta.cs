@@ -198,7 +198,16 @@ public class GPlaySkripta : MonoBehaviour
             SettingsProvera();
     }
 
-	void FetchCallback(GooglePlayGames.BasicApi.SavedGame.SavedGameRequestStatus status, List<ISavedGameMetadata> game) {}
+	// Hands the fetch made on a sign-in from the login dialog to that dialog: the load prompt when the cloud holds saves, else its error dialog.
+	void FetchCallback(GooglePlayGames.BasicApi.SavedGame.SavedGameRequestStatus status, List<ISavedGameMetadata> game)
+	{
+		LoginDijalogGoogleGameServices login = FindObjectOfType<LoginDijalogGoogleGameServices>();
+		if (login == null) return;
+		if (status == GooglePlayGames.BasicApi.SavedGame.SavedGameRequestStatus.Success && game.Count > 0)
+			login.ImaLoadIgre();
+		else
+			login.GreskaKodLogovanja();
+	}
 
 	private void ImaSaveove(bool imasaveove)
 	{

@@ -335,6 +335,7 @@ public class Komunikacija : MonoBehaviour
     public void KupiInApp(string arg)
     {
         pozvanInApp = true;
+        PozoviEclipse("KupiInApp", arg);
     }
 
     public void KupioInApp(string arg)
@@ -439,7 +440,7 @@ public class Komunikacija : MonoBehaviour
 
     public static bool CheckMicPermision()
     {
-        return false;
+        return PlayerPrefs.GetInt("DozvolaMikrofon", 0) == 1;
     }
 
     public void ImaPermisiju(string arg)
@@ -447,6 +448,7 @@ public class Komunikacija : MonoBehaviour
         Debug.Log("ImaPermisiju: " + arg);
         if (arg == "microphone")
         {
+            PlayerPrefs.SetInt("DozvolaMikrofon", 1);
             // The intro loader goes on whether the microphone was granted or refused, so startup
             // goes on either way.
             loaderIntro.SetActive(true);
@@ -459,6 +461,7 @@ public class Komunikacija : MonoBehaviour
         
         if (arg == "microphone")
         {
+            PlayerPrefs.DeleteKey("DozvolaMikrofon");
             loaderIntro.SetActive(true);
         }
     }

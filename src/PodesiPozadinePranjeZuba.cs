@@ -39,9 +39,10 @@ public class PodesiPozadinePranjeZuba : MonoBehaviour {
     void PodesiPlocice()
     {
         int kojiPod = PlayerPrefs.GetInt("SelektovanZidKupatilo", 0);
-        // The texture path here is under Kuhinja, while the tiling comes from
-        // DecorKupatiloSoba.TilingXZid.
-        zidPranjeZuba.mainTexture = Resources.Load("MenjanjeSoba/Kuhinja/PaterniZid/" + kojiPod.ToString()) as Texture2D;
+        // As in DecorKupatiloSoba: walls 20 and 21 are the bathroom's own, the others are borrowed
+        // from the kitchen; the tiling comes from DecorKupatiloSoba.TilingXZid.
+        string soba = kojiPod == 20 || kojiPod == 21 ? "Kupatilo" : "Kuhinja";
+        zidPranjeZuba.mainTexture = Resources.Load("MenjanjeSoba/" + soba + "/PaterniZid/" + kojiPod.ToString()) as Texture2D;
         zidPranjeZuba.mainTextureScale = new Vector2(DecorKupatiloSoba.TilingXZid[kojiPod] / 4f, DecorKupatiloSoba.TilingXZid[kojiPod] / 4f);
     }
 }

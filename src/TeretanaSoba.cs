@@ -922,6 +922,7 @@ public class TeretanaSoba : MonoBehaviour
         yield return new WaitForSeconds(vreme);
 
         ProveriTeretaneVezbanjeSve();
+        if (arg) kontrolaProtokaKrozEkrane.UpaliPosleVezbanjaDijalog();
 	}
 
     IEnumerator OdblokirajKlik(string arg)
@@ -1036,7 +1037,7 @@ public class TeretanaSoba : MonoBehaviour
     {
 
         if(pauza){
-		if (focus) { PrekinuoVezbanje(); }
+		if (focus && vrednostTimer > 0) { PrekinuoVezbanje(); }
 
         if (!focus)
         {

@@ -30,17 +30,29 @@ public static partial class Scenes
 		Loader loader = Build.Comp<Loader>("Loader", ui, false);
 		loader.logoi = Build.Children(loader.gameObject, "Logo", 5, false);
 
+		// The microphone screens come before the intro: their OK and X turn the intro's loader on.
 		MikrofonEkranPrvaScenaAndroid mic = Build.Comp<MikrofonEkranPrvaScenaAndroid>("MikrofonEkranAndroid", ui, false);
 		mic.hudCamera = hud;
+		mic.loader = intro.gameObject;
 		mic.xmlParser = kom.xmlObjekat.GetComponent<xmlParserPrvaScena>();
 		kom.mikrofonEkranAndroid = mic.gameObject;
 		MikrofonEkranPrvaScenaAndroid2 mic2 = Build.Comp<MikrofonEkranPrvaScenaAndroid2>("MikrofonEkranAndroid2", ui, false);
 		mic2.hudCamera = hud;
+		mic2.loader = intro.gameObject;
 		kom.mikrofonEkranAndroid2 = mic2.gameObject;
+		foreach (GameObject screen in new[] { mic.gameObject, mic2.gameObject })
+		{
+			Build.Button("OkDugme", screen);
+			Build.Button("xDugme", screen);
+		}
 
 		kom.nativeAdReklama = Build.Obj("NativeAdReklama", ui, false, typeof(native_ad_calculations));
 		kom.saljiSkor = Build.Comp<GPlaySkripta>("GooglePlay");
 		kom.saljiSkor.kom = kom;
-		Build.Comp<SoftwareCheck>("SofrwareCheck", ui).HudCamera = hud;
+		SoftwareCheck check = Build.Comp<SoftwareCheck>("SofrwareCheck", ui);
+		check.HudCamera = hud;
+		check.dijalogSlideAnim = Build.Comp<Animator>("UpdateDijalog", check.gameObject);
+		Build.Button("xDugmeUpdate", check.dijalogSlideAnim.gameObject);
+		Build.Button("DugmeUpdateGame", check.dijalogSlideAnim.gameObject);
 	}
 }

@@ -30,9 +30,12 @@ static partial class Glavna
 	/// <summary>The shared HUD that the gym hides; index 10 is the remove-ads button, which a purchase keeps hidden.</summary>
 	static readonly string[] skrivenoUTeretani = { "SettingsDugme", "SlikajSeDugme", "FreeShopDugme", "BuyShopDugme", "WatchVideosDugme", "MiniGamesDugme", "GornjaTraka", "DonjaTraka", "LevaTraka", "DesnaTraka", "NoAdsDugme" };
 
+	/// <summary>The objects that were there before the scene was built (those kept from earlier scenes).</summary>
+	static HashSet<GameObject> ranije;
+
 	public static void Napravi()
 	{
-		HashSet<GameObject> ranije = new HashSet<GameObject>(Engine.All<GameObject>());
+		ranije = new HashSet<GameObject>(Engine.All<GameObject>());
 		deljeno.Clear(); deljeniNizovi.Clear();
 		hud = Build.Camera("HudCamera", true);
 		main = Build.Camera("Main Camera", false);
@@ -43,6 +46,12 @@ static partial class Glavna
 		Sobe();
 		Ekrani();
 		Dijalozi();
+		Povezi();
+	}
+
+	/// <summary>Points the unset fields of the scene's components at the shared objects; again after the parts (Scene1&lt;Part&gt;.cs), for theirs.</summary>
+	public static void Povezi()
+	{
 		Povezi(Engine.All<MonoBehaviour>().Where(m => !ranije.Contains(m.gameObject)));
 	}
 
@@ -51,7 +60,7 @@ static partial class Glavna
 	{
 		sve3D = Build.Obj("Sve3D");
 		GameObject panda = Build.Obj("Panda3DModel", sve3D), velicina = Build.Obj("Velicina3DModela", panda);
-		avatar = Build.Obj("Panda", velicina, true, typeof(Animator), typeof(KontrolaAnimacija), typeof(PodesiAvataraKadRaste));
+		avatar = Build.Obj("Panda", velicina, true, typeof(Animator), typeof(PodesiAvataraKadRaste));
 		string[] delovi = { "GlavaKol", "StomakKol", "RukaLevaKol", "RukaDesnaKol", "NogaLevaKol", "NogaDesnaKol", "ZubiCol" };
 		float[] y = { 2.2f, 0.6f, 1f, 1f, -0.6f, -0.6f, 1.9f }, x = { 0f, 0f, -1f, 1f, -0.5f, 0.5f, 0f };
 		for (int i = 0; i < delovi.Length; i++) Build.Obj(delovi[i], avatar, true, typeof(BoxCollider)).transform.localPosition = new Vector3(x[i], y[i], 0f);
@@ -62,13 +71,14 @@ static partial class Glavna
 		deljeniNizovi["kapeObjekti"] = kape;
 		deljeniNizovi["naocareObjekti"] = Build.Children(glava, "Naocare_", 11, false);
 		deljeniNizovi["odelaObjekti"] = Build.Children(avatar, "Odelo_", 15, false);
-		KontrolaAnimacija anim = avatar.GetComponent<KontrolaAnimacija>();
+		// Outside Sve3D, which the decor rooms hide: the screens that they open still stop its timers.
+		KontrolaAnimacija anim = Build.Comp<KontrolaAnimacija>("KontrolaAnimacija");
 		anim.niz_animacija = Animacije();
 		anim.PropelerKapaAnim = kape[5].GetComponent<Animator>();
 		anim.senkaNormalna = Build.Obj("SenkaNormalna", avatar);
 		anim.senkaPada = Build.Obj("SenkaPada", avatar, false);
 		anim.objekatZaSlushanje = Build.Hud("ObjekatZaSlushanje", hudKoren, false);
-		foreach (string ime in new[] { "Viljuska", "Noz", "Toplomer" }) typeof(KontrolaAnimacija).GetField(ime.ToLower()).SetValue(anim, Build.Obj(ime, avatar, false));
+		anim.viljuska = Build.Obj("Viljuska", avatar, false); anim.noz = Build.Obj("Noz", avatar, false); anim.toplomer = Build.Obj("Toplomer", avatar, false);
 		foreach (string ime in new[] { "Panda3DModel", "PandaModel", "PandaSkaleRaste" }) deljeno[ime] = panda;
 		deljeno["Velicina3DModela"] = velicina;
 		deljeno["pozicijaUsta"] = Build.Obj("PozicijaUsta", avatar);
@@ -146,8 +156,8 @@ static partial class Glavna
 
 	/// <summary>
 	/// Fills, where the builder left them unset, the public and serialized fields that the scene points at shared objects:
-	/// cameras by whether the field's name says HUD, the rest by the field names in deljeno, new-items badges (notif...) with their count text, and
-	/// serializable plain classes (a Gradient...), which Unity's serializer never leaves null. Engine.Wire does the rest.
+	/// cameras by whether the field's name says HUD, the rest by the field names in deljeno, new-items badges (notif...) with their count text, and the coin a room pays with
+	/// (novcic, moved by its child 0). Engine.Wire does the rest.
 	/// </summary>
 	static void Povezi(IEnumerable<MonoBehaviour> komponente)
 	{
@@ -162,7 +172,7 @@ static partial class Glavna
 					else if (deljeno.TryGetValue(f.Name, out Object d))
 						v = d is GameObject g && f.FieldType != typeof(GameObject) ? (f.FieldType == typeof(Transform) ? g.transform : typeof(Component).IsAssignableFrom(f.FieldType) ? g.GetComponent(f.FieldType) : null) : d;
 					else if (f.FieldType == typeof(GameObject) && f.Name.StartsWith("notif")) v = Znacka(f.Name, m.gameObject);
-					else if (f.FieldType.IsClass && !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(string) && !f.FieldType.IsArray && f.FieldType.GetConstructor(Type.EmptyTypes) != null) v = Activator.CreateInstance(f.FieldType);
+					else if (f.FieldType == typeof(GameObject) && f.Name == "novcic") Build.Obj("Slika", (GameObject)(v = Build.Obj("Novcic", m.gameObject, false)));
 					if (v != null && f.FieldType.IsInstanceOfType(v)) f.SetValue(m, v);
 				}
 	}

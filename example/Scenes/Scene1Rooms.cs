@@ -1,5 +1,6 @@
 // Scene 1's rooms, by the index KontrolaProtokaKrozEkrane gives them: a 3D half (under Sobe3D, seen by the main camera) and a HUD half with the room's script, one small function each.
 using System;
+using System.Linq;
 using UnityEngine;
 
 static partial class Glavna
@@ -12,9 +13,16 @@ static partial class Glavna
 		new[] { typeof(DressUpSoba) }, new[] { typeof(SlushanjeMuzikeSoba) }, new[] { typeof(SviranjeSoba), typeof(SviranjeKlaviraSoba) },
 		new[] { typeof(PapirKamenMakazeSoba) }, new Type[0], new[] { typeof(PranjeZubaSoba) }, new[] { typeof(TeretanaSoba) }
 	};
-	/// <summary>The button that closes each room that is not one of the four main ones.</summary>
-	static readonly string[] zatvoriSobu = { null, null, null, null, "CloseDuggme", "CloseDuggme", "CloseDuggme", "CloseDuggme", "CloseDuggme", "BackDugme", "CloseSviranjeDuggme", "ClosePKMDugme", null, "CloseDugme", "BackDugme" };
-	static readonly Action<GameObject, GameObject>[] podesiSobu = { Dnevna, Kuhinja, Kupatilo, Spavaca, null, null, null, null, null, null, null, null, null, null, null };
+	/// <summary>Each room's own buttons (the shared ones are in ZajednickoZaSobe), by the names its script compares hits with.</summary>
+	static readonly string[][] dugmadSoba =
+	{
+		new[] { "DecorDugme", "DressUpDugme", "KlavirDugme", "SlusanjeMuzDugme", "TeretanaDugme" }, new[] { "DecorDugme", "DressUpDugme", "PotionsDugme", "StrelicaLevoDugme", "StrelicaDesnoDugme" },
+		new[] { "DecorDugme", "DressUpDugme" }, new[] { "DecorDugme", "DressUpDugme", "PotionsDugme" },
+		new[] { "CloseDuggme" }, new[] { "CloseDuggme" }, new[] { "CloseDuggme" }, new[] { "CloseDuggme" }, new[] { "CloseDuggme" },
+		new[] { "BackDugme", "PlaylistDugme", "PreviousDugme", "NextDugme", "StopDugme", "PlayDugme", "MuteDugme" }, new[] { "CloseSviranjeDuggme" },
+		new[] { "ClosePKMDugme", "PapirDugme", "KamenDugme", "MakazeDugme", "TutorialPKMDugme" }, new string[0], new[] { "CloseDugme" }, new[] { "BackDugme", "VezbanjeDugme", "TegoviDugme" }
+	};
+	static readonly Action<GameObject, GameObject>[] podesiSobu = { Dnevna, Kuhinja, Kupatilo, Spavaca, null, null, null, null, null, Muzika, null, null, null, null, null };
 
 	static void Sobe()
 	{
@@ -24,7 +32,7 @@ static partial class Glavna
 		{
 			sobe3D[i] = Build.Obj(i + "Soba" + imenaSoba[i] + "3d", koren3D, false);
 			sobe2D[i] = Build.Obj(i == 0 ? "0.DnevnaSoba2D" : i + "Soba" + imenaSoba[i] + "2d", hudKoren, false, skripteSoba[i]);
-			if (zatvoriSobu[i] != null) Build.Button(zatvoriSobu[i], sobe2D[i]);
+			foreach (string dugme in dugmadSoba[i]) Build.Button(dugme, sobe2D[i]);
 			podesiSobu[i]?.Invoke(sobe2D[i], sobe3D[i]);
 		}
 		KontrolaEkrana3D ekrani3D = GameObject.Find("KontrolaEkrana3D").GetComponent<KontrolaEkrana3D>();
@@ -41,7 +49,6 @@ static partial class Glavna
 	/// <summary>What rooms 0 to 3 have alike: their own decor and dress-up buttons with the new-items badges, and the highlight on their room button.</summary>
 	static void GlavnaSoba(MonoBehaviour soba, int indeks)
 	{
-		foreach (string ime in new[] { "DecorDugme", "DressUpDugme" }) Build.Button(ime, soba.gameObject);
 		soba.GetType().GetField("notifDecor").SetValue(soba, Znacka("NotifDecor", soba.transform.Find("DecorDugme").gameObject));
 		soba.GetType().GetField("notifDresUp").SetValue(soba, Znacka("NotifDressUp", soba.transform.Find("DressUpDugme").gameObject));
 		soba.GetType().GetField("AktivnoDugmeZaSobu").SetValue(soba, dugmiciSoba[indeks].transform.Find("AktivnoDugme").gameObject);
@@ -61,7 +68,6 @@ static partial class Glavna
 	{
 		DnevnaSoba d = soba.GetComponent<DnevnaSoba>();
 		GlavnaSoba(d, 0);
-		foreach (string ime in new[] { "KlavirDugme", "SlusanjeMuzDugme", "TeretanaDugme" }) Build.Button(ime, soba);
 		d.kovceg = Build.Button("KovcegCeoDugme", soba, false);
 		d.kovceg1 = Build.Obj("Kovceg1", d.kovceg);
 		d.kovceg2 = Build.Obj("Kovceg2", d.kovceg, false);
@@ -76,7 +82,21 @@ static partial class Glavna
 	{
 		KuhinjaSoba k = soba.GetComponent<KuhinjaSoba>();
 		GlavnaSoba(k, 1);
-		k.friziderDugme = Build.Button("PotionsDugme", soba);
+		k.friziderDugme = soba.transform.Find("PotionsDugme").gameObject;
+	}
+
+	/// <summary>The music room: five songs, their titles (tapped to play), play and stop.</summary>
+	static void Muzika(GameObject soba, GameObject soba3D)
+	{
+		SlushanjeMuzikeSoba m = soba.GetComponent<SlushanjeMuzikeSoba>();
+		m.imenaPesama = Enumerable.Range(0, 5).Select(i => Build.Obj("PesmaDugme" + i, soba, true, typeof(BoxCollider), typeof(Animator), typeof(TextMesh))).ToArray();
+		m.pesmeAudio = Enumerable.Range(0, 5).Select(i => Build.Comp<AudioSource>("Pesma" + i, soba)).ToArray();
+		foreach (AudioSource a in m.pesmeAudio) a.clip = AudioClip.Create(a.name, 60000, 1, 1000, false);
+		m.ikonicePlay = Build.Children(soba, "IkonicaPlay", 5, false);
+		m.ikoniceStop = Build.Children(soba, "IkonicaStop", 5, false);
+		m.playDugme = soba.transform.Find("PlayDugme").gameObject;
+		m.stopDugme = soba.transform.Find("StopDugme").gameObject;
+		m.soundOfIco = Build.Obj("SoundOffIkonica", soba.transform.Find("MuteDugme").gameObject, false);
 	}
 
 	static void Kupatilo(GameObject soba, GameObject soba3D)

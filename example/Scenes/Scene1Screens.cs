@@ -15,8 +15,14 @@ static partial class Glavna
 		new[] { typeof(Frizider7Potions) }, new[] { typeof(PrivacyEkran) }, new Type[0], new[] { typeof(LevelUpEkran) }, new[] { typeof(LoginDijalogGoogleGameServices) },
 		new Type[0], new Type[0], new[] { typeof(SavePandsEkran) }, new[] { typeof(LevelUpEkran) }, new[] { typeof(EmailSubscription), typeof(xmlParserSubscribe) }
 	};
-	static readonly string[] zatvoriEkran = { "xSettingsDugme", null, null, "xDugmeLevelInfo", "xMiniDugme", null, "xDugme", "xDugme", null, null, null, null, null, null, null, null, null, null, null };
-	static readonly Action<GameObject>[] podesiEkran = { null, null, null, null, null, null, null, Share, null, null, null, null, null, UcitavanjeIgre, null, null, null, null, null };
+	/// <summary>Each screen's buttons, by the names its script compares hits with.</summary>
+	static readonly string[][] dugmadEkrana =
+	{
+		new[] { "xSettingsDugme" }, new string[0], new string[0], new[] { "xDugmeLevelInfo" }, new[] { "xMiniDugme" }, new string[0], new[] { "xDugme" },
+		new[] { "xDugme", "StrelicaLevoDugme", "StrelicaDesnoDugme" }, new[] { "xDugme" }, new string[0], new string[0], new string[0], new string[0], new string[0],
+		new string[0], new string[0], new string[0], new string[0], new string[0]
+	};
+	static readonly Action<GameObject>[] podesiEkran = { null, null, null, null, null, null, Prodavnica, Share, Jezici, null, null, null, null, UcitavanjeIgre, null, null, null, null, Pretplata };
 
 	/// <summary>The dialogs; those with no script in src are plain panels that the router shows.</summary>
 	static readonly string[] imenaDijaloga = { "0Rate1Dijalog", "1Rate2Dijalog", "2ToTiredDialog", "3NotEnoughCoinsDijalog", "4LockedUntilDijalog", "5WatchVideoDijalog", "6RewardDijalog",
@@ -31,7 +37,7 @@ static partial class Glavna
 		for (int i = 0; i < ekrani.Length; i++)
 		{
 			ekrani[i] = Build.Obj(imenaEkrana[i], koren, false, skripteEkrana[i]);
-			if (zatvoriEkran[i] != null) Build.Button(zatvoriEkran[i], ekrani[i]);
+			foreach (string dugme in dugmadEkrana[i]) Build.Button(dugme, ekrani[i]);
 			podesiEkran[i]?.Invoke(ekrani[i]);
 		}
 		GameObject.Find("KontrolaFullScreenEkrana").GetComponent<KontrolaFullScreenEkrana>().ekraniFullScreen = ekrani;
@@ -43,6 +49,30 @@ static partial class Glavna
 		for (int i = 0; i < dijalozi.Length; i++)
 			dijalozi[i] = skripteDijaloga[i] == null ? Build.Obj(imenaDijaloga[i], koren, false) : Build.Obj(imenaDijaloga[i], koren, false, skripteDijaloga[i]);
 		GameObject.Find("KontrolaDijaloga").GetComponent<KontrolaDijaloga>().dijaloziSvi = dijalozi;
+	}
+
+	/// <summary>The coin shop: its offers (the script places the shown ones at the next free slot of PozicijeDugmica).</summary>
+	static void Prodavnica(GameObject ekran)
+	{
+		string[] ponude = { "item0Video", "item1InviteFriends", "item2LikeCompany", "item3LikeGame", "item4Tweet", "item5FollowTwitter", "item6Share", "item7FollowVK",
+			"item8YouTube", "item9PlayGames", "item10PlayGames2", "item11SubscribeEkran", "item12NoAds" };
+		ShopZaCoinsEkran shop = ekran.GetComponent<ShopZaCoinsEkran>();
+		shop.Dugmici = ponude.Select(ime => Build.Button(ime, ekran).transform).ToArray();
+		shop.PozicijeDugmica = Enumerable.Range(0, ponude.Length).Select(i => new Vector3(0f, 3f - i * 1.2f, 0f)).ToArray();
+	}
+
+	/// <summary>The 20 languages: a flag button each (JezikDugme + the language's index), its frame, the marker.</summary>
+	static void Jezici(GameObject ekran)
+	{
+		JezikEkran jezik = ekran.GetComponent<JezikEkran>();
+		jezik.zastaveDrzava = Enumerable.Range(0, 20).Select(i => Build.Obj("JezikDugme" + i, ekran, true, typeof(BoxCollider), typeof(Animator), typeof(SpriteRenderer))).ToArray();
+		jezik.okvirIkonica = jezik.zastaveDrzava.Select(z => Build.Obj("Okvir", z, true, typeof(SpriteRenderer))).ToArray();
+	}
+
+	/// <summary>The mailing-list sign-up: the 12 texts that xmlParserSubscribe fills.</summary>
+	static void Pretplata(GameObject ekran)
+	{
+		ekran.GetComponent<xmlParserSubscribe>().Tekstovi = Enumerable.Range(0, 12).Select(i => Build.Obj("Tekst" + i, ekran, true, typeof(TextMesh), typeof(MeshRenderer)).GetComponent<TextMesh>()).ToArray();
 	}
 
 	/// <summary>The photo gallery: its share buttons, which SrediDugmice spreads (default and delete always, the others as the saved apps allow).</summary>

@@ -209,9 +209,11 @@ namespace UnityEngine
 		/// <summary>Calls a message method on a behaviour, as the engine does for collisions and native messages.</summary>
 		public static bool Send(MonoBehaviour m, string name, object arg) { return Call(m, name, arg, true); }
 
+		/// <summary>The app ends: OnApplicationQuit, then every object is destroyed (OnDisable, OnDestroy), as Unity does on quit.</summary>
 		public static void ApplicationQuit()
 		{
 			foreach (MonoBehaviour m in Running().ToArray()) Call(m, "OnApplicationQuit", null, false);
+			foreach (GameObject go in GameObject.all.ToArray()) if (go && go.transform.parent == null) DestroyNow(go);
 		}
 
 		/// <summary>Unity's OnApplicationPause / pause and resume from the host.</summary>

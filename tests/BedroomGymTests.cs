@@ -1,0 +1,75 @@
+// The bedroom (sleep and wake, Remove Ads) and the gym (a session's reward, the 5-hour rest, a tired pet refused).
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class BedroomGymTests : GameRun
+{
+	static int Anim() { return Host.Named("Panda").GetComponent<Animator>().GetInteger("BrojAnimacije"); }
+	static string Text(string path) { return Host.Named(path).GetComponent<TextMesh>().text; }
+	static int Energija() { return int.Parse(Text("SpavacaSobaDugme/energijaText").TrimEnd('%')); }
+
+	[Fact]
+	public void TheLampPutsThePetToSleepItOpensAsleepNextTimeAndTheLampWakesIt()
+	{
+		StartMainScene("tap SpavacaSobaDugme", "tap LampaCol", "wait 4");
+		Assert.Equal("da", Host.Pref("OstavljenDaSpava"));
+		Assert.Equal(45, Anim());
+		int prije = Energija();
+		Run("wait 21");
+		Assert.True(Energija() > prije);
+		Run("quit");
+
+		Start("wait 13", "tap ContinueDugme", "wait 2");
+		Assert.True(Host.Named("3SobaSpavaca2d").activeInHierarchy);
+		Assert.Equal(45, Anim());
+		Run("tap LampaCol", "wait 1");
+		Assert.Equal("ne", Host.Pref("OstavljenDaSpava"));
+		Assert.Equal(43, Anim());
+	}
+
+	[Fact]
+	public void RemoveAdsInTheBedroomAsksForThePurchaseWithoutAPotionFirst()
+	{
+		StartMainScene("tap SpavacaSobaDugme", "tap NoAdsDugme");
+		Komunikacija kom = Host.Named("Komunikacija").GetComponent<Komunikacija>();
+		Assert.True((bool)typeof(Komunikacija).GetField("pozvanInApp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kom));
+		Assert.Equal("(none)", Host.Pref("KupljenInApp"));
+	}
+
+	[Fact]
+	public void AFullSessionPaysAndStartsTheFiveHourRest()
+	{
+		StartMainScene("tap KonzolaVezbanje", "tap OKDugme", "tap OKDugme");
+		int koina = CoinsKontroler.brojKoina;
+		for (int i = 0; i < 150 && Host.Named("VezbanjeDugme").activeInHierarchy; i++) Run("press VezbanjeDugme", "wait 0.1", "release");
+		Run("wait 1");
+		Assert.True(Logged("ZavrsioVezbanjeUspesno"));
+		Assert.Equal(koina + 10, CoinsKontroler.brojKoina);
+		Assert.Equal(100, Engine.All<KontrolaEnergija>()[0].VratiEnergijuDnevna());
+		TimeSpan odmor = DateTime.FromBinary(long.Parse(Host.Pref("ZadnjeVremeVezbanja"))) - DateTime.Now;
+		Assert.InRange(odmor.TotalHours, 4.99, 5);
+
+		// The 40 points pass level 1; the level-up screen takes taps 4 s after it opens.
+		Run("wait 7");
+		Assert.Equal("2", Host.Pref("TrenutniLevel"));
+		// Back in the gym before the rest ends: the closed board counts down and there is no exercise button.
+		Run("tap 2LevelUpEkran", "wait 1", "tap DnevnaSobaDugme", "tap KonzolaVezbanje", "wait 1");
+		Assert.True(Host.Named("ZatvorenaTeretana").activeInHierarchy);
+		Assert.False(Host.Named("VezbanjeDugme").activeInHierarchy);
+		Assert.StartsWith("4:59:", Text("TajmerZatvorena"));
+	}
+
+	[Fact]
+	public void ATiredPetIsRefusedTheGym()
+	{
+		StartMainScene();
+		Run("quit");
+		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
+		PlayerPrefs.Save();
+		Start("wait 13", "tap ContinueDugme", "wait 2", "tap KonzolaVezbanje");
+		Assert.True(Host.Named("2ToTiredDialog").activeInHierarchy);
+		Assert.False(Host.Named("14SobaTeretana2d").activeInHierarchy);
+	}
+}

@@ -1,0 +1,154 @@
+// Settings (toggles kept, language reload, the mailing-list sign-up against the replacement server), photos (taken, deleted, shared) and Google Play (cloud save and load, the login dialog).
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+public class SettingsPhotosPlayTests : GameRun
+{
+	static readonly string[] toIntro = { "wait 13", "tap ContinueDugme", "wait 1" };
+
+	static bool Active(string name) { return Host.Named(name).activeInHierarchy; }
+
+	/// <summary>Runs frames until the line is logged or a few real seconds pass (the request goes over real HTTP).</summary>
+	void WaitFor(string line)
+	{
+		for (DateTime end = DateTime.Now.AddSeconds(10); !Logged(line) && DateTime.Now < end;) Run("wait 0.2");
+	}
+
+	static int FreePort()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	[Fact]
+	public void SoundTurnedOffMutesAndStaysOffAfterARestart()
+	{
+		StartMainScene("tap SettingsDugme", "wait 0.3", "tap ZvuciDugme", "tap NotifikacijeDugme", "wait 0.2");
+		Assert.Equal("2", Host.Pref("MuzikaOn"));
+		Assert.Equal("2", Host.Pref("NotificationOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Run("quit");
+		Start(toIntro);
+		Run("tap SettingsDugme", "wait 0.3");
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Active("CheckMuzika"));
+		Assert.False(Active("CheckNotif"));
+	}
+
+	[Fact]
+	public void ChoosingALanguageReloadsEveryText()
+	{
+		StartMainScene("tap SettingsDugme", "wait 0.3", "tap JezikDugme", "wait 0.3", "tap JezikDugme14");
+		xmlParser xml = Host.Named("xmlParser").GetComponent<xmlParser>();
+		Assert.Equal("Tajlandski", Host.Pref("jezik"));
+		Assert.All(xml.Tekstovi, t => Assert.Same(xml.taiFont, t.font));
+		Run("tap JezikDugme6", "tap xDugme", "wait 0.2");
+		Assert.Equal("Arapski", Host.Pref("jezik"));
+		Assert.All(xml.Tekstovi, t => Assert.Same(xml.ObicanFont, t.font));
+		Assert.Equal("20", Host.Named("Natpis").GetComponent<TextMesh>().text);
+		Assert.Equal("العربية", Host.Named("ImeJezika").GetComponent<TextMesh>().text);
+	}
+
+	[Fact]
+	public void SignUpRefusesABadEmailThenTheServerStoresTheGoodOneAndPays()
+	{
+		int port = FreePort();
+		string file = Path.Combine(data, "subscribers.txt");
+		using Process server = Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "MailingList.dll") + " " + port + " " + file) { RedirectStandardOutput = true });
+		try
+		{
+			server.StandardOutput.ReadLine();
+			Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", "http://127.0.0.1:" + port);
+			Environment.SetEnvironmentVariable("WWW_HOST_sheetsu_com", "http://127.0.0.1:" + port);
+			StartMainScene("send Komunikacija ProverioNet ima", "tap CoinsHolderDugme", "wait 0.5", "tap item11SubscribeEkran", "wait 0.5");
+			int coins = int.Parse(Host.Pref("brojKoina"));
+			Run("tap namePolje", "type Ana", "type ana@mail", "tap SendDugme");
+			Assert.True(Active("errorEmail"));
+			Assert.False(File.Exists(file));
+			Run("tap EmailDugme", "type ana@mail.com", "tap SendDugme");
+			WaitFor("Uspeno Subscribovao");
+			Run("wait 2");
+			Assert.Equal("Ana\tana@mail.com", string.Join("\t", File.ReadAllLines(file)[0].Split('\t').Take(2)));
+			Assert.Equal((coins + 200).ToString(), Host.Pref("brojKoina"));
+			// The subscriber list reader, run against the same server.
+			new GameObject("jsonTest", typeof(jsonTest));
+			WaitFor("ana@mail.com");
+			Assert.Contains("ana@mail.com", log.Last(l => l.Contains("@")));
+		}
+		finally
+		{
+			server.Kill();
+			Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", null);
+			Environment.SetEnvironmentVariable("WWW_HOST_sheetsu_com", null);
+		}
+	}
+
+	[Fact]
+	public void AFailedSignUpGivesNoCoinsAndFreesTheForm()
+	{
+		Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", "http://127.0.0.1:" + FreePort());
+		try
+		{
+			StartMainScene("send Komunikacija ProverioNet ima", "tap CoinsHolderDugme", "wait 0.5", "tap item11SubscribeEkran", "wait 0.5");
+			string coins = Host.Pref("brojKoina");
+			Run("tap namePolje", "type Ana", "type ana@mail.com", "tap SendDugme");
+			Assert.False(Host.Named("namePolje").GetComponent<UnityEngine.UI.InputField>().enabled);
+			WaitFor("NIJE Uspeno Subscribovao");
+			Assert.True(Host.Named("namePolje").GetComponent<UnityEngine.UI.InputField>().enabled);
+			Assert.Equal(coins, Host.Pref("brojKoina"));
+		}
+		finally { Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", null); }
+	}
+
+	[Fact]
+	public void PhotosAreTakenBrowsedDeletedAndShared()
+	{
+		string folder = Path.Combine(data, "MyTalkingPanda");
+		StartMainScene("tap ScreenshotDugme", "wait 1", "tap xDugme", "wait 0.3", "tap KuhinjaSobaDugme", "wait 0.3", "tap ScreenshotDugme", "wait 1");
+		Assert.Equal(new[] { "Photo01.png", "Photo02.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+		Assert.Equal((byte)0x89, File.ReadAllBytes(Path.Combine(folder, "Photo01.png"))[0]);
+		Run("tap StrelicaLevoDugme", "tap DeleteDugme", "tap DefaultDugme", "wait 0.6");
+		Assert.Equal(new[] { "Photo02.png" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+		Assert.Contains(AndroidJavaObject.calls, c => c.method == "ShareSlikeDefault" && (string)c.args[0] == Path.Combine(folder, "Photo02.png"));
+		// The last photo deleted: the empty gallery closes back to the room.
+		Run("tap DeleteDugme");
+		Assert.False(Active("7ShareSlikeEkran"));
+		Assert.True(Active("1SobaKuhinja2d"));
+	}
+
+	[Fact]
+	public void ACloudSaveIsLoadedBackIntoThePreferences()
+	{
+		StartMainScene("tap SettingsDugme", "wait 0.3", "tap SignInDugme", "tap SaveDugme", "tap ZvuciDugme", "tap JezikDugme", "tap JezikDugme1", "tap xDugme", "wait 0.2");
+		Assert.Equal("2", Host.Pref("MuzikaOn"));
+		Assert.Equal("Francuski", Host.Pref("jezik"));
+		Assert.True(Active("LoadDugme"));
+		Run("tap LoadDugme", "wait 0.2");
+		Assert.Equal("1", Host.Pref("MuzikaOn"));
+		Assert.Equal("Kineski", Host.Pref("jezik"));
+		Assert.True(Active("CheckMuzika"));
+	}
+
+	[Fact]
+	public void SigningInFromTheLoginDialogOffersTheCloudSaveOrSaysThereIsNone()
+	{
+		// Nothing in the scripts opens the login dialog, and its Start closes it the first time: it is opened twice, as the router would.
+		string[] login = { "send KontrolaProtokaKrozEkrane UpaliLoadGameEkran", "wait 0.1", "send KontrolaProtokaKrozEkrane UpaliLoadGameEkran", "wait 0.1", "tap SignInDugme", "wait 0.1" };
+		StartMainScene(login);
+		Assert.True(Active("ErrorDijalog"));
+		Run("tap OkDugme", "send KontrolaProtokaKrozEkrane UpaliSettings", "wait 0.3", "tap SaveDugme", "tap ZvuciDugme");
+		Run(login);
+		Assert.True(Active("DoYouWishToLoadDijalog"));
+		Run("tap LoadDugme", "wait 0.2");
+		Assert.Equal("1", Host.Pref("MuzikaOn"));
+	}
+}

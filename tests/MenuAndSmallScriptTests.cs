@@ -46,7 +46,7 @@ public class MenuAndSmallScriptTests : GameRun
 		// The energy potion in the bedroom, then the menu replays the game it was asked for.
 		Run("tap xMiniDugme", "wait 0.5", "tap SpavacaSobaDugme", "tap PotionsDugme", "wait 0.5");
 		Assert.False(KontrolaEnergija.umoranJe);
-		Run("tap MiniGamesDugme", "send 4MiniGamesEkran UpaliMiniIgruPoslePotion", "wait 0.5");
+		Run("tap DnevnaSobaDugme", "tap MiniGamesDugme", "send 4MiniGamesEkran UpaliMiniIgruPoslePotion", "wait 0.5");
 		Assert.Equal("7.WatchOut", SceneManager.GetActiveScene().name);
 	}
 
@@ -78,6 +78,17 @@ public class MenuAndSmallScriptTests : GameRun
 		Run("tap MiniGamesDugme", "quit");
 		Start("wait 13", "tap ContinueDugme", "wait 1");
 		Assert.False(On("Bubble10"));
+	}
+
+	[Fact]
+	public void ThePianosCoinStarsDestroyThemselvesASecondLater()
+	{
+		StartMainScene("tap KlavirDugme", "wait 15.8");
+		Assert.True(On("ZvezdiceEfekat(Clone)"));
+		Run("wait 0.8");
+		Assert.True(Host.Named("ZvezdiceEfekat(Clone)"));
+		Run("wait 0.3");
+		Assert.False(Host.Named("ZvezdiceEfekat(Clone)"));
 	}
 
 	[Fact]

@@ -145,11 +145,12 @@ public class MusicCoinsLevelTests : GameRun
 	[Fact]
 	public void TheTenthJuiceUnlocksItsAchievementWhenOnline()
 	{
-		StartMainSceneWith(new[] { "brojPojedenihJuice", "8", "EnergijaKuhinja", "10" }, new[] { "tap MiniGamesDugme", "wait 2", "tap xMiniDugme", "tap KuhinjaSobaDugme" }.Concat(Nahrani("HranaDrinks1")).ToArray());
+		StartMainSceneWith(new[] { "brojPojedenihJuice", "8", "EnergijaKuhinja", "10" }, new[] { "tap MiniGamesDugme", "wait 2", "tap xMiniDugme", "wait 0.5", "tap KuhinjaSobaDugme" }.Concat(Nahrani("HranaDrinks1")).ToArray());
+		Assert.True(Logged("PojeoHranuSaImenom HranaDrinks1"));
 		Assert.Equal("8", Host.Pref("brojPojedenihJuice"));
 		Run("send Komunikacija ProverioNet ima");
 		Run(Nahrani("HranaDrinks1"));
-		Assert.True("9" == Host.Pref("brojPojedenihJuice"), string.Join("\n", log.Skip(log.Count - 40)));
+		Assert.Equal("9", Host.Pref("brojPojedenihJuice"));
 		Assert.False(Logged("PozivaFunkciju Otkljucavam ACH 18"));
 		Run(Nahrani("HranaDrinks1"));
 		Assert.Equal("10", Host.Pref("brojPojedenihJuice"));

@@ -11,6 +11,8 @@ using Xunit;
 public class SettingsPhotosPlayTests : GameRun
 {
 	static readonly string[] toIntro = { "wait 13", "tap ContinueDugme", "wait 1" };
+	// The shop's OnEnable saves "emailSubscribe" before it lists its offers, so its sign-up offer never shows: the form is opened as that offer would.
+	static readonly string[] openForm = { "send Komunikacija ProverioNet ima", "send KontrolaProtokaKrozEkrane UpaliSubscribeEkran", "wait 0.5" };
 
 	static bool Active(string name) { return Host.Named(name).activeInHierarchy; }
 
@@ -69,7 +71,7 @@ public class SettingsPhotosPlayTests : GameRun
 			server.StandardOutput.ReadLine();
 			Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", "http://127.0.0.1:" + port);
 			Environment.SetEnvironmentVariable("WWW_HOST_sheetsu_com", "http://127.0.0.1:" + port);
-			StartMainScene("send Komunikacija ProverioNet ima", "tap CoinsHolderDugme", "wait 0.5", "tap item11SubscribeEkran", "wait 0.5");
+			StartMainScene(openForm);
 			int coins = int.Parse(Host.Pref("brojKoina"));
 			Run("tap namePolje", "type Ana", "type ana@mail", "tap SendDugme");
 			Assert.True(Active("errorEmail"));
@@ -98,7 +100,7 @@ public class SettingsPhotosPlayTests : GameRun
 		Environment.SetEnvironmentVariable("WWW_HOST_newsletter_example", "http://127.0.0.1:" + FreePort());
 		try
 		{
-			StartMainScene("send Komunikacija ProverioNet ima", "tap CoinsHolderDugme", "wait 0.5", "tap item11SubscribeEkran", "wait 0.5");
+			StartMainScene(openForm);
 			string coins = Host.Pref("brojKoina");
 			Run("tap namePolje", "type Ana", "type ana@mail.com", "tap SendDugme");
 			Assert.False(Host.Named("namePolje").GetComponent<UnityEngine.UI.InputField>().enabled);
@@ -135,7 +137,10 @@ public class SettingsPhotosPlayTests : GameRun
 		Run("tap LoadDugme", "wait 0.2");
 		Assert.Equal("1", Host.Pref("MuzikaOn"));
 		Assert.Equal("Kineski", Host.Pref("jezik"));
+		// The scene loads again with the loaded progress.
+		Run("wait 1", "tap SettingsDugme", "wait 0.3");
 		Assert.True(Active("CheckMuzika"));
+		Assert.Equal("CHINA", Host.Named("ImeJezika").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

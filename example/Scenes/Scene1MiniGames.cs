@@ -20,6 +20,10 @@ public static partial class Scenes
 		// The shared coin count draws over the HUD's sprites.
 		GameObject broj = Glavna.zajednicko.transform.Find("CoinsHolderDugme/BrojCoina").gameObject;
 		if (!broj.GetComponent<TextLayer>()) { if (!broj.GetComponent<Renderer>()) broj.AddComponent<MeshRenderer>(); broj.AddComponent<TextLayer>().sortingOrder = 10; }
+		// The stars that follow a room's coin: prefabs kept out of play under a hidden holder, their copies (made at the root) destroy themselves.
+		GameObject prefabi = Build.Obj("PrefabiZvezdica", null, false);
+		foreach (GameObject z in new[] { Engine.All<SviranjeKlaviraSoba>()[0].zvezdiceEfekat, Engine.All<SlushanjeMuzikeSoba>()[0].zvezdiceEfekat, Engine.All<PapirKamenMakazeSoba>()[0].ZvezdiceNovcic, Engine.All<TeretanaSoba>()[0].ZvezdiceNovcic })
+			if (z && !z.GetComponent<DestroyGameObject>()) { z.AddComponent<DestroyGameObject>(); z.transform.SetParent(prefabi.transform, false); z.SetActive(true); }
 		GameObject slikanje = Engine.All<ScreenShotKontroler>()[0].gameObject;
 		if (!slikanje.GetComponent<ScreenShot>()) slikanje.AddComponent<ScreenShot>();
 	}

@@ -23,7 +23,7 @@ public static partial class Scenes
 		Engine.sceneBuilders.Clear();
 		Engine.sceneIndexes.Clear();
 		Engine.RegisterScene(0, "0.Intro", Scene0);
-		Engine.RegisterScene(1, "1.Glavna", () => { Scene1(); Scene1Needs(); Scene1Kitchen(); Scene1Bathroom(); Scene1Bedroom(); Scene1Gym(); Scene1DressUp(); Scene1Decor(); Scene1Music(); Scene1Coins(); Scene1Settings(); Scene1Photos(); Scene1Ads(); Scene1MiniGames(); });
+		Engine.RegisterScene(1, "1.Glavna", () => { Scene1(); Scene1Needs(); Scene1Kitchen(); Scene1Bathroom(); Scene1Bedroom(); Scene1Gym(); Scene1DressUp(); Scene1Decor(); Scene1Music(); Scene1Coins(); Scene1Settings(); Scene1Photos(); Scene1Ads(); Scene1MiniGames(); Glavna.Povezi(); });
 		Engine.RegisterScene(10, "Tutorijal", Scene10);
 		// The mini games take the number in their name as index, but Tap the Color: 10 is the tutorial's.
 		string[] empty = { "2.Smash", "4.IksOks", "5.Spikes", "6.Snake", "8.Jump", "9.PandaMajmuni" };

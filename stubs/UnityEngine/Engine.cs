@@ -263,8 +263,8 @@ namespace UnityEngine
 			building = wasBuilding;
 			foreach (var pair in map) if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
 			clone.name = source.name + "(Clone)";
-			clone.transform.SetParent(parent ?? source.transform.parent, false);
-			clone.transform.localPosition = source.transform.localPosition;
+			clone.transform.SetParent(parent, false);
+			clone.transform.localPosition = parent ? source.transform.localPosition : source.transform.position;
 			if (!building) AwakenScene(clone.transform.SelfAndDescendants());
 			return original is GameObject ? clone : map[original];
 		}

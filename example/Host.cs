@@ -53,7 +53,7 @@ public static class Host
 				case "tap": return Pointer(arg, true, true);
 				case "press": return Pointer(arg, true, false);
 				case "move": return Pointer(arg, false, false);
-				case "release": Input.Release(); Touch(TouchPhase.Ended); Engine.Frame(); return true;
+				case "release": Input.Release(); Touch(Input.mousePosition, TouchPhase.Ended, false); Engine.Frame(); return true;
 				case "swipe": return Swipe(arg);
 				case "key":
 					if (!Enum.TryParse(arg, out KeyCode key)) { Say("no key named " + arg); return true; }
@@ -98,18 +98,23 @@ public static class Host
 		if (!target) { Say("no object named " + name); return true; }
 		if (!target.activeInHierarchy) Say(name + " is not active: the tap finds nothing there");
 		Vector3 p = ScreenPoint(target);
-		Input.PointAt(p, target);
-		if (press) { Input.Press(); Touch(TouchPhase.Began); } else Touch(TouchPhase.Moved);
+		// A press while another is held is one more finger on the screen; the mouse stays with the first.
+		bool anotherFinger = press && !release && Input.GetMouseButton(0);
+		Input.PointAt(p, target, anotherFinger);
+		if (press) { if (!anotherFinger) Input.Press(); Touch(p, TouchPhase.Began, anotherFinger); } else Touch(p, TouchPhase.Moved, false);
 		Engine.Frame();
-		if (release) { Input.Release(); Touch(TouchPhase.Ended); Engine.Frame(); }
+		if (release) { Input.Release(); Touch(p, TouchPhase.Ended, false); Engine.Frame(); }
 		return true;
 	}
 
-	static void Touch(TouchPhase phase)
+	/// <summary>The touch of the last finger down (a new one when asked); Ended lifts every finger.</summary>
+	static void Touch(Vector3 p, TouchPhase phase, bool newFinger)
 	{
-		UnityEngine.Touch t = new UnityEngine.Touch { fingerId = 0, position = Input.mousePosition, phase = phase, tapCount = 1 };
-		if (Input.touchList.Count == 0) Input.touchList.Add(t);
-		else { t.deltaPosition = (Vector3)t.position - (Vector3)Input.touchList[0].position; Input.touchList[0] = t; }
+		int last = Input.touchList.Count - 1;
+		UnityEngine.Touch t = new UnityEngine.Touch { fingerId = newFinger ? last + 1 : Math.Max(last, 0), position = p, phase = phase, tapCount = 1 };
+		if (newFinger || last < 0) Input.touchList.Add(t);
+		else if (phase == TouchPhase.Ended) for (int i = 0; i <= last; i++) { UnityEngine.Touch f = Input.touchList[i]; f.phase = phase; Input.touchList[i] = f; }
+		else { t.deltaPosition = (Vector3)t.position - (Vector3)Input.touchList[last].position; Input.touchList[last] = t; }
 	}
 
 	static bool Swipe(string direction)
@@ -117,9 +122,9 @@ public static class Host
 		Vector3 d = direction == "left" ? Vector3.left : direction == "right" ? Vector3.right : direction == "up" ? Vector3.up : direction == "down" ? Vector3.down : Vector3.zero;
 		if (d == Vector3.zero) { Say("swipe left|right|up|down"); return true; }
 		Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f) - d * Screen.width * 0.35f;
-		Input.PointAt(start, null); Input.Press(); Touch(TouchPhase.Began); Engine.Frame();
-		for (int i = 1; i <= 5; i++) { Input.PointAt(start + d * Screen.width * 0.14f * i, null); Touch(TouchPhase.Moved); Engine.Frame(); }
-		Input.Release(); Touch(TouchPhase.Ended); Engine.Frame();
+		Input.PointAt(start, null); Input.Press(); Touch(start, TouchPhase.Began, false); Engine.Frame();
+		for (int i = 1; i <= 5; i++) { Input.PointAt(start + d * Screen.width * 0.14f * i, null); Touch(Input.mousePosition, TouchPhase.Moved, false); Engine.Frame(); }
+		Input.Release(); Touch(Input.mousePosition, TouchPhase.Ended, false); Engine.Frame();
 		return true;
 	}
 
@@ -169,6 +174,8 @@ public static class Host
 		UnityEngine.UI.Text ut = go.GetComponent<UnityEngine.UI.Text>();
 		if (ut) sb.Append(", text \"" + ut.text + "\"");
 		sb.Append(", position " + go.transform.position + ", scale " + go.transform.localScale);
+		Renderer r = go.GetComponent<Renderer>();
+		if (r && r.material.mainTexture) sb.Append(", texture " + r.material.mainTexture.name + " tiling " + r.material.mainTextureScale);
 		Animator an = go.GetComponent<Animator>();
 		if (an) sb.Append(", animator " + an.StateName);
 		if (go.transform.childCount > 0)

@@ -83,7 +83,9 @@ public class MenuAndSmallScriptTests : GameRun
 	[Fact]
 	public void ThePianosCoinStarsDestroyThemselvesASecondLater()
 	{
-		StartMainScene("tap KlavirDugme", "wait 15.8");
+		StartMainScene("tap KlavirDugme");
+		int coins = CoinsKontroler.brojKoina;
+		for (int i = 0; i < 300 && CoinsKontroler.brojKoina == coins; i++) Run("wait 0.1");
 		Assert.True(On("ZvezdiceEfekat(Clone)"));
 		Run("wait 0.8");
 		Assert.True(Host.Named("ZvezdiceEfekat(Clone)"));

@@ -86,6 +86,10 @@ public class MusicCoinsLevelTests : GameRun
 		Assert.True(Logged("currentActivity.KupiInApp"));
 		Assert.False(Komunikacija.kupioInapp);
 		Assert.True(Host.Named("item12NoAds").activeSelf);
+		// Only the native side's answer, made here by the test, buys the game.
+		Host.Named("Komunikacija").GetComponent<Komunikacija>().KupioInApp("RemoveAds");
+		Run("wait 1");
+		Assert.False(Host.Named("item12NoAds").activeSelf);
 	}
 
 	[Fact]

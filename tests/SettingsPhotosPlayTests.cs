@@ -84,7 +84,7 @@ public class SettingsPhotosPlayTests : GameRun
 			// The subscriber list reader, run against the same server.
 			new GameObject("jsonTest", typeof(jsonTest));
 			WaitFor("ana@mail.com");
-			Assert.Contains("ana@mail.com", log.Last(l => l.Contains("@")));
+			Assert.Contains("ana@mail.com", log);
 		}
 		finally
 		{

@@ -70,7 +70,7 @@ static partial class Glavna
 		kape[5].AddComponent<BoxCollider>(); kape[5].AddComponent<Animator>();
 		deljeniNizovi["kapeObjekti"] = kape;
 		deljeniNizovi["naocareObjekti"] = Build.Children(glava, "Naocare_", 11, false);
-		deljeniNizovi["odelaObjekti"] = Build.Children(avatar, "Odelo_", 15, false);
+		deljeniNizovi["odelaObjekti"] = Build.Children(avatar, "Odelo_", 16, false);
 		// Outside Sve3D, which the decor rooms hide: the screens that they open still stop its timers.
 		KontrolaAnimacija anim = Build.Comp<KontrolaAnimacija>("KontrolaAnimacija");
 		anim.niz_animacija = Animacije();

@@ -31,7 +31,7 @@ public static partial class Scenes
 			GameObject prefabi = Build.Obj("PrefabiKupatilo", soba3D, false);
 			b.penaPrefab = Enumerable.Range(0, 4).Select(i => Build.Obj("Pena", prefabi, true, typeof(proveraKolizijePena), typeof(Animation), typeof(BoxCollider))).ToArray();
 			foreach (GameObject p in b.penaPrefab) Build.Obj("PenaSlika", p);
-			Build.Comp<proveraKolzije>("Kada", soba3D).splash = Build.Obj("Prskanje", prefabi);
+			Build.Comp<proveraKolzije>("Kada", soba3D).splash = Build.Obj("Prskanje", prefabi, true, typeof(DestroyGameObject));
 			b.LavaboAnim = Build.Obj("LavaboAnim", soba3D, false);
 			b.PolicaAnim = Build.Obj("PolicaAnim", soba3D, false);
 			b.SapunAnim = Build.Obj("SapunAnim", soba3D, false);

@@ -15,22 +15,22 @@ public static partial class Scenes
 	{
 		// The shop: a list that scrolls, one slot below the other, the video reward and the remove-ads price on their buttons.
 		ShopZaCoinsEkran shop = Engine.All<ShopZaCoinsEkran>()[0];
-		if (!shop.sliderHolder) shop.sliderHolder = Build.Obj("SliderHolder", shop.gameObject).transform;
+		shop.sliderHolder ??= Build.Obj("SliderHolder", shop.gameObject).transform;
 		shop.Dugmici = shopDugmici.Select(ime => DugmeUSobi(shop.gameObject, ime).transform).ToArray();
 		foreach (Transform d in shop.Dugmici) d.SetParent(shop.sliderHolder, false);
-		if (shop.PozicijeDugmica == null) shop.PozicijeDugmica = Enumerable.Range(0, shopDugmici.Length).Select(i => new Vector3(0f, 3f - 1.2f * i, 0f)).ToArray();
-		shop.dobitakVideoTXT = Build.Comp<TextMesh>("DobitakVideo", shop.Dugmici[0].gameObject);
-		shop.coin = Build.Obj("Coin", shop.Dugmici[0].gameObject);
-		shop.coin2 = Build.Obj("Coin2", shop.Dugmici[0].gameObject);
-		shop.cenaRemoveAdsTXT = Build.Comp<TextMesh>("CenaRemoveAds", shop.Dugmici[12].gameObject);
-		shop.ikoniceMiniGamesDugme = Build.Children(shop.Dugmici[9].gameObject, "IkonicaGames", 7, false);
+		shop.PozicijeDugmica ??= Enumerable.Range(0, shopDugmici.Length).Select(i => new Vector3(0f, 3f - 1.2f * i, 0f)).ToArray();
+		shop.dobitakVideoTXT ??= Build.Comp<TextMesh>("DobitakVideo", shop.Dugmici[0].gameObject);
+		shop.coin ??= Build.Obj("Coin", shop.Dugmici[0].gameObject);
+		shop.coin2 ??= Build.Obj("Coin2", shop.Dugmici[0].gameObject);
+		shop.cenaRemoveAdsTXT ??= Build.Comp<TextMesh>("CenaRemoveAds", shop.Dugmici[12].gameObject);
+		shop.ikoniceMiniGamesDugme ??= Build.Children(shop.Dugmici[9].gameObject, "IkonicaGames", 7, false);
 		Novcanik(shop.gameObject);
 
 		// The dialogs: the reward (its amount and which picture, coins or potion) and not enough coins.
 		GameObject reward = Engine.All<RewardDijalog>()[0].gameObject;
 		foreach (string ime in new[] { "xDugmeRewardDijalog", "OKDugme" }) DugmeUSobi(reward, ime);
 		KontrolaProtokaKrozEkrane protok = Engine.All<KontrolaProtokaKrozEkrane>()[0];
-		protok.rewardText = Build.Comp<TextMesh>("RewardText", reward);
+		protok.rewardText ??= Build.Comp<TextMesh>("RewardText", reward);
 		foreach (GameObject o in protok.rewardObjekti ?? new GameObject[0]) o.transform.SetParent(reward.transform, false);
 		GameObject nemaKoina = Engine.All<NotEnoughCoinsDijalog>()[0].gameObject;
 		foreach (string ime in new[] { "xDugmeNotEnough", "GoDugme" }) DugmeUSobi(nemaKoina, ime);
@@ -55,8 +55,8 @@ public static partial class Scenes
 		// Level info: the name (tapped to rename) and the pet's size.
 		LevelInfoEkran levelInfo = info.GetComponent<LevelInfoEkran>();
 		foreach (string ime in new[] { "IzaberiImeDugme", "ShowAchivementsDugme" }) DugmeUSobi(info, ime);
-		levelInfo.ime_karaktera_tekst = Build.Comp<TextMesh>("ImePande", info);
-		levelInfo.textVelicinePande = Build.Comp<TextMesh>("VelicinaPande", info);
+		levelInfo.ime_karaktera_tekst ??= Build.Comp<TextMesh>("ImePande", info);
+		levelInfo.textVelicinePande ??= Build.Comp<TextMesh>("VelicinaPande", info);
 	}
 
 	/// <summary>The frame's icons (or new ones), moved onto the screen that shows them and named as LevelUpEkran knows them; on the level-up screens they are tapped.</summary>

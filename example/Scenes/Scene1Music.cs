@@ -9,7 +9,7 @@ public static partial class Scenes
 		// Piano: keys Nota1..Nota8 on HolderPiano, each with its note and its lit and unlit sprite.
 		SviranjeSoba klavir = Engine.All<SviranjeSoba>()[0];
 		GameObject sobaKlavir = klavir.gameObject;
-		klavir.HolderPiano = Build.Obj("HolderPiano", sobaKlavir).transform;
+		klavir.HolderPiano ??= Build.Obj("HolderPiano", sobaKlavir).transform;
 		GameObject[] note = Enumerable.Range(1, 8).Select(i => Build.Button("Nota" + i, klavir.HolderPiano.gameObject)).ToArray();
 		klavir.NoteAktivne = note.Select(n => Build.Obj("Upaljena", n, false)).ToArray();
 		klavir.NoteNeaktivne = note.Select(n => Build.Obj("Ugasena", n)).ToArray();
@@ -20,17 +20,17 @@ public static partial class Scenes
 		// Music room: the playlist (the titles are the song buttons, each with its play icon), the songs (a minute each), the title of the one playing.
 		SlushanjeMuzikeSoba muzika = Engine.All<SlushanjeMuzikeSoba>()[0];
 		GameObject sobaMuzika = muzika.gameObject;
-		if (!muzika.playlistAnim) muzika.playlistAnim = Build.Comp<Animator>("Playlist", sobaMuzika);
-		if (muzika.imenaPesama == null) muzika.imenaPesama = Enumerable.Range(0, 5).Select(i => Build.Obj("PesmaDugme" + i, sobaMuzika, true, typeof(BoxCollider), typeof(Animator), typeof(TextMesh))).ToArray();
+		muzika.playlistAnim ??= Build.Comp<Animator>("Playlist", sobaMuzika);
+		muzika.imenaPesama ??= Enumerable.Range(0, 5).Select(i => Build.Obj("PesmaDugme" + i, sobaMuzika, true, typeof(BoxCollider), typeof(Animator), typeof(TextMesh))).ToArray();
 		foreach (GameObject p in muzika.imenaPesama) p.transform.SetParent(muzika.playlistAnim.transform, false);
 		muzika.ikonicePlay = muzika.imenaPesama.Select(p => Build.Obj("PlayIkonica", p, false)).ToArray();
-		if (muzika.pesmeAudio == null) muzika.pesmeAudio = Enumerable.Range(0, 5).Select(i => Build.Comp<AudioSource>("Pesma" + i, sobaMuzika)).ToArray();
+		muzika.pesmeAudio ??= Enumerable.Range(0, 5).Select(i => Build.Comp<AudioSource>("Pesma" + i, sobaMuzika)).ToArray();
 		foreach (AudioSource a in muzika.pesmeAudio) if (!a.clip) a.clip = AudioClip.Create(a.name, 60000, 1, 1000, false);
 		muzika.playDugme = DugmeUSobi(sobaMuzika, "PlayDugme");
 		muzika.stopDugme = DugmeUSobi(sobaMuzika, "StopDugme");
-		if (!muzika.soundOfIco) muzika.soundOfIco = Build.Obj("SoundOffIkonica", DugmeUSobi(sobaMuzika, "MuteDugme"), false);
+		muzika.soundOfIco ??= Build.Obj("SoundOffIkonica", DugmeUSobi(sobaMuzika, "MuteDugme"), false);
 		foreach (string ime in new[] { "BackDugme", "PlaylistDugme", "PreviousDugme", "NextDugme", "ScreenshotDugme" }) DugmeUSobi(sobaMuzika, ime);
-		muzika.trenutnaPesmaText = Build.Comp<TextMesh>("TrenutnaPesma", sobaMuzika);
+		muzika.trenutnaPesmaText ??= Build.Comp<TextMesh>("TrenutnaPesma", sobaMuzika);
 		muzika.crnaBoja = new Color(0f, 0f, 0f, 1f);
 		muzika.zlatnaBoja = new Color(1f, 0.8f, 0.2f, 1f);
 		NovcicSobe(sobaMuzika, muzika, "novcic", "zvezdiceEfekat");
@@ -38,12 +38,12 @@ public static partial class Scenes
 		// Rock-paper-scissors: the choices under PKMDugmici (hidden during a round), the player's and the pet's icons (paper, rock, scissors), the tutorial.
 		PapirKamenMakazeSoba pkm = Engine.All<PapirKamenMakazeSoba>()[0];
 		GameObject sobaPkm = pkm.gameObject;
-		pkm.PKMDugmici = Build.Obj("PKMDugmici", sobaPkm);
+		pkm.PKMDugmici ??= Build.Obj("PKMDugmici", sobaPkm);
 		foreach (string ime in new[] { "PapirDugme", "KamenDugme", "MakazeDugme" }) DugmeUSobi(sobaPkm, ime).transform.SetParent(pkm.PKMDugmici.transform, false);
 		string[] izbori = { "Papir", "Kamen", "Makaze" };
-		pkm.IgracIkonice = izbori.Select(i => Build.Obj("Igrac" + i, sobaPkm, false)).ToArray();
-		pkm.KucheIkonice = izbori.Select(i => Build.Obj("Kuce" + i, sobaPkm, false)).ToArray();
-		pkm.pkmTutorijal = Build.Obj("PKMTutorijal", sobaPkm, false);
+		pkm.IgracIkonice ??= izbori.Select(i => Build.Obj("Igrac" + i, sobaPkm, false)).ToArray();
+		pkm.KucheIkonice ??= izbori.Select(i => Build.Obj("Kuce" + i, sobaPkm, false)).ToArray();
+		pkm.pkmTutorijal ??= Build.Obj("PKMTutorijal", sobaPkm, false);
 		DugmeUSobi(sobaPkm, "TutorialPKMDugme").transform.SetParent(pkm.pkmTutorijal.transform, false);
 		DugmeUSobi(sobaPkm, "ClosePKMDugme");
 		NovcicSobe(sobaPkm, pkm, "novcic", "ZvezdiceNovcic");

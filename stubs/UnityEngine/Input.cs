@@ -37,11 +37,10 @@ namespace UnityEngine
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 
 		// ---------- the host's side ----------
-		/// <summary>Puts the pointer at a screen point over an object (null: over nothing).</summary>
-		public static void PointAt(Vector3 screenPoint, GameObject target)
+		/// <summary>Puts the pointer at a screen point over an object (null: over nothing); another finger keeps the points already held.</summary>
+		public static void PointAt(Vector3 screenPoint, GameObject target, bool anotherFinger = false)
 		{
-			mousePosition = screenPoint;
-			targets.Clear();
+			if (!anotherFinger) { mousePosition = screenPoint; targets.Clear(); }
 			targets.Add(new KeyValuePair<Vector2, GameObject>(screenPoint, target));
 		}
 		public static void Press() { held = true; down = true; }

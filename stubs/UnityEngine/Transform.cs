@@ -26,10 +26,12 @@ namespace UnityEngine
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 world = position;
+			bool wasActive = gameObject.activeInHierarchy;
 			if (parentRef != null) parentRef.children.Remove(this);
 			parentRef = p;
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays) position = world;
+			if (wasActive != gameObject.activeInHierarchy && !Engine.building) Engine.ActivationChanged(gameObject, !wasActive);
 		}
 		public void SetAsFirstSibling() { if (parentRef != null) { parentRef.children.Remove(this); parentRef.children.Insert(0, this); } }
 		public void SetAsLastSibling() { if (parentRef != null) { parentRef.children.Remove(this); parentRef.children.Add(this); } }

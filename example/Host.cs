@@ -185,7 +185,7 @@ public static class Host
 
 	public static string SceneLine()
 	{
-		var active = Engine.All<GameObject>().Where(g => g.activeInHierarchy && g.GetComponents<MonoBehaviour>().Length > 0).Select(g => g.name).Distinct();
+		var active = Engine.All<GameObject>().Where(g => g.activeInHierarchy && g.GetComponents<MonoBehaviour>().Any(m => m.GetType().Assembly != typeof(GameObject).Assembly)).Select(g => g.name).Distinct();
 		return "scene " + Application.loadedLevel + " (" + Application.loadedLevelName + "): " + string.Join(", ", active);
 	}
 }

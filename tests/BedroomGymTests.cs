@@ -21,7 +21,7 @@ public class BedroomGymTests : GameRun
 		Assert.True(Energija() > prije);
 		Run("quit");
 
-		Start("wait 13", "tap ContinueDugme", "wait 2");
+		StartThroughIntro("wait 1");
 		Assert.True(Host.Named("3SobaSpavaca2d").activeInHierarchy);
 		Assert.Equal(45, Anim());
 		Run("tap LampaCol", "wait 1");
@@ -68,7 +68,7 @@ public class BedroomGymTests : GameRun
 		Run("quit");
 		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
 		PlayerPrefs.Save();
-		Start("wait 13", "tap ContinueDugme", "wait 2", "tap KonzolaVezbanje");
+		StartThroughIntro("wait 1", "tap KonzolaVezbanje");
 		Assert.True(Host.Named("2ToTiredDialog").activeInHierarchy);
 		Assert.False(Host.Named("14SobaTeretana2d").activeInHierarchy);
 	}

@@ -28,7 +28,7 @@ public class DressUpDecorTests : GameRun
 		Assert.Equal(450, CoinsKontroler.brojKoina);
 
 		Run("quit");
-		Start("wait 13", "tap ContinueDugme", "wait 1");
+		StartThroughIntro();
 		Assert.True(Host.Named("Kapa_0").activeSelf);
 	}
 
@@ -60,7 +60,7 @@ public class DressUpDecorTests : GameRun
 		Assert.True(Host.Named("1SobaKuhinja2d").activeSelf);
 		Tekstura("ZidKuhinja", "1", 8f);
 		Run("quit");
-		Start("wait 13", "tap ContinueDugme", "wait 1");
+		StartThroughIntro();
 		Tekstura("ZidKuhinja", "1", 8f);
 	}
 

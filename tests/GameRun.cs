@@ -23,16 +23,24 @@ public abstract class GameRun : IDisposable
 
 	/// <summary>Starts the game as `dotnet run --project example` does, then runs the typed commands.</summary>
 	protected void Start(params string[] commands) { Host.Start(); Run(commands); }
+	/// <summary>The intro up to the next scene: the bar fills, Continue, the native interstitial that it brings closed with the back key, the load.</summary>
+	protected static readonly string[] Intro = { "wait 13", "tap ContinueDugme", "wait 0.5", "key Escape", "wait 1" };
+	protected void StartThroughIntro(params string[] commands) { Start(Intro); Run(commands); }
+
 	/// <summary>Starts as a returning player: a first start goes through the intro into the tutorial and quits; the next opens the main scene.</summary>
-	protected void StartMainScene(params string[] commands)
+	protected void StartMainScene(params string[] commands) { StartMainSceneWith(new string[0], commands); }
+
+	/// <summary>As StartMainScene, with saved int values (key, value, ...) set before the second start.</summary>
+	protected void StartMainSceneWith(string[] saved, params string[] commands)
 	{
-		Start(IntroToNextScene);
+		Start(Intro);
 		Run("quit");
-		Start(IntroToNextScene);
+		for (int i = 0; i < saved.Length; i += 2) PlayerPrefs.SetInt(saved[i], int.Parse(saved[i + 1]));
+		PlayerPrefs.Save();
+		Start(Intro);
 		Run("wait 1");
 		Run(commands);
 	}
-	static readonly string[] IntroToNextScene = { "wait 13", "tap ContinueDugme", "wait 1" };
 
 	protected void Run(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
 	protected bool Logged(string part) { return log.Exists(l => l.Contains(part)); }

@@ -5,19 +5,6 @@ using Xunit;
 
 public class KitchenBathroomTests : GameRun
 {
-	/// <summary>The main scene as StartMainScene opens it, with saved values set before the second start.</summary>
-	void StartMainSceneWith(string[] saved, params string[] commands)
-	{
-		string[] intro = { "wait 13", "tap ContinueDugme", "wait 1" };
-		Start(intro);
-		Run("quit");
-		for (int i = 0; i < saved.Length; i += 2) PlayerPrefs.SetInt(saved[i], int.Parse(saved[i + 1]));
-		PlayerPrefs.Save();
-		Start(intro);
-		Run("wait 1");
-		Run(commands);
-	}
-
 	static string[] Nahrani(string hrana, string gde) { return new[] { "press " + hrana, "move " + gde, "release", "wait 2" }; }
 
 	[Fact]

@@ -49,10 +49,10 @@ public class MainSceneTests : GameRun
 	[Fact]
 	public void ASickPetRefusesThePianoAndEscapeWithItsDialogOpenDoesNotSave()
 	{
-		Start("wait 13", "tap ContinueDugme", "wait 1", "quit");
+		StartThroughIntro("quit");
 		PlayerPrefs.SetInt("trenutnaVrednostZdravlja", 1);
 		PlayerPrefs.Save();
-		Start("wait 13", "tap ContinueDugme", "wait 2", "tap KlavirDugme", "wait 3.5");
+		StartThroughIntro("wait 1", "tap KlavirDugme", "wait 3.5");
 		Assert.True(Active("18BolestanDijalog"));
 		Assert.False(Active("10SobaSviranjeKlavira2d"));
 		Run("key Escape");

@@ -38,7 +38,7 @@ public class MenuAndSmallScriptTests : GameRun
 		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
 		PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 0, 0, 1, 0 });
 		PlayerPrefs.Save();
-		Start("wait 13", "tap ContinueDugme", "wait 2", "tap MiniGamesDugme", "tap Igra7", "wait 0.5");
+		StartThroughIntro("wait 1", "tap MiniGamesDugme", "tap Igra7", "wait 0.5");
 		Assert.True(On("2ToTiredDialog"));
 		Assert.True(KontrolaProtokaKrozEkrane.toTiredIzMiniGames);
 		Assert.Equal(1, Application.loadedLevel);
@@ -51,7 +51,7 @@ public class MenuAndSmallScriptTests : GameRun
 	}
 
 	[Fact]
-	public void TheListScrollsUpToSevenALongPressOpensNothingAndOtherAppsGoToAndroid()
+	public void TheListScrollsUpToSevenALongPressOpensNothingOtherAppsGoToAndroidAndMissingGamesLoadEmpty()
 	{
 		StartMainScene("tap MiniGamesDugme", "swipe up", "swipe up");
 		Assert.Equal(7f, Host.Named("SliderHolder").transform.localPosition.y);
@@ -60,6 +60,9 @@ public class MenuAndSmallScriptTests : GameRun
 		Run("tap Igra11", "wait 0.5");
 		Assert.True(Logged("OtvoriIgricu(\"11\")"));
 		Assert.Equal(1, Application.loadedLevel);
+		// A game whose scripts are not here loads its scene empty.
+		Run("swipe down", "swipe down", "tap Igra2", "wait 0.5");
+		Assert.Equal("2.Smash", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -69,14 +72,14 @@ public class MenuAndSmallScriptTests : GameRun
 		Run("quit");
 		PlayerPrefs.SetString("ZavrsioTeretanu", "sss");
 		PlayerPrefs.Save();
-		Start("wait 13", "tap ContinueDugme", "wait 1");
+		StartThroughIntro();
 		Assert.True(On("Bubble10"));
 		Assert.True(KontrolaProtokaKrozEkrane.aktivanBubble);
 		Run("wait 3");
 		Assert.False(On("Bubble10"));
 		Assert.False(KontrolaProtokaKrozEkrane.aktivanBubble);
 		Run("tap MiniGamesDugme", "quit");
-		Start("wait 13", "tap ContinueDugme", "wait 1");
+		StartThroughIntro();
 		Assert.False(On("Bubble10"));
 	}
 

@@ -15,6 +15,8 @@ public class MiniGameTests : GameRun
 	}
 
 	static bool On(string name) { return Host.Named(name).activeInHierarchy; }
+	/// <summary>A restart brings the native interstitial (the first, or 30 s after the last); the back key closes it.</summary>
+	void CloseAd() { Assert.True(On("NativeAdReklama")); Run("wait 0.5", "key Escape", "wait 0.5"); }
 	static string Text(string name) { return Host.Named(name).GetComponent<TextMesh>().text; }
 	static string Shown(string a, string b) { return On(a) ? a : b; }
 
@@ -62,7 +64,9 @@ public class MiniGameTests : GameRun
 		Assert.True(Logged("ScoreZaWatchOut: 6"));
 
 		// Again: the how-to is down to its last step, and a lower score keeps the high score.
-		Run("tap RestartDugme", "tap Belo", "wait 1");
+		Run("tap RestartDugme");
+		CloseAd();
+		Run("tap Belo", "wait 1");
 		WatchOutDies();
 		Assert.Equal("0", Text("ScoreText"));
 		Assert.Equal("6", Text("HighscoreText"));
@@ -103,7 +107,8 @@ public class MiniGameTests : GameRun
 		Assert.Equal("513", Host.Pref("brojKoina"));
 		Assert.Equal(score, Host.Pref("scoreTapTheColor"));
 		Assert.True(Logged("ScoreZaTapTheColor: " + score));
-		Run("tap RestartDugme", "wait 0.1");
+		Run("tap RestartDugme");
+		CloseAd();
 		Assert.True(On("Igra"));
 	}
 

@@ -6,7 +6,6 @@ using Xunit;
 
 public class NeedsTests : GameRun
 {
-	static readonly string[] ToMainScene = { "wait 13", "tap ContinueDugme", "wait 1" };
 
 	GameObject Ears() { return Host.Named("ObjekatZaSlushanje"); }
 
@@ -53,7 +52,7 @@ public class NeedsTests : GameRun
 		PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddMinutes(-20).ToBinary().ToString());
 		PlayerPrefs.Save();
 
-		Start(ToMainScene);
+		Start(Intro);
 		KontrolaEnergija energy = Engine.All<KontrolaEnergija>()[0];
 		// 1200 s away at 20 s a point: 60 points off each room, and no whole hour off health.
 		Assert.Equal(40, energy.VratiEnergijuKuhinja());

@@ -10,7 +10,6 @@ using Xunit;
 
 public class SettingsPhotosPlayTests : GameRun
 {
-	static readonly string[] toIntro = { "wait 13", "tap ContinueDugme", "wait 1" };
 	// The shop's OnEnable saves "emailSubscribe" before it lists its offers, so its sign-up offer never shows: the form is opened as that offer would.
 	static readonly string[] openForm = { "send Komunikacija ProverioNet ima", "send KontrolaProtokaKrozEkrane UpaliSubscribeEkran", "wait 0.5" };
 
@@ -39,7 +38,7 @@ public class SettingsPhotosPlayTests : GameRun
 		Assert.Equal("2", Host.Pref("NotificationOn"));
 		Assert.Equal(0f, AudioListener.volume);
 		Run("quit");
-		Start(toIntro);
+		Start(Intro);
 		Run("tap SettingsDugme", "wait 0.3");
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.False(Active("CheckMuzika"));

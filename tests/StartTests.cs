@@ -15,12 +15,12 @@ public class StartTests : GameRun
 		Assert.True(Host.Named("Logo4").activeInHierarchy);
 		Assert.False(Host.Named("ContinueDugme").activeInHierarchy);
 
-		Run("wait 9.5", "tap ContinueDugme", "wait 1");
+		Run("wait 9.5", "tap ContinueDugme", "wait 0.5", "key Escape", "wait 1");
 		Assert.Equal(10, Application.loadedLevel);
 		Assert.Equal("sss", Host.Pref("tutorijal111"));
 		Run("quit");
 
-		Start("wait 13", "tap ContinueDugme", "wait 1");
+		StartThroughIntro();
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal("2", Host.Pref("Sesija"));
 		Assert.True(Logged("Loading complete"));

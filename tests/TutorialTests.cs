@@ -5,7 +5,7 @@ using Xunit;
 
 public class TutorialTests : GameRun
 {
-	static readonly string[] doKuhinje = { "wait 13", "tap ContinueDugme", "wait 1", "tap GlavaKol", "wait 4.5", "tap KuhinjaSobaDugme" };
+	static readonly string[] doKuhinje = Intro.Concat(new[] { "tap GlavaKol", "wait 4.5", "tap KuhinjaSobaDugme" }).ToArray();
 	static readonly string[] hrana = { "press HranaSweet0", "move Usta", "release", "wait 3.5" };
 	static readonly string[] kupatilo = new[] { "tap KupatiloSobaDugme", "wait 7.5", "tap ZubiCol", "press Cetkica", "move UstaKolGoreSredina", "wait 0.5" }
 		.Concat(Enumerable.Range(0, 10).Select(i => "collide VrhCetkice PrljaviZubi" + i)).Concat(new[] { "release", "tap CloseDugme", "wait 1" }).ToArray();
@@ -17,7 +17,7 @@ public class TutorialTests : GameRun
 	[Fact]
 	public void FirstRunWalksTheTutorialToTheMainGame()
 	{
-		Start(doKuhinje.Take(3).ToArray());
+		Start(Intro);
 		Assert.Equal(10, Application.loadedLevel);
 		Run("tap KuhinjaSobaDugme");
 		Assert.False(Aktivan("1KuhinjaSobaTut"));

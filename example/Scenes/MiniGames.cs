@@ -23,9 +23,26 @@ public static partial class Scenes
 		return loader.gameObject;
 	}
 
+	static AudioSource muzika;
+	/// <summary>The game's background music, playing from the start; the pause menu and the end screen hold it while they show.</summary>
+	static KontrolaPozadinskogZvuka MiniMusic(GameObject screen)
+	{
+		if (!muzika)
+		{
+			muzika = Build.Comp<AudioSource>("PozadinskaMuzika");
+			muzika.clip = AudioClip.Create("Muzika", 44100 * 60, 1, 44100, false);
+			muzika.loop = true;
+			muzika.Play();
+		}
+		KontrolaPozadinskogZvuka k = screen.AddComponent<KontrolaPozadinskogZvuka>();
+		k.pozadinskaMuz = muzika;
+		return k;
+	}
+
 	static PauseScript MiniPause(GameObject hud, GameObject loader, string resume)
 	{
 		PauseScript pause = Build.Comp<PauseScript>("PauzaMeni", null, false);
+		MiniMusic(pause.gameObject);
 		pause.HUD = hud;
 		pause.loader = loader;
 		pause.sveMaster = Build.Obj("PauzaSve", pause.gameObject);
@@ -37,6 +54,7 @@ public static partial class Scenes
 	static KrajIgrice MiniEnd(GPlaySkripta.leaderboards game, GameObject loader)
 	{
 		KrajIgrice end = Build.Comp<KrajIgrice>("KrajEkran", null, false);
+		MiniMusic(end.gameObject);
 		end.KojaIgrica = (int)game;
 		end.reklameParametar = game.ToString();
 		end.loader = loader;

@@ -46,7 +46,17 @@ public static partial class Scenes
 			Build.Button("xDugme", screen);
 		}
 
-		kom.nativeAdReklama = Build.Obj("NativeAdReklama", ui, false, typeof(native_ad_calculations));
+		// The native ad loader and its full-screen ad stay with Komunikacija across loads: any scene's interstitial may show it.
+		Build.Comp<AdMobNativeAd>("AdMobNativeAd");
+		native_ad_calculations ad = Build.Comp<native_ad_calculations>("NativeAdReklama", Build.Hud("NativeAd", kom.gameObject), false);
+		ad.NativeAdCamera = Build.Camera("NativeAdCamera", true);
+		ad.NativeAdCamera.transform.SetParent(ad.transform, false);
+		ad.canvasRect = Build.Comp<RectTransform>("Canvas", ad.gameObject);
+		ad.canvasRect.sizeDelta = new Vector2(Screen.width, Screen.height);
+		ad.ctaButton = Build.Button("ctaButton", ad.gameObject);
+		ad.iconButton = Build.Button("iconButton", ad.gameObject);
+		ad.adChoiceButton = Build.Button("adChoiceButton", ad.gameObject);
+		kom.nativeAdReklama = ad.gameObject;
 		kom.saljiSkor = Build.Comp<GPlaySkripta>("GooglePlay");
 		kom.saljiSkor.kom = kom;
 		SoftwareCheck check = Build.Comp<SoftwareCheck>("SofrwareCheck", ui);

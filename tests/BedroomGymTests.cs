@@ -62,6 +62,16 @@ public class BedroomGymTests : GameRun
 	}
 
 	[Fact]
+	public void TheHintAfterExercisingFollowsASessionThatPassesNoLevel()
+	{
+		StartMainSceneWith(new[] { "TrenutniLevel", "5" }, "tap KonzolaVezbanje", "tap OKDugme", "tap OKDugme");
+		for (int i = 0; i < 150 && Host.Named("VezbanjeDugme").activeInHierarchy; i++) Run("press VezbanjeDugme", "wait 0.1", "release");
+		Run("wait 3");
+		Assert.Equal("5", Host.Pref("TrenutniLevel"));
+		Assert.True(Host.Named("19PosleVezbanjaDijalog").activeInHierarchy);
+	}
+
+	[Fact]
 	public void ATiredPetIsRefusedTheGym()
 	{
 		StartMainScene();

@@ -59,6 +59,9 @@ public class BedroomGymTests : GameRun
 		Assert.True(Host.Named("ZatvorenaTeretana").activeInHierarchy);
 		Assert.False(Host.Named("VezbanjeDugme").activeInHierarchy);
 		Assert.StartsWith("4:59:", Text("TajmerZatvorena"));
+		// Pausing while it rests saves no interrupted session.
+		Run("pause", "resume");
+		Assert.Equal("(none)", Host.Pref("PrekinuoVezbanje"));
 	}
 
 	[Fact]

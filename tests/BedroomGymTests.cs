@@ -1,6 +1,5 @@
 // The bedroom (sleep and wake, Remove Ads) and the gym (a session's reward, the 5-hour rest, a tired pet refused).
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -33,8 +32,7 @@ public class BedroomGymTests : GameRun
 	public void RemoveAdsInTheBedroomAsksForThePurchaseWithoutAPotionFirst()
 	{
 		StartMainScene("tap SpavacaSobaDugme", "tap NoAdsDugme");
-		Komunikacija kom = Host.Named("Komunikacija").GetComponent<Komunikacija>();
-		Assert.True((bool)typeof(Komunikacija).GetField("pozvanInApp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kom));
+		Assert.True(Logged("currentActivity.KupiInApp(\"RemoveAds\")"));
 		Assert.Equal("(none)", Host.Pref("KupljenInApp"));
 	}
 

@@ -32,10 +32,10 @@ namespace UnityEngine
 
 		public static int loadedLevel { get { return Engine.loadedLevel; } }
 		public static string loadedLevelName { get { return Engine.loadedLevelName; } }
-		public static void LoadLevel(int index) { Engine.RequestLoad(index, false); }
-		public static void LoadLevel(string name) { Engine.RequestLoad(name, false); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(index, true); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name, true); }
+		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
+		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
+		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(index); }
+		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name); }
 
 		public static void Quit() { Debug.Log("Application.Quit"); PlayerPrefs.Save(); quitting?.Invoke(); }
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }

@@ -304,7 +304,7 @@ namespace UnityEngine
 			return sceneIndexes.TryGetValue((string)scene, out int index) ? index : -1;
 		}
 
-		internal static AsyncOperation RequestLoad(object scene, bool async)
+		internal static AsyncOperation RequestLoad(object scene)
 		{
 			AsyncOperation op = new AsyncOperation();
 			pendingScene = scene;

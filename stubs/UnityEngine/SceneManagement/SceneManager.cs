@@ -9,10 +9,10 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
-		public static void LoadScene(int index) { Engine.RequestLoad(index, false); }
-		public static void LoadScene(string name) { Engine.RequestLoad(name, false); }
-		public static AsyncOperation LoadSceneAsync(int index) { return Engine.RequestLoad(index, true); }
-		public static AsyncOperation LoadSceneAsync(string name) { return Engine.RequestLoad(name, true); }
+		public static void LoadScene(int index) { Engine.RequestLoad(index); }
+		public static void LoadScene(string name) { Engine.RequestLoad(name); }
+		public static AsyncOperation LoadSceneAsync(int index) { return Engine.RequestLoad(index); }
+		public static AsyncOperation LoadSceneAsync(string name) { return Engine.RequestLoad(name); }
 		public static Scene GetActiveScene() { return new Scene(); }
 	}
 }

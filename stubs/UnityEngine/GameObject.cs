@@ -7,7 +7,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public sealed class GameObject : Object
 	{
@@ -84,33 +83,25 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) { return all.FirstOrDefault(g => g && g.activeInHierarchy && g.tag == tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return all.Where(g => g && g.activeInHierarchy && g.tag == tag).ToArray(); }
-		public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString(), typeof(MeshRenderer), typeof(BoxCollider)); }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour m && m) received |= Engine.Call(m, methodName, value, true);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { Deliver(new[] { this }, "SendMessage", methodName, value, options); }
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
+		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Deliver(transform.SelfAndDescendants().Where(g => g.activeInHierarchy), "BroadcastMessage", methodName, value, options); }
+
+		/// <summary>Calls the method on every behaviour of the objects; an error when none has it, unless no receiver is required.</summary>
+		static void Deliver(IEnumerable<GameObject> objects, string kind, string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			foreach (GameObject go in transform.SelfAndDescendants())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components.ToArray())
-						if (c is MonoBehaviour m && m) received |= Engine.Call(m, methodName, value, true);
+			foreach (GameObject go in objects.ToArray())
+				foreach (Component c in go.components.ToArray())
+					if (c is MonoBehaviour m && m) received |= Engine.Call(m, methodName, value, true);
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+				Debug.LogError(kind + " " + methodName + " has no receiver!");
 		}
 	}
 }

@@ -19,11 +19,16 @@ public class MiniGameTests : GameRun
 	void CloseAd() { Assert.True(On("NativeAdReklama")); Run("wait 0.5", "key Escape", "wait 0.5"); }
 	static string Text(string name) { return Host.Named(name).GetComponent<TextMesh>().text; }
 	static string Shown(string a, string b) { return On(a) ? a : b; }
+	static bool Music() { return Host.Named("PozadinskaMuzika").GetComponent<AudioSource>().isPlaying; }
 
 	[Fact]
-	public void FlappyCountsThePostsPassedAndRevivesOnlyOnce()
+	public void FlappyCountsThePostsPassedAndRevivesOnlyOnceAndItsPauseAndEndHoldTheMusic()
 	{
-		Open("3.Flappy", "send Komunikacija ProverioVideoReklame ima", "tap Pozadina", "tap Pozadina",
+		Open("3.Flappy", "tap PauzaDugme");
+		Assert.False(Music());
+		Run("tap ResumeDugme");
+		Assert.True(Music());
+		Run("send Komunikacija ProverioVideoReklame ima", "tap Pozadina", "tap Pozadina",
 			"collide Prolaz0 Ptica", "collide Prolaz1 Ptica", "collide Prolaz2 Ptica", "collide Bandera3 Ptica");
 		Assert.Equal("3", Text("Broj"));
 		Assert.True(On("ReviveEkran"));
@@ -34,6 +39,7 @@ public class MiniGameTests : GameRun
 		Run("tap Pozadina", "collide Prolaz3 Ptica", "collide Pod Ptica", "wait 1");
 		Assert.False(On("ReviveEkran"));
 		Assert.True(On("KrajEkran"));
+		Assert.False(Music());
 		Assert.Equal("4", Text("ScoreText"));
 		Assert.Equal("4", Host.Pref("HighScoreFlappy"));
 		Assert.Equal("504", Host.Pref("brojKoina"));

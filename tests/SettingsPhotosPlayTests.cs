@@ -114,8 +114,14 @@ public class SettingsPhotosPlayTests : GameRun
 	public void PhotosAreTakenBrowsedDeletedAndShared()
 	{
 		string folder = Path.Combine(data, "MyTalkingPanda");
-		StartMainScene("tap ScreenshotDugme", "wait 1", "tap xDugme", "wait 0.3", "tap KuhinjaSobaDugme", "wait 0.3", "tap ScreenshotDugme", "wait 1");
+		StartMainScene("send Komunikacija PodesavamAkoImaInstalirane Twitter", "tap ScreenshotDugme", "wait 1", "tap xDugme", "wait 0.3", "tap KuhinjaSobaDugme", "wait 0.3", "tap ScreenshotDugme", "wait 1");
 		Assert.Equal(new[] { "Photo01.png", "Photo02.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+		// Only the apps the phone has get a share button; the shown ones take equal thirds of the width.
+		Assert.False(Active("InstagramDugme"));
+		Camera hud = Engine.All<Camera>().First(c => c.name == "HudCamera");
+		float levo = hud.ScreenToWorldPoint(Vector3.zero).x, trecina = (hud.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x - levo) / 3f;
+		string[] dole = { "DefaultDugme", "TwitterDugme", "DeleteDugme" };
+		for (int i = 0; i < 3; i++) Assert.Equal(levo + trecina * (i + 0.5f), Host.Named(dole[i]).transform.position.x, 3);
 		Assert.Equal((byte)0x89, File.ReadAllBytes(Path.Combine(folder, "Photo01.png"))[0]);
 		Run("tap StrelicaLevoDugme", "tap DeleteDugme", "tap DefaultDugme", "wait 0.6");
 		Assert.Equal(new[] { "Photo02.png" }, Directory.GetFiles(folder).Select(Path.GetFileName));

@@ -35,7 +35,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and timer: a fresh start for a new run or test.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in GameObject.all.ToArray()) go.destroyed = true;
+			foreach (GameObject go in GameObject.all.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			GameObject.all.Clear(); timers.Clear(); coroutines.Clear(); destroyQueue.Clear(); pendingOperations.Clear();
 			pendingScene = null; loadedLevel = -1; loadedLevelName = "";
 			Time.Reset(); Input.Reset(); Microphone.Reset();

@@ -7,7 +7,7 @@ public static partial class Scenes
 {
 	static partial void Scene1Bedroom()
 	{
-		GameObject soba = Engine.All<GameObject>().First(g => g.name == "3SobaSpavaca2d"), soba3D = Engine.All<GameObject>().First(g => g.name == "3SobaSpavaca3d");
+		GameObject soba = Host.Named("3SobaSpavaca2d"), soba3D = Host.Named("3SobaSpavaca3d");
 		SpavacaSoba s = soba.GetComponent<SpavacaSoba>();
 		// The frame's child of that name, or one made here when the frame has none.
 		GameObject Dete(GameObject roditelj, string ime, Func<GameObject> make) { Transform t = roditelj.transform.Find(ime); return t ? t.gameObject : make(); }

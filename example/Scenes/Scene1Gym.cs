@@ -6,7 +6,7 @@ public static partial class Scenes
 {
 	static partial void Scene1Gym()
 	{
-		GameObject soba = Engine.All<GameObject>().First(g => g.name == "14SobaTeretana2d"), soba3D = Engine.All<GameObject>().First(g => g.name == "14SobaTeretana3d");
+		GameObject soba = Host.Named("14SobaTeretana2d"), soba3D = Host.Named("14SobaTeretana3d");
 		TeretanaSoba t = soba.GetComponent<TeretanaSoba>();
 		if (!t.vezbanjeDugme) t.vezbanjeDugme = soba.transform.Find("VezbanjeDugme")?.gameObject ?? Build.Button("VezbanjeDugme", soba);
 		if (!t.otvorenaTeretanaGafika)
@@ -26,7 +26,7 @@ public static partial class Scenes
 		// A prefab: its copies stay hidden, as the stars have nothing to show here.
 		if (!t.ZvezdiceNovcic) t.ZvezdiceNovcic = Build.Obj("ZvezdiceNovcic", null, false);
 		if (!t.RukaCloseDugme) t.RukaCloseDugme = Build.Obj("RukaCloseDugme", soba, false);
-		GameObject pre = Engine.All<GameObject>().First(g => g.name == "20PreVezbanjaDijalog"), posle = Engine.All<GameObject>().First(g => g.name == "19PosleVezbanjaDijalog");
+		GameObject pre = Host.Named("20PreVezbanjaDijalog"), posle = Host.Named("19PosleVezbanjaDijalog");
 		PreVezbanjaDijalog p = pre.GetComponent<PreVezbanjaDijalog>();
 		if (p.tekstovi == null) p.tekstovi = Build.Children(pre, "Tekst", 2);
 		if (!p.closeDugme) { p.closeDugme = Build.Button("xDugmePreVezbanja", pre, false); Build.Button("OKDugme", pre); }

@@ -372,7 +372,7 @@ public class native_ad_calculations : MonoBehaviour
         // Ray is cast from the ad camera and only reaches 30 units; the returned object name is
         // what Update compares against button names.
         Ray ray = NativeAdCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray, out hit, 30))
+        if (UnityEngine.Physics.Raycast(ray, out hit, 30))
         {
 
             return hit.transform.name;

@@ -21,6 +21,19 @@ public class AdsTests : GameRun
 	}
 
 	[Fact]
+	public void TheNativeAdsOwnButtonAnswersATapWhileTheRoomsBehindStayBlocked()
+	{
+		StartMainScene("wait 30", "send Komunikacija InterstitialReklame test", "wait 0.5", "tap KuhinjaSobaDugme", "wait 0.5");
+		Assert.False(Host.Named("1SobaKuhinja2d").activeInHierarchy);
+		Run("tap ctaButton");
+		Assert.True(Logged("native_interstitial_fullscreen_click"));
+		Assert.True(Logged("Mobile Ads: click on the stand-in native ad's call to action"));
+		Run("wait 1.2");
+		Assert.False(Host.Named("NativeAdReklama").activeInHierarchy);
+		Assert.True(Logged("AdMobNativeAd UcitajPonovoNativeAd"));
+	}
+
+	[Fact]
 	public void InterstitialsKeepThirtySecondsApartAndGoToTheNativeSideWithoutANativeAd()
 	{
 		StartThroughIntro();

@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): a plain ad service that loads one plain ad (blank images, texts that say it is a stand-in) and logs impressions.
+// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): a plain ad service that loads one plain ad (blank images, texts that say it is a stand-in) and logs impressions and clicks: a tap on an object registered with the ad is its click.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -74,9 +74,17 @@ namespace GoogleMobileAds.Api
 			if (!impression) Debug.Log("Mobile Ads: impression of the stand-in native ad");
 			impression = true;
 			Debug.Log("Mobile Ads: " + what + " registered on " + go.name);
+			(go.GetComponent<NativeAdClick>() ?? go.AddComponent<NativeAdClick>()).what = what;
 			return true;
 		}
 
 		public void Destroy() { Debug.Log("Mobile Ads: native ad destroyed"); }
+	}
+
+	/// <summary>What the ad service watches on a registered object: a tap released over it is the ad's click.</summary>
+	class NativeAdClick : MonoBehaviour
+	{
+		internal string what;
+		void Update() { if (Input.GetMouseButtonUp(0) && Input.TargetAt(Input.mousePosition) == gameObject) Debug.Log("Mobile Ads: click on the stand-in native ad's " + what); }
 	}
 }

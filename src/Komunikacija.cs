@@ -642,6 +642,7 @@ public class Komunikacija : MonoBehaviour
     public void RazneFunkcije(string arg)
     {
         moguNotifikacije = false;
+        PozoviEclipse("RazneFunkcije", arg);
     }
 
     public void ProveriVideoReklame(string arg)
@@ -877,6 +878,7 @@ public class Komunikacija : MonoBehaviour
     public void TwitterShareSlike(string arg)
     {
         moguNotifikacije = false;
+        PozoviEclipse("ShareSlikeTW",arg);
     }
 
     public void FaceShareSlike(string arg)
@@ -888,6 +890,7 @@ public class Komunikacija : MonoBehaviour
     public void TumbrlShareSlike(string arg)
     {
         moguNotifikacije = false;
+        PozoviEclipse("ShareSlikeTU",arg);
     }
 
     public void DefaultShareSlike(string arg)

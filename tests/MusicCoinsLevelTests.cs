@@ -79,6 +79,17 @@ public class MusicCoinsLevelTests : GameRun
 	}
 
 	[Fact]
+	public void TheShopsInviteAsksTheNativeSideAndItsAnswerPaysTheInvite()
+	{
+		StartMainScene("tap CoinsHolderDugme", "wait 1", "tap item1InviteFriends");
+		Assert.True(Logged("currentActivity.RazneFunkcije(\"Invite\")"));
+		int coins = CoinsKontroler.brojKoina;
+		Run("send Komunikacija Invajtovao ok");
+		Assert.Equal(coins + 300, CoinsKontroler.brojKoina);
+		Assert.Equal("1", Host.Pref("brojacInvajtova"));
+	}
+
+	[Fact]
 	public void AWatchedVideoOpensTheRewardDialogAndGivesCoins()
 	{
 		StartMainScene("tap CoinsHolderDugme", "send Komunikacija ProverioVideoReklame ima", "wait 1.1", "tap item0Video");

@@ -1,4 +1,4 @@
-// The main scene's frame: the living room's HUD buttons and swipes route to their rooms and screens, stroking earns the heart, a sick pet refuses.
+// The main scene's frame: the living room's HUD buttons and swipes route to their rooms and screens, stroking earns the heart, a sick pet refuses, the volume dialog holds the game until it is closed.
 using UnityEngine;
 using Xunit;
 
@@ -43,6 +43,23 @@ public class MainSceneTests : GameRun
 		Assert.True(Logged("Zavrshio stomak ili glava mazenje"));
 		Assert.False(Active("SrcePartikle"));
 		Run("wait 1", "press GlavaKol", "wait 3.5", "release");
+		Assert.True(Active("SrcePartikle"));
+	}
+
+	[Fact]
+	public void TheVolumeDialogHoldsTheGameUntilItsXRestoresTime()
+	{
+		Start(Intro);
+		Run("quit");
+		Start("send Komunikacija UpaliIgru pali", "send Komunikacija ImaPermisiju microphone");
+		Run(Intro);
+		Run("wait 1");
+		Assert.True(Active("8VolumeDijalog"));
+		Assert.Equal(0f, Time.timeScale);
+		Run("tap xDugmeDijalog");
+		Assert.False(Active("8VolumeDijalog"));
+		Assert.Equal(1f, Time.timeScale);
+		Run("press StomakKol", "wait 3.5", "release");
 		Assert.True(Active("SrcePartikle"));
 	}
 

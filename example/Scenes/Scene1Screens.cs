@@ -24,12 +24,13 @@ static partial class Glavna
 	};
 	static readonly Action<GameObject>[] podesiEkran = { null, null, null, null, null, null, Prodavnica, Share, Jezici, null, null, null, null, UcitavanjeIgre, null, null, null, null, Pretplata };
 
-	/// <summary>The dialogs; those with no script in src are plain panels that the router shows.</summary>
+	/// <summary>The dialogs; those with no script in src are plain panels that the router shows. The ones that only tell something close from their x.</summary>
 	static readonly string[] imenaDijaloga = { "0Rate1Dijalog", "1Rate2Dijalog", "2ToTiredDialog", "3NotEnoughCoinsDijalog", "4LockedUntilDijalog", "5WatchVideoDijalog", "6RewardDijalog",
 		"7SpecialOfferDijalog", "8VolumeDijalog", "9MikrofonIOSDijalog", "10TryTheseDijalog", "11RewardGamesDijalog", "12Dijalog", "13Dijalog", "14Dijalog", "15Dijalog", "16Dijalog",
 		"17PermisujuNotifikacijeDijalog", "18BolestanDijalog", "19PosleVezbanjaDijalog", "20PreVezbanjaDijalog", "21SubscribeDijalog" };
-	static readonly Type[] skripteDijaloga = { typeof(Rate1Dijalog), typeof(Rate2Dijalog), null, typeof(NotEnoughCoinsDijalog), typeof(LockedUntilDijalog), null, typeof(RewardDijalog),
-		null, null, null, null, null, null, null, null, null, null, null, typeof(BolestanDijalog), typeof(PosleVezbanjaDijalog), typeof(PreVezbanjaDijalog), null };
+	static readonly Type[] skripteDijaloga = { typeof(Rate1Dijalog), typeof(Rate2Dijalog), typeof(ObavestenjeDijalog), typeof(NotEnoughCoinsDijalog), typeof(LockedUntilDijalog), typeof(ObavestenjeDijalog),
+		typeof(RewardDijalog), null, typeof(ObavestenjeDijalog), null, null, null, null, null, null, null, null, null, typeof(BolestanDijalog), typeof(PosleVezbanjaDijalog), typeof(PreVezbanjaDijalog),
+		typeof(ObavestenjeDijalog) };
 
 	static void Ekrani()
 	{
@@ -47,7 +48,11 @@ static partial class Glavna
 	{
 		GameObject koren = Build.Obj("Dijalozi", hudKoren);
 		for (int i = 0; i < dijalozi.Length; i++)
+		{
 			dijalozi[i] = skripteDijaloga[i] == null ? Build.Obj(imenaDijaloga[i], koren, false) : Build.Obj(imenaDijaloga[i], koren, false, skripteDijaloga[i]);
+			if (skripteDijaloga[i] == typeof(ObavestenjeDijalog)) Build.Button("xDugmeDijalog", dijalozi[i]);
+		}
+		Build.Button("YesDugme", dijalozi[5]);
 		GameObject.Find("KontrolaDijaloga").GetComponent<KontrolaDijaloga>().dijaloziSvi = dijalozi;
 	}
 

@@ -89,4 +89,21 @@ public class KitchenBathroomTests : GameRun
 		Assert.Equal(7, prljavi.Count(g => g.activeSelf));
 		Assert.True(Host.Named("2SobaKupatilo2d").activeSelf);
 	}
+
+	[Fact]
+	public void BrushingAwayEveryDirtPieceSavesCleanTeethAndAReleaseWithDirtLeftSavesNothing()
+	{
+		StartMainSceneWith(new[] { "trenutnaVrednostCistoceZuba", "12" }, "tap KupatiloSobaDugme", "tap ZubiCol", "press Cetkica", "move PrljavstinaZubi0", "collide Cetkica PrljavstinaZubi0", "release");
+		GameObject[] prljavi = Host.Named("PrljaviZubi").transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
+		Assert.Equal(7, prljavi.Count(g => g.activeSelf));
+		Assert.Equal("12", Host.Pref("trenutnaVrednostCistoceZuba"));
+		Run("press Cetkica");
+		for (int i = 1; i < 8; i++) Run("collide Cetkica PrljavstinaZubi" + i);
+		Run("release");
+		Assert.Equal("25", Host.Pref("trenutnaVrednostCistoceZuba"));
+		Assert.True(Host.Named("EfekatZubi").activeSelf);
+		Run("tap CloseDugme", "send KontrolaProtokaKrozEkrane PranjeZubaSoba", "wait 0.1");
+		Assert.True(Host.Named("PrljaviZubi").activeInHierarchy);
+		Assert.Equal(0, prljavi.Count(g => g.activeSelf));
+	}
 }

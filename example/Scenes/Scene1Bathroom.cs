@@ -1,4 +1,4 @@
-// Scene 1's bathroom (KupatiloSoba on 2SobaKupatilo2d): the curtain, the sponge and its foam, the shower and its water, the hints; and the tooth-brushing room (PranjeZubaSoba on 13SobaPranjeZuba2d) with its walls, tiles, dirt pieces and brush.
+// Scene 1's bathroom (KupatiloSoba on 2SobaKupatilo2d): the curtain, the sponge and its foam, the shower and its water, the hints; and the tooth-brushing room (PranjeZubaSoba on 13SobaPranjeZuba2d) with its walls, tiles, dirt pieces and brush (KontrolaPranjaZuba).
 using System.Linq;
 using UnityEngine;
 
@@ -38,7 +38,7 @@ public static partial class Scenes
 		}
 		if (!b.Muve) b.Muve = Engine.All<KontrolaEnergija>()[0].Muve;
 
-		// The tooth-brushing room: the shared buttons it hides (index 5 is remove-ads), its close button, the walls and tiles from the bathroom's decor, the dirt pieces, the brush.
+		// The tooth-brushing room: the shared buttons it hides (index 5 is remove-ads), its close button, the walls and tiles from the bathroom's decor, the dirt pieces, the brush that KontrolaPranjaZuba moves.
 		PranjeZubaSoba pz = Glavna.sobe2D[13].GetComponent<PranjeZubaSoba>();
 		if (pz.DugmiciUgasiti == null)
 			pz.DugmiciUgasiti = new[] { "SettingsDugme", "SlikajSeDugme", "FreeShopDugme", "BuyShopDugme", "WatchVideosDugme", "NoAdsDugme" }.Select(ime => Glavna.zajednicko.transform.Find(ime).gameObject).ToArray();
@@ -54,8 +54,13 @@ public static partial class Scenes
 			pozadine.sredinaOgledalo = Build.Obj("SredinaOgledalo", soba13);
 			pozadine.GlavnaKamera = Glavna.main;
 			GameObject prljavi = Build.Obj("PrljaviZubi", soba13);
-			prljavi.AddComponent<PodesiVrednostPrljavihZuba>().komadici = Enumerable.Range(0, 10).Select(i => Build.Obj("PrljavstinaZubi" + i, prljavi, false, typeof(BoxCollider))).ToArray();
-			Build.Obj("Cetkica", soba13, true, typeof(KolizijaSaStrokomNaZubima), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+			KontrolaPranjaZuba pranje = soba13.AddComponent<KontrolaPranjaZuba>();
+			pranje.komadiciHrane = prljavi.AddComponent<PodesiVrednostPrljavihZuba>().komadici = Enumerable.Range(0, 10).Select(i => Build.Obj("PrljavstinaZubi" + i, prljavi, false, typeof(BoxCollider))).ToArray();
+			pranje.CetkicaCelaTransform = Build.Obj("Cetkica", soba13, true, typeof(KolizijaSaStrokomNaZubima), typeof(BoxCollider)).transform;
+			pranje.CetkicaCelaTransform.GetComponent<BoxCollider>().isTrigger = true;
+			pranje.CetkicaCelaTransform.localPosition = new Vector3(1.5f, -2f, 0f);
+			pranje.avatarPanda = soba13.transform.Find("PandaPranjeZuba").gameObject.AddComponent<Animator>();
+			pranje.efekatZubi = Build.Obj("EfekatZubi", soba13, false);
 		}
 	}
 }

@@ -176,6 +176,9 @@ public static class Host
 		sb.Append(", position " + go.transform.position + ", scale " + go.transform.localScale);
 		Renderer r = go.GetComponent<Renderer>();
 		if (r && r.material.mainTexture) sb.Append(", texture " + r.material.mainTexture.name + " tiling " + r.material.mainTextureScale);
+		if (r is SpriteRenderer sr) sb.Append(", colour " + sr.color);
+		AudioSource a = go.GetComponent<AudioSource>();
+		if (a) sb.Append(a.isPlaying ? ", playing " + (a.clip ? a.clip.name : "") : ", not playing");
 		Animator an = go.GetComponent<Animator>();
 		if (an) sb.Append(", animator " + an.StateName);
 		if (go.transform.childCount > 0)

@@ -1,4 +1,5 @@
 // The piano, the music room and rock-paper-scissors; the coin shop, the video reward and spending; levels, growing, level info and achievements, played through the host.
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -87,6 +88,19 @@ public class MusicCoinsLevelTests : GameRun
 		Run("send Komunikacija Invajtovao ok");
 		Assert.Equal(coins + 300, CoinsKontroler.brojKoina);
 		Assert.Equal("1", Host.Pref("brojacInvajtova"));
+	}
+
+	[Fact]
+	public void TenDaysAwayPayFiveHundredCoinsIntoTheCounter()
+	{
+		StartMainScene("quit");
+		int coins = PlayerPrefs.GetInt("brojKoina");
+		PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddDays(-10).ToBinary().ToString());
+		PlayerPrefs.Save();
+		Start(Intro);
+		Run("wait 1");
+		Assert.Equal("+500", Host.Named("RewardText").GetComponent<TextMesh>().text);
+		Assert.Equal(coins + 500, CoinsKontroler.brojKoina);
 	}
 
 	[Fact]

@@ -76,8 +76,8 @@ public class SettingsPhotosPlayTests : GameRun
 			Assert.True(Active("errorEmail"));
 			Assert.False(File.Exists(file));
 			Run("tap EmailDugme", "type ana@mail.com", "tap SendDugme");
-			WaitFor("Uspeno Subscribovao");
-			Run("wait 2");
+			// While the request is out, frames keep the clock's pace: a short wait sees the answer.
+			Run("wait 3");
 			Assert.Equal("Ana\tana@mail.com", string.Join("\t", File.ReadAllLines(file)[0].Split('\t').Take(2)));
 			Assert.Equal((coins + 200).ToString(), Host.Pref("brojKoina"));
 			// The subscriber list reader, run against the same server.
@@ -155,7 +155,10 @@ public class SettingsPhotosPlayTests : GameRun
 		string[] login = { "send KontrolaProtokaKrozEkrane UpaliLoadGameEkran", "wait 0.1", "send KontrolaProtokaKrozEkrane UpaliLoadGameEkran", "wait 0.1", "tap SignInDugme", "wait 0.1" };
 		StartMainScene(login);
 		Assert.True(Active("ErrorDijalog"));
-		Run("tap OkDugme", "send KontrolaProtokaKrozEkrane UpaliSettings", "wait 0.3", "tap SaveDugme", "tap ZvuciDugme");
+		// Its OK goes back to the rooms through the loader of the scene.
+		Run("tap OkDugme", "wait 1");
+		Assert.True(Active("0.DnevnaSoba2D"));
+		Run("send KontrolaProtokaKrozEkrane UpaliSettings", "wait 0.3", "tap SaveDugme", "tap ZvuciDugme");
 		Run(login);
 		Assert.True(Active("DoYouWishToLoadDijalog"));
 		Run("tap LoadDugme", "wait 0.2");

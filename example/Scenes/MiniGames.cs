@@ -1,4 +1,5 @@
 // The mini games whose scripts are in src/: Flappy, Watch Out, Tap the Color. Their pause menu and end screen raycast through the main camera, so those sit on layer 0.
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -47,6 +48,7 @@ public static partial class Scenes
 		pause.loader = loader;
 		pause.sveMaster = Build.Obj("PauzaSve", pause.gameObject);
 		pause.sveMasterTut = Build.Obj("PauzaHowTo", pause.gameObject, false);
+		Build.Button("ResumeDugme1", pause.sveMasterTut);
 		foreach (string b in new[] { resume, "RestartDugme", "ExitDugme", "HowToDugme" }) Build.Button(b, pause.sveMaster);
 		return pause;
 	}
@@ -110,7 +112,12 @@ public static partial class Scenes
 		k.ScoreText = MiniText("ScoreText", k.KrajEkran);
 		k.HighScoreText = MiniText("HighScoreText", k.KrajEkran);
 		k.coinsWon = MiniText("CoinsWon", k.KrajEkran);
-		k.PauzaMeni = MiniPause(k.HUD, loader, "ResumeDugme").gameObject;
+		PauseScript pauza = MiniPause(k.HUD, loader, "ResumeDugme");
+		k.PauzaMeni = pauza.gameObject;
+		// The game's ten labels, in the saved language: the how-to, the pause menu's and the end screen's buttons, the revive question's.
+		Transform[] natpisi = new[] { k.Objashnjenje.transform }.Concat(pauza.sveMaster.transform.Cast<Transform>())
+			.Concat(k.KrajEkran.transform.Cast<Transform>().Where(t => t.name.EndsWith("Dugme"))).Concat(revive.transform.Cast<Transform>()).ToArray();
+		Build.Comp<XMLMini>("XMLMini").Tekstovi = natpisi.Select((t, i) => MiniText("Tekst" + i, t.gameObject)).ToArray();
 	}
 
 	static void SceneWatchOut()

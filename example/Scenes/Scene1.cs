@@ -85,8 +85,9 @@ static partial class Glavna
 		foreach (string ime in new[] { "avatarAnim", "avatarAnimator", "AvatarAnimator", "AvatarAnim", "animPanda", "avatarAnimatorRaste" }) deljeno[ime] = avatar;
 		foreach (string ime in new[] { "sve3D", "trideSve" }) deljeno[ime] = sve3D;
 		deljeno["TriDModel"] = panda;
-		deljeno["skinMaterijal"] = new Material { name = "SkinMaterijal" };
-		deljeno["okoMaterijal"] = new Material { name = "OkoMaterijal" };
+		// The skin and eyes that dress-up and level info put on, on the pet's body and eyes.
+		deljeno["skinMaterijal"] = Build.Comp<MeshRenderer>("Telo", avatar).material = new Material { name = "SkinMaterijal" };
+		deljeno["okoMaterijal"] = Build.Comp<MeshRenderer>("Oci", glava).material = new Material { name = "OkoMaterijal" };
 	}
 
 	/// <summary>
@@ -129,6 +130,8 @@ static partial class Glavna
 	/// <summary>The controllers that every room uses, each on the object that others find it by.</summary>
 	static void Kontrole()
 	{
+		// Before the router: its start adds the reward for a long absence to the figure that the counter's start has read.
+		Build.Comp<CoinsKontroler>("CoinsKontroler").brojCoinaTextovi = new[] { zajednicko.transform.Find("CoinsHolderDugme/BrojCoina").GetComponent<TextMesh>() };
 		protok = Build.Comp<KontrolaProtokaKrozEkrane>("KontrolaProtokaKrozEkrane");
 		protok.ugasiUTeretatni = skrivenoUTeretani.Select(ime => zajednicko.transform.Find(ime).gameObject).ToArray();
 		protok.rewardObjekti = Build.Children(protok.gameObject, "RewardObjekat", 2);
@@ -144,7 +147,6 @@ static partial class Glavna
 		level.nizItema = Enumerable.Range(1, 72).Select(l => new LevelKontroler.LevelItem { imeItema = "Level" + l, level = l, brNovcica = 50, rbTekst1 = l, rbTekst2 = 72 + l }).ToArray();
 		foreach (string niz in new[] { "IkoniceLevelUp1", "IkoniceLevelUp2", "IkoniceInfo1", "IkoniceInfo2", "IkoniceLevelUpRaste1", "IkoniceLevelUpRaste2" })
 			typeof(LevelKontroler).GetField(niz).SetValue(level, Build.Children(level.gameObject, niz, 16, false));
-		Build.Comp<CoinsKontroler>("CoinsKontroler").brojCoinaTextovi = new[] { zajednicko.transform.Find("CoinsHolderDugme/BrojCoina").GetComponent<TextMesh>() };
 		Build.Comp<AchCounter>("brojacAchivement");
 		Build.Comp<xmlParser>("xmlParser");
 		Build.Comp<PozicijePandePoSobama>("PozicijePandePoSobama");

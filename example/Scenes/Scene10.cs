@@ -57,6 +57,9 @@ public static partial class Scenes
 		xmlParserTut xml = Build.Comp<xmlParserTut>("xmlParserTut", ui);
 		xml.Tekstovi = new TextMesh[16];
 		tok.SpeechBubbles.Concat(levelUp.spavacaSoba.GetComponent<SpavacaSobaTut>().bubbles.Skip(1)).Select(b => b.GetComponent<TextMesh>()).ToArray().CopyTo(xml.Tekstovi, 0);
+		// Slots 7 to 15: the naming screen's texts and its OK, the reward screen's texts, Skip.
+		GameObject[] natpisi = { ime.gameObject, ime.gameObject, levelUp.gameObject, levelUp.gameObject, levelUp.gameObject, levelUp.gameObject, ime.transform.Find("OkDugme").gameObject, levelUp.gameObject, zajednicko.transform.Find("SkipDugme").gameObject };
+		for (int i = 7; i < 16; i++) xml.Tekstovi[i] = Build.Comp<TextMesh>("Tekst" + i, natpisi[i - 7]);
 
 		// What a scene shares by field name across its scripts: the cameras, the pet, the loader, the room bars.
 		var deli = new Dictionary<string, Object> { { "HudCamera", hud }, { "HUDCamera", hud }, { "MainCamera", cam }, { "Panda3DModel", panda.transform },

@@ -59,6 +59,10 @@ public static partial class Scenes
 			g.LoaderGoogleGlavna = Build.Hud("LoaderGoogleGlavna", null, false);
 			g.LoaderGoogleGlavna.AddComponent<LoaderGlavna>().logoi = Build.Children(g.LoaderGoogleGlavna, "Logo", 5, false);
 		}
+		// The load prompt and the error dialog end in the same loader: the scene comes back with its rooms. The login dialog,
+		// which also closes itself on its first start (a loader there would reload the scene each time it opens), goes back to the settings.
+		login.DoYouWishToLoadDijalog.GetComponent<DoYouWishToLoadDijalog>().Intro = login.GreskaKodLogovanjaIliLoadovanja.GetComponent<ErrorDijalog>().loader = g.LoaderGoogleGlavna;
+		login.Intro = ekrani[0];
 	}
 
 	/// <summary>Settings: the toggles with their check marks, the links and the Google Play buttons, on the list (sliderHolder); their labels join the scene's texts.</summary>

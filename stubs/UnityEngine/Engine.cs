@@ -196,6 +196,8 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			if (pendingScene != null) { object s = pendingScene; pendingScene = null; LoadNow(s); }
 			Input.EndFrame();
+			// A web answer takes real time: while a request is out, a frame lasts as long as on a phone.
+			if (WWW.pending > 0) System.Threading.Thread.Sleep((int)(Time.unscaledDeltaTime * 1000f));
 		}
 
 		public static void Frames(float seconds) { for (int i = 0; i < Mathf.CeilToInt(seconds * Time.frameRate); i++) Frame(); }

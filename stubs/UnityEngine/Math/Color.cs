@@ -1,4 +1,6 @@
-// Stand-in for Unity's Color (r, g, b, a floats) and Color32 (bytes, converting to Color).
+// Stand-in for Unity's Color (r, g, b, a floats, written as Unity writes them) and Color32 (bytes, converting to Color).
+using System.Globalization;
+
 namespace UnityEngine
 {
 	public struct Color
@@ -15,6 +17,8 @@ namespace UnityEngine
 			t = Mathf.Clamp01(t);
 			return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
 		}
+
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Color32

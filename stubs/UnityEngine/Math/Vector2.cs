@@ -1,5 +1,6 @@
-// Stand-in for Unity's Vector2: x, y floats, Distance, approximate ==, and the implicit conversions to and from Vector3 (z dropped / 0).
+// Stand-in for Unity's Vector2: x, y floats, Distance, approximate ==, ToString as Unity writes it, and the implicit conversions to and from Vector3 (z dropped / 0).
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -19,6 +20,7 @@ namespace UnityEngine
 		public bool Equals(Vector2 o) { return x.Equals(o.x) && y.Equals(o.y); }
 		public override bool Equals(object o) { return o is Vector2 && Equals((Vector2)o); }
 		public override int GetHashCode() { return HashCode.Combine(x, y); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}

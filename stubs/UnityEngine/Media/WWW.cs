@@ -1,8 +1,9 @@
-// Stand-in for Unity's WWW and WWWForm: real HTTP through HttpClient on a background task; WWW_HOST_<host> (dots and dashes as underscores) sends a host's requests to the address it names.
+// Stand-in for Unity's WWW and WWWForm: real HTTP through HttpClient on a background task; WWW_HOST_<host> (dots and dashes as underscores) sends a host's requests to the address it names. While a request is out, frames keep the clock's pace (Engine.Frame).
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -11,6 +12,8 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 		volatile bool done;
+		/// <summary>Requests sent and not yet answered.</summary>
+		internal static int pending;
 		public string url { get; private set; }
 		public bool isDone { get { return done; } }
 		public string error { get; private set; }
@@ -23,6 +26,7 @@ namespace UnityEngine
 		{
 			this.url = url;
 			Dictionary<string, string> sent = headers == null ? null : new Dictionary<string, string>(headers);
+			Interlocked.Increment(ref pending);
 			Task.Run(() => Send(postData, sent));
 		}
 
@@ -48,6 +52,7 @@ namespace UnityEngine
 			catch (TaskCanceledException) { error = "Request timeout"; }
 			catch (Exception e) { error = e.Message; }
 			done = true;
+			Interlocked.Decrement(ref pending);
 		}
 
 		static Uri Redirect(string url)

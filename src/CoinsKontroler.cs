@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the coin balance in a static field and counts the shown figure toward it, saving the shown
-/// figure as it goes.
+/// Holds the coin balance in a static field and counts the shown figure toward it, saving the
+/// balance as it goes.
 /// </summary>
 public class CoinsKontroler : MonoBehaviour
 {
@@ -32,8 +32,7 @@ public class CoinsKontroler : MonoBehaviour
         SYXGameJUCall.GetInstance().logi("CoinsKontroler PovecajBrojKoina add broj:" + broj.ToString());
         Debug.Log("Povecavam broj koina");
 		brojKoina += broj;
-		// The new balance is not written here; only the shown figure saved by Update reaches
-		// PlayerPrefs.
+		PlayerPrefs.SetInt("brojKoina", brojKoina);
 		PlayerPrefs.Save();
 	}
 
@@ -91,7 +90,7 @@ public class CoinsKontroler : MonoBehaviour
 				{
 					brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
 				}
-				PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
+				PlayerPrefs.SetInt("brojKoina", brojKoina);
 			}
 		}
 		else if (trenutnoPrikazanBroj > brojKoina)
@@ -118,17 +117,11 @@ public class CoinsKontroler : MonoBehaviour
 				{
 					trenutnoPrikazanBroj = trenutnoPrikazanBroj - 1;
 				}
-				// Counting down, each step takes one extra coin, so a gap of 1 moves 2 and the
-				// figure can pass below the balance; the upward branch then climbs back.
-				trenutnoPrikazanBroj = trenutnoPrikazanBroj - 1;
-
 				for (int i = 0; i < brojCoinaTextovi.Length; i++)
 				{
 					brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
 				}
-				// The saved value is the shown figure, so closing mid-animation keeps a partial
-				// total.
-				PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
+				PlayerPrefs.SetInt("brojKoina", brojKoina);
 
 			}
 		}
@@ -140,8 +133,7 @@ public class CoinsKontroler : MonoBehaviour
 		// running.
 		if (pauza && !paused)
 		{
-			// This fallback is 10000, not the 1000 used elsewhere.
-			brojKoina = PlayerPrefs.GetInt("brojKoina", 10000);
+			brojKoina = PlayerPrefs.GetInt("brojKoina", 1000);
 			trenutnoPrikazanBroj = brojKoina;
 			for (int i = 0; i < brojCoinaTextovi.Length; i++)
 			{

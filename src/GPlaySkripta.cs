@@ -310,9 +310,9 @@ public class GPlaySkripta : MonoBehaviour
         else
 		{
 			//ovo se mozda nece pozvati ali zbog svakog slucaja
+			Logovan = true;
 			LogovanJe();
 			Debug.Log("logovao se konacno");
-			Logovan = true;
    
             if (kom != null)
             {
@@ -321,6 +321,10 @@ public class GPlaySkripta : MonoBehaviour
 
             PlayerPrefs.SetString("LogovanSaGoogle","aaa");
 			loguje_se = false;
+			if (save)
+			{
+				_SaveToCloud();
+			}
 		}
 	}
 
@@ -387,7 +391,7 @@ public class GPlaySkripta : MonoBehaviour
 				if(success)
 				{
 					//za svaki slucaj stavim callback, iako verovatno nece biti potreban
-					kom.OnemoguciResume();
+					if (kom != null) kom.OnemoguciResume();
 					Logovan = true;
 					((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowAchievementsUI();
 				}
@@ -414,7 +418,7 @@ public class GPlaySkripta : MonoBehaviour
 	{
 
         Debug.Log("PrikaziLeaderBoard za igricu " + leaderBoardID +" Logovan je: " + Logovan );
-		kom.OnemoguciResume();	
+		if (kom != null) kom.OnemoguciResume();
 		if(Logovan)
 		{
 			((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(LeaderBoardIds[leaderBoardID]);
@@ -425,7 +429,7 @@ public class GPlaySkripta : MonoBehaviour
 				// handle success or failure
 				if(success)
 				{
-					kom.OnemoguciResume();
+					if (kom != null) kom.OnemoguciResume();
 					Logovan = true;
 					((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(LeaderBoardIds[leaderBoardID]);
 				}

@@ -41,9 +41,10 @@ public class SaveGame : MonoBehaviour // Ovo je skripta za Perzistenciju podatak
             putanja = Application.persistentDataPath + "/playerInfo.dat";
             putanja = "/playerInfo.dat";
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-            loadovani_podaci = (PlayerData)bf.Deserialize(file);
-            file.Close();
+            using (FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open))
+            {
+                loadovani_podaci = (PlayerData)bf.Deserialize(file);
+            }
             Zapamti_U_PP();
         }
 
@@ -111,6 +112,7 @@ public class SaveGame : MonoBehaviour // Ovo je skripta za Perzistenciju podatak
     public void SetPlayerData(byte[] array)
     {
         BinaryFormatter bf = new BinaryFormatter();
+        bf.Binder = new PlayerDataBinder();
         MemoryStream file = new MemoryStream();
         file.Write(array, 0, array.Length);
         file.Seek(0, SeekOrigin.Begin);
@@ -122,12 +124,23 @@ public class SaveGame : MonoBehaviour // Ovo je skripta za Perzistenciju podatak
 
     }
 
+    // Bytes from the cloud may hold only PlayerData: any other type is refused before it is built.
+    class PlayerDataBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName != typeof(PlayerData).FullName) throw new System.Runtime.Serialization.SerializationException(typeName);
+            return typeof(PlayerData);
+        }
+    }
+
     [System.Serializable]
     class PlayerData //Klasa u koju cuvamo i u kojoj setujemo sve podatke
     {
         public string DeviceID;
         int sesija;
         public float ukupnoVremeUApplikaciji;
+        static float vremeDoPoslednjegSnimanja;
         public int br_xp;
         public int lvl_igraca;
         public int brojKoina;
@@ -293,7 +306,8 @@ public class SaveGame : MonoBehaviour // Ovo je skripta za Perzistenciju podatak
             DeviceID = SystemInfo.deviceUniqueIdentifier;
             sesija = PlayerPrefs.GetInt("Sesija");
             ukupnoVremeUApplikaciji = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0);
-            ukupnoVremeUApplikaciji += Time.realtimeSinceStartup;
+            ukupnoVremeUApplikaciji += Time.realtimeSinceStartup - vremeDoPoslednjegSnimanja;
+            vremeDoPoslednjegSnimanja = Time.realtimeSinceStartup;
             PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", ukupnoVremeUApplikaciji);
             PlayerPrefs.Save();
 

@@ -178,6 +178,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
         int ugaseni = 0;
         // With nothing hidden the list may scroll up to 5 units.
         granicaGore = 5;
+        blokirajSlide = false;
         if (Komunikacija.imaVideoReklame && !Komunikacija.kupioInapp)
         {
             Dugmici[0].gameObject.SetActive(true);
@@ -400,9 +401,9 @@ public class ShopZaCoinsEkran : MonoBehaviour
 
     }
     /// <summary>
-    /// Handles a tap by object name. Each social button saves its key, which hides it on the next
-    /// layout, and adds 100 coins to the saved balance at once, without waiting for the outside
-    /// action to finish.
+    /// Handles a tap by object name. Each social button saves its key and lays the buttons out again,
+    /// which hides it, and adds 100 coins to the saved balance at once, without waiting for the
+    /// outside action to finish.
     /// </summary>
     void KlikNa2DObjekat(string imeObjekta)
     {
@@ -452,6 +453,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeCompany", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: LikeCompany");
@@ -468,6 +470,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeGame", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: LikeGame");
@@ -484,6 +487,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("FollowOnTwitter", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: FollowOnTwitter");
@@ -499,6 +503,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Tweet", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: Tweet");
@@ -515,6 +520,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Share", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: DefaultShare");
@@ -531,6 +537,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("vk", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: FollowOnVK");
@@ -547,6 +554,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("youtube", "ss");
             int a = PlayerPrefs.GetInt("brojKoina");
             PlayerPrefs.SetInt("brojKoina", a + 100);
+            PodesiDugmice();
             if (kom != null)
             {
                 kom.LogujFlurryDogadjaj("SHOP: YouTubeSubscribe");

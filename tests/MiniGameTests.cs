@@ -44,6 +44,10 @@ public class MiniGameTests : GameRun
 		Assert.Equal("4", Host.Pref("HighScoreFlappy"));
 		Assert.Equal("504", Host.Pref("brojKoina"));
 		Assert.True(Logged("ScoreZaFlappy: 4"));
+		// The leaderboard opens even where GooglePlay has no Komunikacija to tell.
+		Host.Named("GooglePlay").GetComponent<GPlaySkripta>().kom = null;
+		Run("tap LeaderboardDugme");
+		Assert.True(Logged("leaderboard UI would open"));
 	}
 
 	void WatchOutDies()

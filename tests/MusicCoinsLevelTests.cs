@@ -66,7 +66,8 @@ public class MusicCoinsLevelTests : GameRun
 	{
 		StartMainScene("tap CoinsHolderDugme", "wait 1");
 		int coins = CoinsKontroler.brojKoina;
-		Run("tap item6Share", "pause", "resume", "wait 1");
+		// A second tap before the player comes back finds the button gone.
+		Run("tap item6Share", "tap item6Share", "pause", "resume", "wait 1");
 		Assert.Equal(coins + 100, CoinsKontroler.brojKoina);
 		Assert.False(Host.Named("item6Share").activeSelf);
 		Run("tap item12NoAds");
@@ -101,6 +102,10 @@ public class MusicCoinsLevelTests : GameRun
 		Run("wait 1");
 		Assert.Equal("+500", Host.Named("RewardText").GetComponent<TextMesh>().text);
 		Assert.Equal(coins + 500, CoinsKontroler.brojKoina);
+		// Closed while the counter still climbs, the whole reward is kept.
+		Assert.NotEqual((coins + 500).ToString(), Host.Named("BrojCoina").GetComponent<TextMesh>().text);
+		Run("quit");
+		Assert.Equal((coins + 500).ToString(), Host.Pref("brojKoina"));
 	}
 
 	[Fact]

@@ -145,7 +145,7 @@ public class ScreenShotKontroler : MonoBehaviour
         // Width over height, e.g. 1920x1080 gives 1.78, so the preview is 10.67 by 6 units.
         float odnos = (float)sirinaSlike / (float)visinaSlike;
 
-            // Stored for the gallery, which scales every photo by this ratio rather than its own.
+            // The latest capture's ratio; the gallery scales each photo by its own.
             ScreenShotKontroler.odnosShareSlika = odnos;
 
             Debug.Log("odnos : " + odnos);

@@ -138,14 +138,15 @@ public class ShareSlikeEkran : MonoBehaviour
 
         if (primarni)
         {
-            // The scale uses the ratio of the latest capture, not odnos computed above, so photos
-            // of another shape can appear stretched.
-            slika.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f);
+            // The scale uses odnos, the loaded photo's own ratio; the texture it replaces is freed.
+            slika.transform.localScale = new Vector3(6f * odnos, 6f, 0.1f);
+            Destroy(matGlavni.mainTexture);
             matGlavni.mainTexture = slikica;
         }
         else
         {
-            slika2.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f); 
+            slika2.transform.localScale = new Vector3(6f * odnos, 6f, 0.1f); 
+            Destroy(matGlavni2.mainTexture);
             matGlavni2.mainTexture = slikica;
         }
     }

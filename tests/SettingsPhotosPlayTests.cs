@@ -123,7 +123,12 @@ public class SettingsPhotosPlayTests : GameRun
 		string[] dole = { "DefaultDugme", "TwitterDugme", "DeleteDugme" };
 		for (int i = 0; i < 3; i++) Assert.Equal(levo + trecina * (i + 0.5f), Host.Named(dole[i]).transform.position.x, 3);
 		Assert.Equal((byte)0x89, File.ReadAllBytes(Path.Combine(folder, "Photo01.png"))[0]);
+		// Browsing and deleting free the pictures that they replace on the two quads.
+		ShareSlikeEkran galerija = Host.Named("7ShareSlikeEkran").GetComponent<ShareSlikeEkran>();
+		Texture[] prikazane = { galerija.matGlavni.mainTexture, galerija.matGlavni2.mainTexture };
+		Assert.All(prikazane, t => Assert.True(t));
 		Run("tap StrelicaLevoDugme", "tap DeleteDugme", "tap DefaultDugme", "wait 0.6");
+		Assert.All(prikazane, t => Assert.False(t));
 		Assert.Equal(new[] { "Photo02.png" }, Directory.GetFiles(folder).Select(Path.GetFileName));
 		Assert.Contains(AndroidJavaObject.calls, c => c.method == "ShareSlikeDefault" && (string)c.args[0] == Path.Combine(folder, "Photo02.png"));
 		// The last photo deleted: the empty gallery closes back to the room.

@@ -117,6 +117,7 @@ public class native_ad_calculations : MonoBehaviour
         if(Input.GetKeyUp(KeyCode.Escape))
         {
             Time.timeScale = 1f;
+            CancelInvoke("PodesiTimeSkale");
             StartCoroutine("UgasiNativeNaBackDugme");
         }
         // A tap counts only when press and release hit the same collider. A release over a
@@ -319,6 +320,7 @@ public class native_ad_calculations : MonoBehaviour
         }
 
        
+        CancelInvoke("PodesiTimeSkale");
         CancelInvoke("OtvorenNativeAd");
         Invoke("OtvorenNativeAd", 1f);
     }

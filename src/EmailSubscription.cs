@@ -349,12 +349,12 @@ public class EmailSubscription : MonoBehaviour {
 		}
 		for (int i = 0; i < str.Length; i++) 
 		{ 
-			if (Char.IsNumber(str[i])) 
+			if (!Char.IsNumber(str[i])) 
 			{ 
-				return true;
+				return false;
 			} 
 		}
-		return false;
+		return true;
 	}
 
 	/// <summary>

@@ -39,8 +39,8 @@ public class MikrofonEkranPrvaScenaAndroid : MonoBehaviour
 
 	public void OsveziTekstove()
 	{
-		string text1=xmlParser.VratiMiTekst2(178);
-		string tekstCollectibles2 = xmlParser.VratiMiTekst2(176);
+		string text1=xmlParser.VratiMiTekst2(187);
+		string tekstCollectibles2 = xmlParser.VratiMiTekst2(185);
 		string tekstCollectibles3 = tekstCollectibles2.Replace("###",text1);
 		string jezikA = PlayerPrefs.GetString("jezik","Engleski");
 		

@@ -1206,12 +1206,13 @@ public class KontrolaEnergija : MonoBehaviour {
 		int trenutnoVreme = DateTime.Now.Hour;
 		
 		// The delay is counted in whole hours and added to the current hour. If the result lands
-		// at 22 or later, or at 8 or earlier, the delay becomes the seconds until the next 09:00.
+		// from 22 to 32 (08 the next morning), or at 8 or earlier, the delay becomes the seconds
+		// until the 09:00 that follows it; a later result is kept.
 		// For example, at 20:15 with a 3 h delay, 23 ≥ 22, so the delay becomes 32400 + (86400 −
 		// 72900) = 45900 s, which is 09:00 the next day.
-		if(trenutnoVreme + razlikaVremena/60/60 >= 22 || trenutnoVreme + razlikaVremena/60/60 <= 8){
-			if(trenutnoVreme< 9){
-				// Before 09:00 the target is 09:00 the same day. For example, at 07:30:00 the
+		if((trenutnoVreme + razlikaVremena/60/60 >= 22 && trenutnoVreme + razlikaVremena/60/60 <= 32) || trenutnoVreme + razlikaVremena/60/60 <= 8){
+			if(trenutnoVreme + razlikaVremena/60/60 <= 8){
+				// A result at 8 or earlier targets 09:00 the same day. For example, at 07:30:00 the
 				// delay is 32400 − 27000 = 5400 s.
 				razlikaVremena = (9 * 3600) - (((trenutnoVreme) * 3600) + (DateTime.Now.Minute *60) + (DateTime.Now.Second));
 			}

@@ -85,7 +85,7 @@ public class IksOksXML : MonoBehaviour
 
             Tekstovi[i].text = parentNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
-            skalica = float.Parse(parentNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            skalica = float.Parse(parentNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             skala.x = skalica;
             skala.y = skalica;
             skala.z = skalica;

@@ -79,8 +79,8 @@ public class XMLMini : MonoBehaviour
                 Tekstovi[i].text = parentNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
                 // The first attribute of each node is the uniform scale; "1.2" scales the mesh by
-                // 1.2 on all axes. Parsing uses the device culture.
-                skalica = float.Parse(parentNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+                // 1.2 on all axes, whatever the device culture.
+                skalica = float.Parse(parentNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 skala.x=skalica;
                 skala.y=skalica;
                 skala.z=skalica;

@@ -74,7 +74,7 @@ public class XMLTapTheColor : MonoBehaviour
 		{
 		Tekstovi[i].text = Preview.ChildNodes[brojkeZaTekstove[i]].InnerText;
         // The first attribute of each node is that text's uniform scale.
-        skalaTeks = float.Parse(Preview.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+        skalaTeks = float.Parse(Preview.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         novaSkalaTXT.x = skalaTeks;
         novaSkalaTXT.y = skalaTeks;
         novaSkalaTXT.z = skalaTeks;

@@ -57,9 +57,9 @@ public class XMLWatchOut : MonoBehaviour {
 		for(int i = 0; i < brojkeZaTekstove.Length; i++)
 		{
 			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
-			// The first attribute of each node is its text scale; parsing uses the current
-			// culture, so the decimal separator must match.
-			sPom = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			// The first attribute of each node is its text scale, written with a decimal point
+			// whatever the device culture.
+			sPom = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			Velicina.x = sPom;
 			Velicina.y = sPom; 
 			Velicina.z = sPom;

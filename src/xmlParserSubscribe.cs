@@ -75,7 +75,7 @@ public class xmlParserSubscribe : MonoBehaviour
             Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             // The first attribute of each node is parsed as a uniform scale, e.g. "0.8" gives
             // scale (0.8, 0.8, 0.8).
-            ratio = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());           
+            ratio = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);           
             normScale.x = ratio;
             normScale.y = ratio;
             normScale.z = ratio;

@@ -67,7 +67,7 @@ public class xmlParserTut : MonoBehaviour
         {
             Tekstovi[i].text = node.ChildNodes[brojkeZaTekstove[i]].InnerText; //za startno ovo 12 je broj za startno ako je treci red preko od A START, za A START
                                                                                //je mesto 9, A START ne menja velicinu tako da je ostavio prazno
-            skala = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            skala = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             ves.x = skala;
             ves.y = skala;
             ves.z = skala;

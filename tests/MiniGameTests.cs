@@ -137,7 +137,7 @@ public class MiniGameTests : GameRun
 	static readonly Font thai = new Font();
 
 	/// <summary>A text loader as a mini game's scene holds it: an object with its text meshes and the Thai font.</summary>
-	static TextMesh[] TextLoader<T>(int count) where T : MonoBehaviour
+	internal static TextMesh[] TextLoader<T>(int count) where T : MonoBehaviour
 	{
 		GameObject holder = Build.Obj(typeof(T).Name, null, false);
 		dynamic loader = holder.AddComponent<T>();

@@ -25,6 +25,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 	private int BojaPoRedu;
 	private string rez, pom = string.Empty;
 	private bool Pauza = false;
+	private bool Poentirao;
 	public GameObject PauzaEkran, HUD;
     private Komunikacija kom;
 	public GameObject novcic, Levo1, Levo2, Desno1, Desno2, zvezdice;
@@ -128,7 +129,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs 0.5 s after a tap; a point is given only if the left figure has already passed the
-	/// right one on the x axis.
+	/// right one on the x axis, and once a round even when both sides jump.
 	/// </summary>
 	IEnumerator ProveriSkok ()
 	{
@@ -170,8 +171,9 @@ public class KontrolaWatchOut : MonoBehaviour {
 				}
 			}
 
-			if(poen)
+			if(poen && !Poentirao)
 			{
+				Poentirao = true;
 				// Toggling off then on restarts the coin animation even if it is still showing
 				// from the previous pass.
 				novcic.SetActive(false);
@@ -321,12 +323,13 @@ public class KontrolaWatchOut : MonoBehaviour {
 	
 	public void PocniOpet ()
 	{
+		Kraj = false;
 		VratiPozicije();
 		broj = 0;
 		Brojka.text = "0";
 		BrojKlikaLevo = 0;
 		BrojKlikaDesno = 0;
-		Kraj = false;
+		Poentirao = false;
 	}
 	
 	public void KlikLevo ()
@@ -380,9 +383,11 @@ public class KontrolaWatchOut : MonoBehaviour {
 		}
 		if(!Kraj)
 		{
-			// Click counters are cleared here, which lets both sides jump again in the new round.
+			// Click counters and the pass are cleared here, which lets both sides jump and score
+			// again in the new round.
 			BrojKlikaLevo = 0;
 			BrojKlikaDesno = 0;
+			Poentirao = false;
 			if(Random.Range(0, 100) < 50)
 			{
 				PustiLevoVeliki();

@@ -57,9 +57,13 @@ public class MiniGameTests : GameRun
 		Open("7.WatchOut", "tap Belo", "tap Belo", "tap Belo", "tap Belo");
 		Assert.True(On("Kontrola"));
 		// The groups meet after about 4 s; the point is checked 0.5 s after the tap; the jump's end or an edge starts the next round.
-		Run("wait 4", "tap Belo", "wait 0.6", "send " + Shown("LevoVeliki", "LevoMali") + " Hop");
-		Run("wait 4.5", "tap Sivo", "wait 0.6", "collide KrajDesno " + Shown("LevoVeliki", "LevoMali"));
-		Run("wait 4.5", "tap Belo", "wait 0.6", "send " + Shown("LevoVeliki", "LevoMali") + " Hop", "wait 1");
+		// A round's figures are named once it is under way (the first round's are picked on the game's first frame).
+		Run("wait 4", "tap Belo", "wait 0.6");
+		Run("send " + Shown("LevoVeliki", "LevoMali") + " Hop");
+		Run("wait 4.5", "tap Sivo", "wait 0.6");
+		Run("collide KrajDesno " + Shown("LevoVeliki", "LevoMali"));
+		Run("wait 4.5", "tap Belo", "wait 0.6");
+		Run("send " + Shown("LevoVeliki", "LevoMali") + " Hop", "wait 1");
 		Assert.Equal("6", Text("Brojka"));
 		WatchOutDies();
 		Assert.True(On("KrajEkran"));
@@ -77,6 +81,18 @@ public class MiniGameTests : GameRun
 		Assert.Equal("0", Text("ScoreText"));
 		Assert.Equal("6", Text("HighscoreText"));
 		Assert.Equal("506", Host.Pref("brojKoina"));
+	}
+
+	[Fact]
+	public void WatchOutScoresAPassOnceWhenBothSidesJumpAndARestartPutsTheFiguresBack()
+	{
+		Open("7.WatchOut", "tap Belo", "tap Belo", "tap Belo", "tap Belo", "wait 4", "tap Belo", "tap Sivo", "wait 0.6");
+		Assert.Equal("2", Text("Brojka"));
+		WatchOutDies();
+		Run("send Kontrola PocniOpet");
+		// The send runs one frame: the groups have moved off their start by a tenth.
+		Assert.Equal(-10f, Host.Named("Levo").transform.localPosition.x, 0.2f);
+		Assert.Equal(-10f, Host.Named("Desno").transform.localPosition.x, 0.2f);
 	}
 
 	static StanjeElementa[] Frogs() { return Engine.All<StanjeElementa>().Where(f => f.gameObject.activeInHierarchy).ToArray(); }

@@ -344,7 +344,7 @@ public class Kontrola : MonoBehaviour
             string secondrDef = RaycastFunct(Input.mousePosition);
             if (pom == secondrDef)
             {
-                if (pom == "PauzaDugme")
+                if (rez == "PauzaDugme")
                 {
                     dugme.Play();
                     Time.timeScale = 0;

@@ -146,8 +146,8 @@ public class KupatiloSoba : MonoBehaviour {
         RenderSettings.ambientLight = Color.white;
 	
 		PodesiVelicinuPande ();
-		// pocPozZavesa is captured in Start, so this moves the curtain back to the raised
-		// position.
+		// pocPozZavesa is captured in Awake, before the first OnEnable, so this moves the curtain
+		// back to the raised position.
 		zavesa.position = pocPozZavesa;
 
 		// Lowered curtain target. Update stops lowering within 0.01 of this point.
@@ -259,7 +259,7 @@ public class KupatiloSoba : MonoBehaviour {
 		TusCeoTransform.position = pocetnaPozTus;
 	}
    
-	void Start ()
+	void Awake ()
 	{
 		Sirina = Screen.width;	
 		pocPozZavesa = zavesa.position;

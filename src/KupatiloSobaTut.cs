@@ -34,8 +34,8 @@ public class KupatiloSobaTut : MonoBehaviour {
 		pisaTrenutno = false; spustiZavesu = false; podigniZavesu = false;
 		RenderSettings.ambientLight = Color.white;
 		PodesiVelicinuPande ();
-		// pocPozZavesa is captured in Start, which runs after the first OnEnable, so on the very
-		// first enable this resets the curtain to a zero vector rather than its scene position.
+		// pocPozZavesa is captured in Awake, before the first OnEnable, so this puts the curtain back
+		// at its raised scene position.
 		zavesa.position = pocPozZavesa;
 		krajnjaPozZavesa = new Vector3 (0, -0.9f, 0);
 		AktivnoDugmeZaSobu.SetActive (true);
@@ -68,7 +68,7 @@ public class KupatiloSobaTut : MonoBehaviour {
 		zavesa.position = pocPozZavesa;
 	}
 
-	void Start(){
+	void Awake(){
 		Sirina = Screen.width;
 		pocPozZavesa = zavesa.position;
 	}

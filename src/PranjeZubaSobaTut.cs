@@ -41,12 +41,12 @@ public class PranjeZubaSobaTut : MonoBehaviour {
 						GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");
 				}
 			} else {
-				// Escape restores the buttons and sets the flag but does not switch screens,
-				// unlike the close button.
+				// Escape goes back to the bathroom, as the close button does.
 				for(int i = 0; i < DugmiciUgasiti.Length; i++){
 					DugmiciUgasiti[i].SetActive(true);
 				}
 				PalimKupatiloPoslePranjaZuba = true;
+				kontrolaProtokaKrozEkrane.UpaliSobuKupatilo();
 			}
 		}
 		

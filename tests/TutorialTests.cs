@@ -43,6 +43,19 @@ public class TutorialTests : GameRun
 	}
 
 	[Fact]
+	public void TheBathroomCurtainRisesBackToItsPlaceAndTheBackKeyLeavesBrushingForTheBathroom()
+	{
+		Start(doKuhinje.Concat(hrana).ToArray());
+		Vector3 gore = Host.Named("Zavesa").transform.position;
+		Run("tap KupatiloSobaDugme", "wait 10");
+		Assert.Equal(gore, Host.Named("Zavesa").transform.position);
+		Run("tap ZubiCol", "key Escape", "wait 0.5");
+		Assert.False(Aktivan("4PranjeZubaTut"));
+		Assert.True(Aktivan("2KupatiloSobaTut"));
+		Assert.True(Aktivan("SpavacaSobaDugme"));
+	}
+
+	[Fact]
 	public void FoodDroppedOffTheMouthGoesBackAndTheKitchenWaits()
 	{
 		Start(doKuhinje);

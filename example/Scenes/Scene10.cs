@@ -102,6 +102,9 @@ public static partial class Scenes
 		{
 			KupatiloSobaTut soba = Build.Comp<KupatiloSobaTut>("2KupatiloSobaTut", ui, false);
 			Build.Button("ZubiCol", soba.gameObject).transform.localPosition = new Vector3(0f, 1f, 0f);
+			// The curtain hangs raised in the bathroom (3D) and comes down to y -0.9 over the toilet.
+			soba.zavesa = Build.Obj("Zavesa", ekrani3d.sobe3D[2]).transform;
+			soba.zavesa.localPosition = new Vector3(0f, 2f, 0f);
 			return soba.gameObject;
 		}
 

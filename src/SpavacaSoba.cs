@@ -106,6 +106,7 @@ public class SpavacaSoba : MonoBehaviour
     DressUpIzSpavace = false;
     OnemoguciKlik = false;
     UgasenoSvetlo = false;
+    drziPristisnuto = false;
     PodesiVelicinuPande();
     AktivnoDugmeZaSobu.SetActive(true);
     // Must run after PodesiVelicinuPande so the sleep animation starts on a model already placed
@@ -176,6 +177,7 @@ public class SpavacaSoba : MonoBehaviour
       if (energije.VratiEnergijuSpavaca() >= 100) {
         RenderSettings.ambientLight = Color.gray;
         spavaAvatar = false;
+        PlayerPrefs.SetString("OstavljenDaSpava", "ne");
         UgasenoSvetlo = true;
         animacije.NaspavaoSe();
       } else {
@@ -256,8 +258,10 @@ public class SpavacaSoba : MonoBehaviour
     //SWIPE START
     if (Input.GetMouseButtonDown(0))
     {
-      // Any new press cancels the pet's self-sleep countdown.
+      // Any new press cancels the pet's self-sleep countdown, and the click block ZaspiSam set
+      // before Zaspi started.
       StopCoroutine("ZaspiSam");
+      if (!spavaAvatar) OnemoguciKlik = false;
       animacije.UgasiSlushanje();
       PozicijaMisPocetna = Input.mousePosition;
       rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
@@ -598,6 +602,7 @@ public class SpavacaSoba : MonoBehaviour
   public void ProbudiAvataraKadaSeNaspava(){
     UgasiBublove();
     StopCoroutine("Zaspi");
+    OnemoguciKlik = false;
     spavaAvatar = false;
     UgasenoSvetlo = true;
     PlayerPrefs.SetString("OstavljenDaSpava", "ne");
@@ -634,6 +639,7 @@ public class SpavacaSoba : MonoBehaviour
       if (spavaAvatar)
       {
         StopCoroutine("Zaspi");
+        OnemoguciKlik = false;
         spavaAvatar = false;
         if(energije.VratiEnergijuSpavaca() < 10){
           animacije.NijeSeNaspavao();      

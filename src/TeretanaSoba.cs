@@ -487,6 +487,8 @@ public class TeretanaSoba : MonoBehaviour
 
                 vrednostTimer = 20;
 
+                jednom = false;
+
                 vezbanjeDugme.SetActive(true);
 
                 Ruka.SetActive(true);
@@ -565,8 +567,8 @@ public class TeretanaSoba : MonoBehaviour
         else if (imeObjekta == "VezbanjeDugme")
         {
             Ruka.SetActive(false);
-            // Only the first tap of a visit starts the session, timer and looping sound. Later
-            // taps just push the bar.
+            // Only the first tap of a visit, or of a gym reopened in it, starts the session, timer
+            // and looping sound. Later taps just push the bar.
             if(!jednom)
             {
                 
@@ -1064,6 +1066,8 @@ public class TeretanaSoba : MonoBehaviour
 
         if (razlikaUSekundama <= 0 || !PlayerPrefs.HasKey("PrviPutVezba"))
         {
+            // A gym that was closed reopens with a fresh session, as Update reopens it.
+            if (!otvorenaTeretana) { vrednostTimer = 20; tajmerOtvorenaTXT.text = String.Format("{0}:{1:00}", 0, vrednostTimer.ToString()); }
             otvorenaTeretana = true;
             otvorenaTeretanaGafika.SetActive(true);
             zatvorenaTeretanaGrafika.SetActive(false);

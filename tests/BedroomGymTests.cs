@@ -1,5 +1,6 @@
-// The bedroom (sleep and wake, Remove Ads) and the gym (a session's reward, the 5-hour rest, a tired pet refused).
+// The bedroom (sleep and wake, Remove Ads) and the gym (a session's reward, the 5-hour rest and its end, a tired pet refused).
 using System;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,20 @@ public class BedroomGymTests : GameRun
 		Run("tap LampaCol", "wait 1");
 		Assert.Equal("ne", Host.Pref("OstavljenDaSpava"));
 		Assert.Equal(43, Anim());
+	}
+
+	[Fact]
+	public void SleepCutShortLeavesTheHeadAnswering()
+	{
+		// The lamp pressed again while the pet settles into sleep, after the settling animation.
+		StartMainScene("tap SpavacaSobaDugme", "tap LampaCol", "wait 2.5", "tap LampaCol", "wait 3", "tap GlavaKol", "wait 0.5");
+		Assert.Equal(1, Anim());
+		Run("quit");
+		// A tired pet switching the light off by itself, stopped by a touch.
+		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 3);
+		PlayerPrefs.Save();
+		StartThroughIntro("wait 1", "tap SpavacaSobaDugme", "wait 2.5", "swipe up", "wait 3", "tap GlavaKol", "wait 0.5");
+		Assert.Equal(1, Anim());
 	}
 
 	[Fact]
@@ -70,6 +85,26 @@ public class BedroomGymTests : GameRun
 		Run("wait 3");
 		Assert.Equal("5", Host.Pref("TrenutniLevel"));
 		Assert.True(Host.Named("19PosleVezbanjaDijalog").activeInHierarchy);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AGymReopenedAfterItsRestStartsAFullSession(bool odmorProsaoDokJeVan)
+	{
+		// A returning player's gym, closed for a rest that ends in 2.5 s, after a session that saved a fresh 20 s.
+		StartMainScene();
+		PlayerPrefs.SetString("PrviPutVezba", "sss");
+		PlayerPrefs.SetString("bubbleteranavezba", "sss");
+		PlayerPrefs.SetInt("tajmerVezbanje", 20);
+		PlayerPrefs.SetString("ZadnjeVremeVezbanja", DateTime.Now.AddSeconds(2.5).ToBinary().ToString());
+		Run("tap KonzolaVezbanje", "wait 0.1", "pause");
+		Assert.True(Host.Named("ZatvorenaTeretana").activeInHierarchy);
+		// Away until the rest is over, or back at once to see it end on the screen.
+		if (odmorProsaoDokJeVan) Thread.Sleep(3000);
+		Run("resume", "wait 3", "tap VezbanjeDugme", "wait 1.5");
+		Assert.Equal("0:19", Text("TajmerOtvorena"));
+		Assert.False(Logged("ZavrsioVezbanjeNespesno"));
 	}
 
 	[Fact]

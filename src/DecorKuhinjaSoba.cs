@@ -1251,7 +1251,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         return string.Empty;
     }
 
-    private string rez;
+    private string rez = string.Empty;
 
     /// <summary>
     /// on 0 means press and on 1 means release. The pressed name is kept in pom, so the release

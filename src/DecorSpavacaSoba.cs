@@ -115,7 +115,7 @@ public class DecorSpavacaSoba : MonoBehaviour {
 	private int[] ceneKreveti = new int[]{1,300,1,1,150,200,1,300,1,300,1};
 
 
-	private string rez;
+	private string rez = string.Empty;
 
 	private int brojNovihZidova;
 

@@ -1277,6 +1277,7 @@ public class KontrolaAnimacija : MonoBehaviour {
   
             // The propeller spins three times faster for 2 s, then VratiBrzinu sets it back to 1.
             PropelerKapaAnim.speed = 3f;
+            StopCoroutine("VratiBrzinu");
             StartCoroutine("VratiBrzinu");
       
 

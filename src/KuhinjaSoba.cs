@@ -369,7 +369,7 @@ public class KuhinjaSoba : MonoBehaviour
 					energije.SmanjiEnergijuCistoceZuba(3);
 					energije.SmanjiEnergijuCistoce(1);
 					
-				} else if(energije.VratiEnergijuKupatilo()<5 && !KontrolaEnergija.bolestanJe ){
+				} else if(energije.VratiEnergijuKupatilo()<=5 && !KontrolaEnergija.bolestanJe ){
 					
 					Debug.Log("NECE DA JEDE PISKI MU SE");
 					kontrolaProtokaKrozEkrane.UgasiSveBubblove();

@@ -201,6 +201,7 @@ public class KupatiloSoba : MonoBehaviour {
     {
         pisaTrenutno = false;
         kakiTrenutno = false;
+        drziPristisnuto = false;
 
 
 

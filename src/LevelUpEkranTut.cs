@@ -44,6 +44,7 @@ public class LevelUpEkranTut : MonoBehaviour {
 
 	void Update(){
 		if (Input.GetMouseButtonUp (0) && mozeKlik) {
+			mozeKlik = false;
 			kojiZvuk.PustiZvuk(0);
 			if(kom != null){
 			kom.LogujFlurryDogadjaj("Tutorijal: ZavrsioTutorijal");

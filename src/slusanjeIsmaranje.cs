@@ -152,6 +152,7 @@ public class slusanjeIsmaranje : MonoBehaviour
     {
         pricaoNesto = false;
         snima = false;
+        Prica = false;
         MikrofonSkripta.ProveriSlushanje();
     }
   

@@ -137,26 +137,19 @@ public class KontrolaEnergija : MonoBehaviour {
 	void Awake () {		
 		// The second arguments are the starting values for a first run, when nothing has been
 		// saved yet.
-		int dnevnaSoba = PlayerPrefs.GetInt ("EnergijaSobaIgra", 25);
-		energijaDnevnaSoba = dnevnaSoba;
+		energijaDnevnaSoba = PlayerPrefs.GetInt ("EnergijaSobaIgra", 25);
 
-		int kuhinja = PlayerPrefs.GetInt ("EnergijaKuhinja", 55);
-		energijaKuhinjaSoba = kuhinja;
+		energijaKuhinjaSoba = PlayerPrefs.GetInt ("EnergijaKuhinja", 55);
 		
-		int kupatilo = PlayerPrefs.GetInt ("EnergijaKupatilo", 25);
-		energijaKupatiloSoba = kupatilo;
+		energijaKupatiloSoba = PlayerPrefs.GetInt ("EnergijaKupatilo", 25);
 		
-		int spavacaSoba = PlayerPrefs.GetInt ("EnergijaSpavacaSoba", 85);
-		energijaSpavacaSoba = spavacaSoba;
+		energijaSpavacaSoba = PlayerPrefs.GetInt ("EnergijaSpavacaSoba", 85);
 		
-		int cistoca = PlayerPrefs.GetInt ("trenutnaVrednostCistoce", 20);
-		trenutnaVrednostCistoce = cistoca;
+		trenutnaVrednostCistoce = PlayerPrefs.GetInt ("trenutnaVrednostCistoce", 20);
 		
-		int zdravlje = PlayerPrefs.GetInt ("trenutnaVrednostZdravlja", 24);
-		trenutnaVrednostZdravlja = zdravlje;
+		trenutnaVrednostZdravlja = PlayerPrefs.GetInt ("trenutnaVrednostZdravlja", 24);
 		
-		int cistocaZuba = PlayerPrefs.GetInt ("trenutnaVrednostCistoceZuba", 20);
-		trenutnaVrednostCistoceZuba = cistocaZuba;
+		trenutnaVrednostCistoceZuba = PlayerPrefs.GetInt ("trenutnaVrednostCistoceZuba", 20);
 
 		dnevnaDugme.PodesiProgress (energijaDnevnaSoba);
 		kuhinjaDugme.PodesiProgress (energijaKuhinjaSoba);
@@ -315,12 +308,12 @@ public class KontrolaEnergija : MonoBehaviour {
 		// this from happening again.
 		if (!PlayerPrefs.HasKey ("prviputbolestan") && bolestanJe == true) {
 			PlayerPrefs.SetString ("prviputbolestan","sss");
-			int[] poglediPocetniArray = new int[4];
+			int[] kolicinaPotiona = new int[4];
 			
-			poglediPocetniArray = PlayerPrefsX.GetIntArray ("kolicinaNamirnicaPotions", 0, 4);						
-			poglediPocetniArray [0] = poglediPocetniArray [0] +  1;			
+			kolicinaPotiona = PlayerPrefsX.GetIntArray ("kolicinaNamirnicaPotions", 0, 4);						
+			kolicinaPotiona [0] = kolicinaPotiona [0] +  1;			
 
-			PlayerPrefsX.SetIntArray ("kolicinaNamirnicaPotions", poglediPocetniArray);		
+			PlayerPrefsX.SetIntArray ("kolicinaNamirnicaPotions", kolicinaPotiona);		
 		}	
 		
 		Debug.Log ("Trenutna Vrednost Zdravlja "+trenutnaVrednostZdravlja);
@@ -338,13 +331,12 @@ public class KontrolaEnergija : MonoBehaviour {
 		} else if (odigraoMiniIgricu) {
 			int dobijeniPoeni = brojacPartijaMiniGames * 10;
 			DodajEnergijuDnevna (dobijeniPoeni);
-			int smanjiKuhinju = brojacPartijaMiniGames * 5;
-			SmanjiEnergijuKuhinja (smanjiKuhinju);
-			SmanjiEnergijuSpavanje (smanjiKuhinju);
+			int smanjenje = brojacPartijaMiniGames * 5;
+			SmanjiEnergijuKuhinja (smanjenje);
+			SmanjiEnergijuSpavanje (smanjenje);
 		} else {
 			DateTime tr = DateTime.Now;
-			long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-			DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+			DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 			TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 			// The cast binds before the division, so whole elapsed seconds are divided by the
 			// per-point interval. For example, 3600 s away at 20 s per point takes 180 points off,
@@ -362,8 +354,7 @@ public class KontrolaEnergija : MonoBehaviour {
 	private void ProveriKuhinju ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		int smanjenaEnergija = (int)razlikaVremena.TotalSeconds / sekundeZaSmanjenjeKuhinja;				
 		SmanjiEnergijuKuhinja (smanjenaEnergija);
@@ -372,8 +363,7 @@ public class KontrolaEnergija : MonoBehaviour {
 	private void ProveriKupatilo ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		int smanjenaEnergija = (int)razlikaVremena.TotalSeconds / sekundeZaSmanjenjeKupatilo;				
 		SmanjiEnergijuKupatilo (smanjenaEnergija);
@@ -382,8 +372,7 @@ public class KontrolaEnergija : MonoBehaviour {
 	private void ProveriSpavacu ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		// If the pet was left asleep, sleep rises by the time away at the gain rate instead of
 		// falling.
@@ -402,8 +391,7 @@ public class KontrolaEnergija : MonoBehaviour {
 	private void ProveriCistocu ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		int smanjenaCistoca = (int)razlikaVremena.TotalSeconds / sekundeZaSmanjenjeKupatilo;				
 		// Offline cleanliness falls at half the bathroom rate. For example, 3600 s at 20 s per
@@ -413,25 +401,23 @@ public class KontrolaEnergija : MonoBehaviour {
 	
 	private void ProveriZdravlje ()
 	{
-		int smanjenaCistoca = 0;
+		int smanjenoZdravlje = 0;
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		// In test mode health falls per minute away instead of per hour.
 		if (!Komunikacija.notifTest) {
-			smanjenaCistoca = (int)razlikaVremena.TotalHours;						
+			smanjenoZdravlje = (int)razlikaVremena.TotalHours;						
 		} else {
-			smanjenaCistoca = (int)razlikaVremena.TotalMinutes;			
+			smanjenoZdravlje = (int)razlikaVremena.TotalMinutes;			
 		}
-		SmanjiEnergijuZdravlja (smanjenaCistoca);
+		SmanjiEnergijuZdravlja (smanjenoZdravlje);
 	}
 
 	private void ProveriCistocuZuba ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz"));
-		DateTime staroVremeIzlaz = DateTime.FromBinary (temp);
+		DateTime staroVremeIzlaz = DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz")));
 		TimeSpan razlikaVremena = tr.Subtract (staroVremeIzlaz);
 		// Teeth fall one point per whole hour away.
 		int smanjenaCistoca = (int)razlikaVremena.TotalHours;						
@@ -945,7 +931,7 @@ public class KontrolaEnergija : MonoBehaviour {
 		}
 	}
 
-	private void ZakaziFinalnuNotifikacijuBezUslova(int notifId, int zaKojeVreme, int idNotifikacije){
+	private void ZakaziFinalnuNotifikacijuBezUslova(int brojPoruke, int zaKojeVreme, int idNotifikacije){
 		
 		// Delays under one minute are raised to 60 s.
 		if(zaKojeVreme<60)
@@ -956,13 +942,13 @@ public class KontrolaEnergija : MonoBehaviour {
 		string porukaNotifikacija;
 		
 		string tempJezik = PlayerPrefs.GetString("jezik","Engleski");
-		TextAsset textB =(TextAsset)Resources.Load("Lokalizacija/Notifikacije/"+tempJezik);
+		TextAsset aset =(TextAsset)Resources.Load("Lokalizacija/Notifikacije/"+tempJezik);
 		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textB.ToString());
+		xmlDoc.LoadXml(aset.ToString());
 		// The message is picked by child index under the first node of the localized XML, so
-		// notifId must stay within that file's list.
-		XmlNode node6 = xmlDoc.FirstChild;
-		porukaNotifikacija = node6.ChildNodes[notifId].InnerText;
+		// brojPoruke must stay within that file's list.
+		XmlNode koren = xmlDoc.FirstChild;
+		porukaNotifikacija = koren.ChildNodes[brojPoruke].InnerText;
 		
 		// Arabic text is reshaped before it is handed to the native side.
 		if (tempJezik == "Arapski") {
@@ -979,7 +965,7 @@ public class KontrolaEnergija : MonoBehaviour {
 		}
 	}
 
-	private void ZakaziFinalnuNotifikaciju(int notifId, int zaKojeVreme, int idNotifikacije)
+	private void ZakaziFinalnuNotifikaciju(int brojPoruke, int zaKojeVreme, int idNotifikacije)
 	{
 		
 		if(zaKojeVreme<60)
@@ -990,11 +976,11 @@ public class KontrolaEnergija : MonoBehaviour {
 		string porukaNotifikacija;
 		
 		string tempJezik = PlayerPrefs.GetString("jezik","Engleski");
-		TextAsset textB =(TextAsset)Resources.Load("Lokalizacija/Notifikacije/"+tempJezik);
+		TextAsset aset =(TextAsset)Resources.Load("Lokalizacija/Notifikacije/"+tempJezik);
 		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textB.ToString());
-		XmlNode node6 = xmlDoc.FirstChild;
-		porukaNotifikacija = node6.ChildNodes[notifId].InnerText;
+		xmlDoc.LoadXml(aset.ToString());
+		XmlNode koren = xmlDoc.FirstChild;
+		porukaNotifikacija = koren.ChildNodes[brojPoruke].InnerText;
 
 		if (tempJezik == "Arapski") {
 						porukaNotifikacija = ArabicFixer.Fix (porukaNotifikacija);
@@ -1044,20 +1030,20 @@ public class KontrolaEnergija : MonoBehaviour {
 				PlayerPrefs.SetString ("VremeNotifikacije", zaNotifikaciju.ToBinary ().ToString ());				
 		} else {
 				Debug.Log ("ima zabranu ");
-				long temp = Convert.ToInt64 (PlayerPrefs.GetString ("ZabranaNotifikacije", DateTime.Now.ToBinary ().ToString ()));
-				DateTime zabranaNotifikacije = DateTime.FromBinary (temp);
-				TimeSpan oSat = new TimeSpan(0,0,0);
+				long zabranaBinarno = Convert.ToInt64 (PlayerPrefs.GetString ("ZabranaNotifikacije", DateTime.Now.ToBinary ().ToString ()));
+				DateTime zabranaNotifikacije = DateTime.FromBinary (zabranaBinarno);
+				TimeSpan nulaVremena = new TimeSpan(0,0,0);
 
-				long temp1 = Convert.ToInt64 (PlayerPrefs.GetString ("VremeUlazaNotifikacije", DateTime.Now.ToBinary ().ToString ()));
-				DateTime gasenjeIgre = DateTime.FromBinary (temp1);
+				long ulazBinarno = Convert.ToInt64 (PlayerPrefs.GetString ("VremeUlazaNotifikacije", DateTime.Now.ToBinary ().ToString ()));
+				DateTime ulazUIgru = DateTime.FromBinary (ulazBinarno);
 		
 				//vreme slanja Notifikacije
-				long temp2 = Convert.ToInt64 (PlayerPrefs.GetString ("VremeNotifikacije", DateTime.Now.ToBinary ().ToString ()));
-				DateTime notifikacija = DateTime.FromBinary (temp2);
+				long notifikacijaBinarno = Convert.ToInt64 (PlayerPrefs.GetString ("VremeNotifikacije", DateTime.Now.ToBinary ().ToString ()));
+				DateTime notifikacija = DateTime.FromBinary (notifikacijaBinarno);
 		
 				// The binary values are compared as longs. Entry before the stored reminder time
 				// means that reminder never fired, so a fresh schedule replaces it.
-				if (temp1 < temp2) {
+				if (ulazBinarno < notifikacijaBinarno) {
 						Debug.Log ("ima zabranu  zakazivanje pre notifikacije");
 
 						DateTime zaZabrana = DateTime.Now.AddSeconds (zaKojeVreme+3600);
@@ -1070,7 +1056,7 @@ public class KontrolaEnergija : MonoBehaviour {
 								Debug.Log ("ima zabranu  zakazivanje posle notifikacije");
 								// A requested time already past the block is used as is, and the
 								// block moves to one hour after it.
-								if (zabranaNotifikacije.Subtract (DateTime.Now.AddSeconds (zaKojeVreme)) < oSat) {
+								if (zabranaNotifikacije.Subtract (DateTime.Now.AddSeconds (zaKojeVreme)) < nulaVremena) {
 										Debug.Log ("ima zabranu  zakazivanje posle zabrane");
 
 										DateTime zaZabrana = DateTime.Now.AddSeconds (zaKojeVreme+3600);
@@ -1408,8 +1394,8 @@ public class KontrolaEnergija : MonoBehaviour {
 	private void ZakaziNotifikacijuTrening ()
 	{
 		DateTime tr = DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("ZadnjeVremeVezbanja", DateTime.Now.ToBinary ().ToString ()));
-		DateTime zadnjeVreme = DateTime.FromBinary (temp);
+		long zadnjeVremeBinarno = Convert.ToInt64 (PlayerPrefs.GetString ("ZadnjeVremeVezbanja", DateTime.Now.ToBinary ().ToString ()));
+		DateTime zadnjeVreme = DateTime.FromBinary (zadnjeVremeBinarno);
 		// The stored time minus now is positive only when the stored time is still ahead. When
 		// nothing is stored it is now, giving 0, and then the reminder is skipped unless the night
 		// rule moved it.

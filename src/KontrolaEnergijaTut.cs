@@ -100,8 +100,6 @@ public class KontrolaEnergijaTut : MonoBehaviour
 	
 	IEnumerator DodajEnergijuKuhinjaza1sec()
 	{
-		int razlika = 100 - energijaKuhinjaSoba;
-
 		yield return new WaitForSeconds (2.0f);
 		energijaKuhinjaSoba=100;
 		ProveriEnergijuKuhinja();
@@ -332,23 +330,23 @@ public class KontrolaEnergijaTut : MonoBehaviour
 		{
 			// Moves 10% of the remaining gap each frame, so the speed depends on frame rate; it
 			// stops once within 0.01.
-			trenutnaVrednostDnevna= Mathf.Lerp (trenutnaVrednostDnevna, (float)energijaDnevnaSoba, brzinaLerpa);
+			trenutnaVrednostDnevna= Mathf.Lerp (trenutnaVrednostDnevna, energijaDnevnaSoba, brzinaLerpa);
 			dnevnaDugme.PodesiProgress (trenutnaVrednostDnevna);
 		}
 
 		if (Mathf.Abs (trenutnaVrednostKuhinja - energijaKuhinjaSoba) > 0.01f) 
 		{
-			trenutnaVrednostKuhinja = Mathf.Lerp (trenutnaVrednostKuhinja, (float)energijaKuhinjaSoba, brzinaLerpa);
+			trenutnaVrednostKuhinja = Mathf.Lerp (trenutnaVrednostKuhinja, energijaKuhinjaSoba, brzinaLerpa);
 			kuhinjaDugme.PodesiProgress (trenutnaVrednostKuhinja);
 		}
 		if (Mathf.Abs (trenutnaVrednostKupatilo - (energijaKupatiloSoba+trenutnaVrednostCistoceZuba)) > 0.01f) 
 		{
-			trenutnaVrednostKupatilo= Mathf.Lerp (trenutnaVrednostKupatilo, (float)(energijaKupatiloSoba+trenutnaVrednostCistoceZuba), brzinaLerpa);
+			trenutnaVrednostKupatilo= Mathf.Lerp (trenutnaVrednostKupatilo, energijaKupatiloSoba+trenutnaVrednostCistoceZuba, brzinaLerpa);
 			kupatiloDugme.PodesiProgress (trenutnaVrednostKupatilo);
 		}
 		if (Mathf.Abs (trenutnaVrednostSpavaca - energijaSpavacaSoba) > 0.01f) 
 		{
-			trenutnaVrednostSpavaca = Mathf.Lerp (trenutnaVrednostSpavaca, (float)energijaSpavacaSoba, brzinaLerpa);
+			trenutnaVrednostSpavaca = Mathf.Lerp (trenutnaVrednostSpavaca, energijaSpavacaSoba, brzinaLerpa);
 			spavacaDugme.PodesiProgress (trenutnaVrednostSpavaca);
 		}
 

@@ -127,8 +127,7 @@ public class JezikEkran : MonoBehaviour
 			this.kojiZvuk.PustiZvuk(0);
 			// Skips the 10-character "JezikDugme" prefix: "JezikDugme3" gives 3. A name with no
 			// number after the prefix makes int.Parse throw.
-			string temp = imeObjekta.Substring(10);
-			int brojzastave = int.Parse(temp);
+			int brojzastave = int.Parse(imeObjekta.Substring(10));
 			PromeniJezik(brojzastave);
 		}
 		else if(imeObjekta == "xDugme")

@@ -239,8 +239,8 @@ public class SettingsEkran : MonoBehaviour
 			// The list follows the pointer's vertical travel from where the press began, clamped
 			// between granicaDole and granicaGore. Both are never assigned here, so they stay 0
 			// and the clamp holds the list at y = 0 unless they are set elsewhere.
-			float pom = Mathf.Clamp(pocetnaSlider.y + razlika,granicaDole,granicaGore);
-			sliderHolder.localPosition = new Vector3(sliderHolder.localPosition.x,pom,sliderHolder.localPosition.z);
+			float novaPoz = Mathf.Clamp(pocetnaSlider.y + razlika,granicaDole,granicaGore);
+			sliderHolder.localPosition = new Vector3(sliderHolder.localPosition.x,novaPoz,sliderHolder.localPosition.z);
 		}
 		else if (Input.GetMouseButtonUp (0)) {
 			string opet = RaycastFunct2DCamera(Input.mousePosition);
@@ -375,9 +375,9 @@ public class SettingsEkran : MonoBehaviour
 	/// <summary>
 	/// Any reply other than "logovan" counts as signed out.
 	/// </summary>
-	public void ProverioGoogle(string pom){
-		Debug.Log("proverio google: " + pom);
-		if (pom == "logovan")
+	public void ProverioGoogle(string odgovor){
+		Debug.Log("proverio google: " + odgovor);
+		if (odgovor == "logovan")
 			prijavljen = true;
 		else
 			prijavljen = false;

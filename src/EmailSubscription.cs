@@ -48,9 +48,8 @@ public class EmailSubscription : MonoBehaviour {
 		if (GameObject.Find("Komunikacija") != null) {
 			kom = GameObject.Find("Komunikacija").GetComponent("Komunikacija") as Komunikacija;
 		}
-		// These write the class fields declared beside SubscribujWWW, not locals; name here hides
-		// the inherited Object.name.
-		name = string.Empty;
+		// These write the class fields declared beside SubscribujWWW, not locals.
+		ime = string.Empty;
 		email = string.Empty;
 
 		errorName.SetActive(false);
@@ -213,11 +212,11 @@ public class EmailSubscription : MonoBehaviour {
 			// Both checks always run, so both error markers can show at once.
 			if (Komunikacija.ImaNet) {
 				bool isValidName = false, isValidEmail = false;
-				name = nameField.text.ToString ();
-				email = emailField.text.ToString ();
+				ime = nameField.text;
+				email = emailField.text;
 
 				// A name is rejected only if it is empty or made entirely of digits.
-				if (!IsAllNumbers ((string)name)) {////stavio da nije sve brojevi
+				if (!IsAllNumbers (ime)) {////stavio da nije sve brojevi
 					Debug.Log ("************* Dobro je IME *********");
 					isValidName = true;
 					errorName.SetActive (false);
@@ -230,7 +229,7 @@ public class EmailSubscription : MonoBehaviour {
 				}
 
 				// Both the regex check and the split-based check must pass.
-				if (IsValidEmail ((string)email) && VerifyEmailAddress((string)email)) { 
+				if (IsValidEmail (email) && VerifyEmailAddress(email)) { 
 					isValidEmail = true;
 					errorEmail.SetActive (false);
 					Debug.Log ("************* Dobar je Email *********");
@@ -265,7 +264,7 @@ public class EmailSubscription : MonoBehaviour {
 		}
 			
 		}
-		string name = string.Empty, email = string.Empty, pom = string.Empty;
+		string ime = string.Empty, email = string.Empty, pom = string.Empty;
 		/// <summary>
 		/// Posts to the newsletter service; on error the form is unlocked so the user can retry,
 		/// and no coins are given.
@@ -300,14 +299,12 @@ public class EmailSubscription : MonoBehaviour {
 			kojaLista = "DEFAULT_LIST_ID";
 		}
 
-		form.AddField("name", name);
+		form.AddField("name", ime);
 		form.AddField("email", email);
 		form.AddField("Igrica", "MyTalkingPanda");
 		form.AddField("list", kojaLista);
 
-		System.Collections.Generic.Dictionary<string, string> headers = form.headers; 
-
-		WWW w = new WWW("http://newsletter.example/subscribe", form.data, headers);
+		WWW w = new WWW("http://newsletter.example/subscribe", form.data, form.headers);
 		yield return w;
 		if (w.error != null){
 			if(kom != null){
@@ -322,8 +319,8 @@ public class EmailSubscription : MonoBehaviour {
 		} else{
 			Debug.Log(" Uspeno Subscribovao");
 			// Reward is 200 coins on top of the saved total, e.g. 150 becomes 350.
-			int pom = PlayerPrefs.GetInt("brojKoina");
-			PlayerPrefs.SetInt("brojKoina", pom + 200);
+			int brojKoina = PlayerPrefs.GetInt("brojKoina");
+			PlayerPrefs.SetInt("brojKoina", brojKoina + 200);
 			PlayerPrefs.SetString("emailSubscribe", "ss");
 			if(GameObject.Find("CoinsKontroler") != null){
 				GameObject.Find("CoinsKontroler").SendMessage("OsveziBrojKoina");
@@ -433,12 +430,12 @@ public class EmailSubscription : MonoBehaviour {
 
 	bool VerifyEmailAddress(string address)
 	{	
-		string[] appendrix = address.Split(Convert.ToChar("@"));
-		if (appendrix[0].Length < 1 || IsAllNumbers(appendrix[0]) ) {
+		string[] deloviAdrese = address.Split(Convert.ToChar("@"));
+		if (deloviAdrese[0].Length < 1 || IsAllNumbers(deloviAdrese[0]) ) {
 			return false;
 		}
-		if (appendrix.Length == 2) {
-			string[] domenDeo = appendrix[1].Split(Convert.ToChar("."));
+		if (deloviAdrese.Length == 2) {
+			string[] domenDeo = deloviAdrese[1].Split(Convert.ToChar("."));
 			if (domenDeo.Length >= 2) {
 					if(domenDeo[domenDeo.Length-1].Length == 0 || domenDeo[0].Length <1 || domenDeo[1].Length <1 || IsNumber(domenDeo[1])){
 						return false;

@@ -14,14 +14,14 @@ public class MikrofonEkranPrvaScenaAndroid : MonoBehaviour
 
 	void OnEnable()
 	{
-		string text1=xmlParser.VratiMiTekst2(187);
-		string tekstCollectibles2 = xmlParser.VratiMiTekst2(185);
-		string tekstCollectibles3 = tekstCollectibles2.Replace("###",text1);
+		string umetak=xmlParser.VratiMiTekst2(187);
+		string sablonNaslova = xmlParser.VratiMiTekst2(185);
+		string naslov = sablonNaslova.Replace("###",umetak);
 		string jezikA = PlayerPrefs.GetString("jezik","Engleski");
 		
 		if(jezikA=="Arapski")
 		{	
-			tekstCollectibles3 = xmlParser.PrimeniArabicFixer(tekstCollectibles3);
+			naslov = xmlParser.PrimeniArabicFixer(naslov);
 			titleText.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 			
 		}else if(jezikA=="Tajlandski")
@@ -34,19 +34,19 @@ public class MikrofonEkranPrvaScenaAndroid : MonoBehaviour
 		}
 		
 		
-		titleText.text = tekstCollectibles3;	
+		titleText.text = naslov;	
 	}
 
 	public void OsveziTekstove()
 	{
-		string text1=xmlParser.VratiMiTekst2(187);
-		string tekstCollectibles2 = xmlParser.VratiMiTekst2(185);
-		string tekstCollectibles3 = tekstCollectibles2.Replace("###",text1);
+		string umetak=xmlParser.VratiMiTekst2(187);
+		string sablonNaslova = xmlParser.VratiMiTekst2(185);
+		string naslov = sablonNaslova.Replace("###",umetak);
 		string jezikA = PlayerPrefs.GetString("jezik","Engleski");
 		
 		if(jezikA=="Arapski")
 		{	
-			tekstCollectibles3 = xmlParser.PrimeniArabicFixer(tekstCollectibles3);
+			naslov = xmlParser.PrimeniArabicFixer(naslov);
 			titleText.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 			
 		}else if(jezikA=="Tajlandski")
@@ -59,7 +59,7 @@ public class MikrofonEkranPrvaScenaAndroid : MonoBehaviour
 		}
 		
 		
-		titleText.text = tekstCollectibles3;	
+		titleText.text = naslov;	
 	}
 	void Update () 
 	{

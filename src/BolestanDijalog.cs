@@ -107,12 +107,12 @@ public class BolestanDijalog : MonoBehaviour
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			string rezsUpk=RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKameraUp=RaycastFunct2DCamera(Input.mousePosition);
 			// A click counts only when press and release hit the same object; dragging off a
 			// button cancels it.
-			if(rez2dKamera==rezsUpk)
+			if(rez2dKamera==rez2dKameraUp)
 			{
-				KlikNa2DObjekat(rezsUpk);
+				KlikNa2DObjekat(rez2dKameraUp);
 			}
 			// Releases the button pressed on mouse down, even if the release landed elsewhere.
 			AnimacijaDugmeta(rez2dKamera, 1);

@@ -60,10 +60,10 @@ public class NotEnoughCoinsDijalog : MonoBehaviour
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			string rezsUpk=RaycastFunct2DCamera(Input.mousePosition);
-			if(rez2dKamera==rezsUpk)
+			string rez2dKameraUp=RaycastFunct2DCamera(Input.mousePosition);
+			if(rez2dKamera==rez2dKameraUp)
 			{
-				KlikNa2DObjekat(rezsUpk);
+				KlikNa2DObjekat(rez2dKameraUp);
 			}
 			AnimacijaDugmeta(rez2dKamera, 1);
 		}

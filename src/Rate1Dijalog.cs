@@ -74,14 +74,14 @@ public class Rate1Dijalog : MonoBehaviour
 		else if(Input.GetMouseButtonUp(0))
 		{
 			
-			string rezsUpk=RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKameraUp=RaycastFunct2DCamera(Input.mousePosition);
 			
 			
 			
 			// Release on a different object than the press does not count as a click.
-			if(rez2dKamera==rezsUpk)
+			if(rez2dKamera==rez2dKameraUp)
 			{
-				KlikNa2DObjekat(rezsUpk);
+				KlikNa2DObjekat(rez2dKameraUp);
 				
 			}
 			

@@ -75,14 +75,14 @@ public class Rate2Dijalog : MonoBehaviour
 		else if(Input.GetMouseButtonUp(0))
 		{
 			
-			string rezsUpk=RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKameraUp=RaycastFunct2DCamera(Input.mousePosition);
 			
 			
 			
 			// Press and release must hit the same object.
-			if(rez2dKamera==rezsUpk)
+			if(rez2dKamera==rez2dKameraUp)
 			{
-				KlikNa2DObjekat(rezsUpk);
+				KlikNa2DObjekat(rez2dKameraUp);
 				
 			}
 			AnimacijaDugmeta(rez2dKamera, 1);

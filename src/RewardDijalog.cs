@@ -65,14 +65,14 @@ public class RewardDijalog : MonoBehaviour
 		else if(Input.GetMouseButtonUp(0))
 		{
 			
-			string rezsUpk=RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKameraUp=RaycastFunct2DCamera(Input.mousePosition);
 			
 			
 			
 			// Tap fires only when press and release hit the same object.
-			if(rez2dKamera==rezsUpk)
+			if(rez2dKamera==rez2dKameraUp)
 			{
-				KlikNa2DObjekat(rezsUpk);
+				KlikNa2DObjekat(rez2dKameraUp);
 				
 			}
 			

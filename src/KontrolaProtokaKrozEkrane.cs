@@ -64,8 +64,8 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
         DateTime trenutniDatum = DateTime.Now;
         // The exit time is stored as the DateTime.ToBinary value in a string; a missing key falls
         // back to now, giving zero.
-        var jsonToInt1 = Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz", DateTime.Now.ToBinary().ToString()));
-        DateTime staroVremeIzlaz = DateTime.FromBinary(jsonToInt1);
+        var staroVremeBinarno = Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz", DateTime.Now.ToBinary().ToString()));
+        DateTime staroVremeIzlaz = DateTime.FromBinary(staroVremeBinarno);
         TimeSpan razlikaUVremenu = trenutniDatum.Subtract(staroVremeIzlaz);
         // Whole days only, truncated: 9.9 days of absence counts as 9.
         int razlika = (int)razlikaUVremenu.TotalDays;
@@ -565,9 +565,8 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 		{
 			rewardObjekti[0].SetActive(true);
 			rewardObjekti[1].SetActive(false);
-			int reward = 200;
 			rewardText.text = "+" + Komunikacija.dobitakVideo;
-			// The amount comes from Komunikacija.dobitakVideo; the local value 200 is not used.
+			// The amount comes from Komunikacija.dobitakVideo.
 			CoinsKontroler.brojKoina += Komunikacija.dobitakVideo;
 		}
 		else if (odakle == "notif")
@@ -577,7 +576,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 			int reward = 500;
 			rewardText.text = "+" + reward.ToString();
 			// The counter animates toward the new total and saves it as it goes.
-			CoinsKontroler.brojKoina += 500;
+			CoinsKontroler.brojKoina += reward;
 		}
 	}
 
@@ -588,8 +587,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 	{
 			rewardObjekti[0].SetActive(true);
 			rewardObjekti[1].SetActive(false);
-			int reward = arg;
-			rewardText.text = "+" + reward.ToString();
+			rewardText.text = "+" + arg.ToString();
 	}
 	public void UpaliRewardDijalogBee7()
 	{

@@ -275,8 +275,8 @@ public class DnevnaSoba : MonoBehaviour
         {
             PozicijaMisKrajnja = Input.mousePosition;
 
-            string rez2dKamera1 = RaycastFunct2DCamera(Input.mousePosition);
-            string rez3dKamera1 = RaycastFunct3DCamera(Input.mousePosition);
+            string rez2dPusteno = RaycastFunct2DCamera(Input.mousePosition);
+            string rez3dPusteno = RaycastFunct3DCamera(Input.mousePosition);
 
             drziPristisnuto = false;
 
@@ -299,16 +299,16 @@ public class DnevnaSoba : MonoBehaviour
                     pratiGlavom = false;
                     animacije.PustiIdle("PratioGlavom");
                 }
-                else if (rez3dKamera == rez3dKamera1)
+                else if (rez3dKamera == rez3dPusteno)
                 {
-                    KlikNa3DObjekat(rez3dKamera1);    
+                    KlikNa3DObjekat(rez3dPusteno);    
                 }
             }
             else
             {
-                if (rez2dKamera == rez2dKamera1)
+                if (rez2dKamera == rez2dPusteno)
                 {
-                    KlikNa2DObjekat(rez2dKamera1);    
+                    KlikNa2DObjekat(rez2dPusteno);    
                 }
 
                 // The button's pressed look is cleared on every release, even when the tap was
@@ -322,8 +322,8 @@ public class DnevnaSoba : MonoBehaviour
         if (drziPristisnuto && !KontrolaEnergija.bolestanJe)
         {
             Vector2 pocUsta = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);                    // pozicija Usta
-            Vector3 crackPos = HudCamera.ScreenToWorldPoint(Input.mousePosition);                        // pozicija mouse-a pretvorena u Vector3 i translirana u Hud kameru
-            Vector2 prstUsta = new Vector2(crackPos.x, crackPos.y);                                     // translirana krajnja tacka u 2D Vector
+            Vector3 pozicijaPrsta = HudCamera.ScreenToWorldPoint(Input.mousePosition);                   // pozicija mouse-a pretvorena u Vector3 i translirana u Hud kameru
+            Vector2 prstUsta = new Vector2(pozicijaPrsta.x, pozicijaPrsta.y);                           // translirana krajnja tacka u 2D Vector
             float skrenuoVodoravno = prstUsta.x - pocUsta.x;
             float skrenuoUspravno = prstUsta.y - pocUsta.y;
             avatarAnim.SetFloat("PozicijaGlaveVodoravno", skrenuoVodoravno / -1.5f);
@@ -474,7 +474,7 @@ public class DnevnaSoba : MonoBehaviour
         if (moze)
         {
             srce.GetComponent<Animation>().Play("Srce");
-            StartCoroutine(UgasiSrce1());
+            StartCoroutine(UgasiSrcePosleAnimacije());
             srcePartikle.SetActive(true);
             zvuci.PustiZvuk(19);
         }
@@ -489,7 +489,7 @@ public class DnevnaSoba : MonoBehaviour
     /// After the 0.25 s heart animation, the child's scale is restored so the next pulse starts
     /// from its normal size.
     /// </summary>
-    IEnumerator UgasiSrce1()
+    IEnumerator UgasiSrcePosleAnimacije()
     {
         yield return new WaitForSeconds(0.25f);
         srce.transform.GetChild(0).transform.localScale = new Vector3(0.4159284f, 0.4159284f, 0.4159284f);
@@ -510,8 +510,8 @@ public class DnevnaSoba : MonoBehaviour
     }
 
     /// <summary>
-    /// The heart is scaled to zero as well as hidden; UgasiSrce1 later restores the scale of its
-    /// child. Both references are null-checked because this also runs from OnDisable.
+    /// The heart is scaled to zero as well as hidden; UgasiSrcePosleAnimacije later restores the
+    /// scale of its child. Both references are null-checked because this also runs from OnDisable.
     /// </summary>
     void UgasiSrce()
     {
@@ -734,8 +734,7 @@ public class DnevnaSoba : MonoBehaviour
         int idx = PlayerPrefs.GetInt("SelektovanZidDnevna", 0);
         // The looping sound follows the selected living-room wall. Index 0 gives sound 73, and
         // index 3 gives 76.
-        int broj = 73 + idx;
-        zvuci.PustiLoop(broj);
+        zvuci.PustiLoop(73 + idx);
         animacije.BlokirajSlusanjeZbogZvuka();
         animacije.UgasiSlushanje();
     }
@@ -912,11 +911,11 @@ public class DnevnaSoba : MonoBehaviour
     {
         DateTime tren = DateTime.Now;
         long timeL = Convert.ToInt64(PlayerPrefs.GetString("ZadnjeVremeVezbanja", DateTime.Now.ToBinary().ToString()));
-        DateTime tren2 = DateTime.FromBinary(timeL);
-        TimeSpan razlika = tren2.Subtract(tren);
-        int brojac = (int)razlika.TotalSeconds;
+        DateTime ponovoDostupno = DateTime.FromBinary(timeL);
+        TimeSpan razlika = ponovoDostupno.Subtract(tren);
+        int preostaloSekundi = (int)razlika.TotalSeconds;
 
-        if (brojac <= 0)
+        if (preostaloSekundi <= 0)
         {
             // Without the "Vezbanje" key the weights animate; with it, the ball animates. Exactly
             // one of the two sets is shown.
@@ -1027,14 +1026,14 @@ public class DnevnaSoba : MonoBehaviour
 
     private string RaycastFunct2DCamera(Vector3 tach)
     {
-        RaycastHit htt = new RaycastHit();
+        RaycastHit hit = new RaycastHit();
         // Both rays reach only 30 units, and only the name of the hit transform is used, so
         // collider names must match the strings checked in the click handlers.
         Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);	                    // da bi lasser isao od ruke tj tacno do objekta
 
-        if (Physics.Raycast(ray, out htt, 30f) == true)
+        if (Physics.Raycast(ray, out hit, 30f) == true)
         {
-            return htt.transform.name;
+            return hit.transform.name;
         }
 
         return string.Empty;
@@ -1042,12 +1041,12 @@ public class DnevnaSoba : MonoBehaviour
 
     private string RaycastFunct3DCamera(Vector3 tach)
     {
-        RaycastHit htt = new RaycastHit();
+        RaycastHit hit = new RaycastHit();
         Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);	                    // da bi lasser isao od ruke tj tacno do objekta
 
-        if (Physics.Raycast(ray, out htt, 30f) == true)
+        if (Physics.Raycast(ray, out hit, 30f) == true)
         {
-            return htt.transform.name;
+            return hit.transform.name;
         }
 
         return string.Empty;

@@ -20,10 +20,10 @@ public class DugmiciSredinaTut : MonoBehaviour {
 		float levaStrana = HUDCamera.ScreenToWorldPoint(new Vector3(0,0,0)).x + 0.57f;
 
 		dugmiciEnergija[0].position = new Vector3(levaStrana,dugmiciEnergija[0].position.y,dugmiciEnergija[0].position.z);
-		float ajde = (desnaStrana - levaStrana)/3;
+		float razmak = (desnaStrana - levaStrana)/3;
 
-		dugmiciEnergija[1].position = new Vector3(levaStrana + ajde,dugmiciEnergija[1].position.y,dugmiciEnergija[1].position.z);
-		dugmiciEnergija[2].position = new Vector3(desnaStrana - ajde,dugmiciEnergija[2].position.y,dugmiciEnergija[2].position.z);
+		dugmiciEnergija[1].position = new Vector3(levaStrana + razmak,dugmiciEnergija[1].position.y,dugmiciEnergija[1].position.z);
+		dugmiciEnergija[2].position = new Vector3(desnaStrana - razmak,dugmiciEnergija[2].position.y,dugmiciEnergija[2].position.z);
 		dugmiciEnergija[3].position = new Vector3(desnaStrana,dugmiciEnergija[3].position.y,dugmiciEnergija[3].position.z);
 	}
 }

@@ -13,12 +13,12 @@ public class slusanjeIsmaranje : MonoBehaviour
     private float[] samples = new float[1024];
     float VremePoceo, VremeSnimanja;
     public static bool snima = false;
-    float pom;
+    float glasnoca;
 
      
     float reff = 0.1f;
     [Range(0, 200)] public float OtvaranjeUsta = 10f;
-    float drugipom;
+    float otvorenostUsta;
     float[] curValues = new float[8];
     bool Prica;
     float rms;
@@ -65,28 +65,28 @@ public class slusanjeIsmaranje : MonoBehaviour
                 curValues[i] = sum * 10;
             }
 
-            pom = 0;
+            glasnoca = 0;
             // Only the three lowest bands (bins 0-13) drive the mouth.
             for (int p=0;p<3;p++)
             {
-                pom = pom + curValues[p];
+                glasnoca = glasnoca + curValues[p];
             }
 
 
           
 
 
-            pom = pom  * OtvaranjeUsta;
-            drugipom = Mathf.Lerp(drugipom, pom, 0.7f);
+            glasnoca = glasnoca  * OtvaranjeUsta;
+            otvorenostUsta = Mathf.Lerp(otvorenostUsta, glasnoca, 0.7f);
             // Clamped because the OtvorenaUsta parameter is used in the range 0 to 1.
-            drugipom = Mathf.Clamp(drugipom, 0f, 1f);
+            otvorenostUsta = Mathf.Clamp(otvorenostUsta, 0f, 1f);
             brojac++;
             // brojac runs through 1-31 and then resets, so 14 of every 31 frames force the mouth
             // shut.
             if (brojac > 10 && brojac<25)
                 AvatarAnimator.SetFloat("OtvorenaUsta", 0f);
             else
-                AvatarAnimator.SetFloat("OtvorenaUsta", drugipom);
+                AvatarAnimator.SetFloat("OtvorenaUsta", otvorenostUsta);
             if (brojac > 30)
                 brojac = 0;
         }

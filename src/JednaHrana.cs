@@ -13,9 +13,9 @@ public struct JednaHrana
     /// <summary>
     /// Two entries match on type and number only; amount and id are ignored.
     /// </summary>
-    public bool JednakiSu(JednaHrana pom2)
+    public bool JednakiSu(JednaHrana druga)
     {
-        if (tipHrane == pom2.tipHrane && redniBrojHrane == pom2.redniBrojHrane)
+        if (tipHrane == druga.tipHrane && redniBrojHrane == druga.redniBrojHrane)
         {
             return true;
         }

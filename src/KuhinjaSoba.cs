@@ -223,23 +223,21 @@ public class KuhinjaSoba : MonoBehaviour
 		
 		if(poceoHrana){
 			
-			Vector3 offset=hranaJedna.position;
-			
 			// The food follows the finger at depth 10 in front of the HUD camera.
 			hranaJedna.position=HudCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,10));
 			
 			Vector2 pozUsta=new Vector2(pozicijaUsta.position.x,pozicijaUsta.position.y);
 			Vector3 pomHranaPoz=HudCamera.ScreenToWorldPoint(Input.mousePosition);
 			Vector2 pozHrana=new Vector2(pomHranaPoz.x,pomHranaPoz.y);
-			float ROGavo=pozHrana.x-pozUsta.x;
-			float ROGvert=pozHrana.y-pozUsta.y;
+			float xRazlika=pozHrana.x-pozUsta.x;
+			float yRazlika=pozHrana.y-pozUsta.y;
 			
 			razdaljinaOdUsta=Vector2.Distance(pozUsta,pozHrana);
 			
 			// The head turns toward the food. For example, food 1.5 units right of the mouth gives
 			// a horizontal value of -1, and food 3 units above it gives a vertical value of 2.
-			avatarAnim.SetFloat("PozicijaGlaveVodoravno",ROGavo/-1.5f);
-			avatarAnim.SetFloat("PozicijaGlaveUspravno",ROGvert/1.5f);
+			avatarAnim.SetFloat("PozicijaGlaveVodoravno",xRazlika/-1.5f);
+			avatarAnim.SetFloat("PozicijaGlaveUspravno",yRazlika/1.5f);
 			
 			// These refusal checks run every frame while dragging. neceDaJede makes the refusal
 			// animation start only once per drag, and it is reset when the drag ends. Potions are

@@ -137,21 +137,20 @@ public class KuhinjaSobaTut : MonoBehaviour {
 		}
         if (poceoHrana)
         {
-            Vector3 vecPoz = hranaJedna.position;
             hranaJedna.position = (HudCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10)));
 
-            Vector2 objVrh = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);
+            Vector2 pozUsta = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);
             // Uses the HUD camera's near-plane point, not the depth-10 point the food is placed
             // at, to get the head offset.
-            Vector3 tach = HudCamera.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 pomeriVrh = new Vector2(tach.x, tach.y);
-            float pomerenaPoz = pomeriVrh.x - objVrh.x;
-            float udaljenost = pomeriVrh.y - objVrh.y;
+            Vector3 pomHranaPoz = HudCamera.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 pozHrana = new Vector2(pomHranaPoz.x, pomHranaPoz.y);
+            float xRazlika = pozHrana.x - pozUsta.x;
+            float yRazlika = pozHrana.y - pozUsta.y;
 
-            razdaljinaOdUsta = Vector2.Distance(objVrh, pomeriVrh);
+            razdaljinaOdUsta = Vector2.Distance(pozUsta, pozHrana);
 
-            avatarAnim.SetFloat("PozicijaGlaveVodoravno", (pomerenaPoz / -1.5f));
-            avatarAnim.SetFloat("PozicijaGlaveUspravno", (udaljenost / 1.5f));
+            avatarAnim.SetFloat("PozicijaGlaveVodoravno", (xRazlika / -1.5f));
+            avatarAnim.SetFloat("PozicijaGlaveUspravno", (yRazlika / 1.5f));
         }
 		
 		// A click counts only when the press and the release hit the same object, and never while
@@ -286,8 +285,7 @@ public class KuhinjaSobaTut : MonoBehaviour {
 		
 		if (Physics.Raycast(ray, out hit,30.0f))
 		{
-			string hitTag = hit.transform.name;
-			return hitTag;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
@@ -300,8 +298,7 @@ public class KuhinjaSobaTut : MonoBehaviour {
 		
 		if (Physics.Raycast(ray, out hit,30.0f))
 		{
-			string hitTag = hit.transform.name;
-			return hitTag;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}

@@ -287,7 +287,7 @@ public class KupatiloSoba : MonoBehaviour {
         }
 		else
 		{
-			ProveriPraljaveZube();
+			ProveriPrljaveZube();
 			if (KontrolaAnimacija.RadujeSe){
 				KontrolaAnimacija.RadujeSe = false;
 				animacije.RadujeSeAnim();
@@ -306,7 +306,7 @@ public class KupatiloSoba : MonoBehaviour {
     /// <summary>
     /// Teeth take priority over soap, and neither hint shows while the pet needs to pee.
     /// </summary>
-    void ProveriPraljaveZube ()
+    void ProveriPrljaveZube ()
     {
         if (KontrolaEnergija.prljaviZubi && !KontrolaEnergija.pishkiMuSe)
         {
@@ -409,7 +409,7 @@ public class KupatiloSoba : MonoBehaviour {
         pisaTrenutno = false;
         kakiTrenutno = false;
         animacije.OlaksaoSe();
-        ProveriPraljaveZube();
+        ProveriPrljaveZube();
 	}
 
 	/// <summary>
@@ -471,7 +471,7 @@ public class KupatiloSoba : MonoBehaviour {
         pisaTrenutno = false;
         kakiTrenutno = false;
         animacije.OlaksaoSe();
-        ProveriPraljaveZube();
+        ProveriPrljaveZube();
 	}
 
 	/// <summary>
@@ -779,13 +779,13 @@ public class KupatiloSoba : MonoBehaviour {
         // gives -0.2.
         if (drziPristisnuto && !KontrolaEnergija.bolestanJe)
         {
-            Vector2 glavaPoc = new Vector2 (pozicijaUsta.position.x, pozicijaUsta.position.y);
+            Vector2 pozUsta = new Vector2 (pozicijaUsta.position.x, pozicijaUsta.position.y);
 			Vector3 pozMisa = HudCamera.ScreenToWorldPoint(Input.mousePosition);
            
             Vector2 pozMisaXY = new Vector2(pozMisa.x, pozMisa.y);
 
-            float xRazlika = pozMisaXY.x - glavaPoc.x;
-            float yRazlika = pozMisaXY.y - glavaPoc.y;
+            float xRazlika = pozMisaXY.x - pozUsta.x;
+            float yRazlika = pozMisaXY.y - pozUsta.y;
 
 			avatarAnim.SetFloat ("PozicijaGlaveVodoravno", xRazlika/-1.5f);
 			avatarAnim.SetFloat ("PozicijaGlaveUspravno", yRazlika/1.5f);
@@ -1159,9 +1159,9 @@ public class KupatiloSoba : MonoBehaviour {
 
     private string RaycastFunct3DCamera(Vector3 tach)
     {
-		Vector3 vectorThree = tach + Vector3.forward * 4.71f;
+		Vector3 fwd = tach + Vector3.forward * 4.71f;
         RaycastHit hit;
-        Ray ray = MainCamera.ScreenPointToRay(vectorThree);
+        Ray ray = MainCamera.ScreenPointToRay(fwd);
         if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;

@@ -74,7 +74,7 @@ public class KupatiloSobaTut : MonoBehaviour {
 	}
 
 
-	void UpaliPraljaveZube(){
+	void UpaliPrljaveZube(){
 		LavaboAnim.SetActive (true);
 		PolicaAnim.SetActive (true);
 		kontrolaProtokaKrozEkrane.UpaliSveZaPranjeZuba ();
@@ -115,7 +115,7 @@ public class KupatiloSobaTut : MonoBehaviour {
 	IEnumerator UpaliSveZaPrljaveZube(){
 		animacije.ZaustaviCekanja ();
 		yield return new WaitForSeconds (1.8f);
-		UpaliPraljaveZube ();
+		UpaliPrljaveZube ();
 	}
 
 	void Update () {
@@ -215,10 +215,10 @@ public class KupatiloSobaTut : MonoBehaviour {
 		RaycastHit rezHit;
 		// The 4.71 forward offset only changes the z of the screen point; the returned name is of
 		// the first collider within 30 units, or empty on miss.
-		Ray rayaBullet = HudCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
 		//bio problem sa 3d i 2d kamerama, jer ako se stavi kamera na 0 prikazuje se samo 6 objekata, a ako ka na 4.71 samo pozadinske boje
 		//pa sam knjizio negde ovaj kod forvard*4.71 i eureka, uspeo sam 
-		if(Physics.Raycast (rayaBullet, out rezHit, 30f )){ 
+		if(Physics.Raycast (ray, out rezHit, 30f )){ 
 			return rezHit.transform.name;
 		}
 		return string.Empty;
@@ -226,9 +226,9 @@ public class KupatiloSobaTut : MonoBehaviour {
 
 	private string RaycastFunct3DCamera(Vector3 tach){ //metoda kojom dobijemo ime objekta koji se nalazi na zakljucana kamera
 		RaycastHit rezHit;
-		Ray rayaBullet = MainCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
+		Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
 
-		if(Physics.Raycast (rayaBullet, out rezHit, 30f )){
+		if(Physics.Raycast (ray, out rezHit, 30f )){
 			return rezHit.transform.name;
 		}
 		return string.Empty;

@@ -96,10 +96,10 @@ public class PranjeZubaSoba : MonoBehaviour {
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string temp = RaycastFunct2DCamera(Input.mousePosition);
-            if (temp.Contains("Dugme") && rez2dKamera == temp)
+            string rezMouseUp = RaycastFunct2DCamera(Input.mousePosition);
+            if (rezMouseUp.Contains("Dugme") && rez2dKamera == rezMouseUp)
             {
-                KlikNa2DObjekat(temp);
+                KlikNa2DObjekat(rezMouseUp);
             }
             AnimacijaDugmeta(rez2dKamera, 1);
 

@@ -88,10 +88,10 @@ public class PranjeZubaSobaTut : MonoBehaviour {
 
 	private string RaycastFunct2DCamera(Vector3 tach){ //metoda kojom dobijemo ime objekta koji se nalazi na zakljucano kameri
 		RaycastHit rezHit;
-		Ray rayaBullet = HudCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward*4.71f);
 		//bio problem sa 3d i 2d kamerama, jer ako se stavi kamera na 0 prikazuje se samo 6 objekata, a ako ka na 4.71 samo pozadinske boje
 		//pa sam knjizio negde ovaj kod forvard*4.71 i eureka, uspeo sam 
-		if(Physics.Raycast (rayaBullet, out rezHit, 30f )){ 
+		if(Physics.Raycast (ray, out rezHit, 30f )){ 
 			return rezHit.transform.name;
 		}
 		return string.Empty;

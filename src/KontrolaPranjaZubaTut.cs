@@ -48,7 +48,7 @@ public class KontrolaPranjaZubaTut : MonoBehaviour {
     float granica = 0.5f;
 
     int brojac = 0;
-    int brojac1 = 0;
+    int brojacPena = 0;
 
      private RaycastHit hit;
 
@@ -172,13 +172,13 @@ public class KontrolaPranjaZubaTut : MonoBehaviour {
                     // blob gets an enabled collider.
                     if (brojac % 5 == 0)
                     {
-                        brojac1++;
-                        var Penaa = Instantiate(penaPasta, new Vector3(vrhCetkice.position.x, vrhCetkice.position.y, vrhCetkice.position.z), rotacijaCetke) as GameObject;
-                        Penaa.transform.parent = drzacPene;
+                        brojacPena++;
+                        var pena = Instantiate(penaPasta, new Vector3(vrhCetkice.position.x, vrhCetkice.position.y, vrhCetkice.position.z), rotacijaCetke) as GameObject;
+                        pena.transform.parent = drzacPene;
 
-                        if (brojac1 % 2 == 0)
+                        if (brojacPena % 2 == 0)
                         {
-                            Penaa.GetComponent<CapsuleCollider>().enabled = true;
+                            pena.GetComponent<CapsuleCollider>().enabled = true;
                         }
 
                         // Per-collider offset, applied after parenting, so the foam sits at the
@@ -188,34 +188,34 @@ public class KontrolaPranjaZubaTut : MonoBehaviour {
                         {
 
                             case "UstaKolDoleDesno":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.position.y + 0.1f, drzacPene.transform.position.z + 0.7f);
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y + 0.1f, drzacPene.transform.position.z + 0.7f);
 
                                 break;
 
                             case "UstaKolDoleLevo":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.position.y + 0.1f, drzacPene.transform.position.z + 0.7f);
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y + 0.1f, drzacPene.transform.position.z + 0.7f);
 
                                 break;
 
                             case "UstaKolDoleSredina":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.position.y, drzacPene.transform.position.z + 0.1f);
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y, drzacPene.transform.position.z + 0.1f);
 
                                 break;
 
                             case "UstaKolGoreLevo":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.position.y, drzacPene.transform.position.z + 0.3f);
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.position.y, drzacPene.transform.position.z + 0.3f);
 
                                 break;
 
                             case "UstaKolGoreDesno":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.
 
                         position.y, drzacPene.transform.position.z + 0.3f);
 
                                 break;
 
                             case "UstaKolGoreSredina":
-                                Penaa.transform.position = new Vector3(Penaa.transform.position.x, Penaa.transform.
+                                pena.transform.position = new Vector3(pena.transform.position.x, pena.transform.
 
                         position.y, drzacPene.transform.position.z);
 
@@ -231,28 +231,28 @@ public class KontrolaPranjaZubaTut : MonoBehaviour {
 
                         // Random uniform scale from 0.02 to 0.03, so the foam blobs vary in size.
                         float val = Random.Range(0.02f, 0.03f);
-                        Penaa.transform.localScale = new Vector3(val, val, val);
+                        pena.transform.localScale = new Vector3(val, val, val);
                     }
                 }
             }
             
             // Brush-tip offset from the mouth drives the mouth animation and the food-piece
             // animation with the same divisors.
-            Vector2 objVrh = new Vector2(pozicijaUsta.position.x,pozicijaUsta.position.y);        
-            Vector2 pomeriVrh = new Vector2(vrhCetkice.position.x,vrhCetkice.position.y);
+            Vector2 pozUsta = new Vector2(pozicijaUsta.position.x,pozicijaUsta.position.y);        
+            Vector2 pozVrha = new Vector2(vrhCetkice.position.x,vrhCetkice.position.y);
             
-            float pomerenaPoz = pomeriVrh.x - objVrh.x;
-            float udaljenost = pomeriVrh.y - objVrh.y;
+            float xRazlika = pozVrha.x - pozUsta.x;
+            float yRazlika = pozVrha.y - pozUsta.y;
             
 			
 			avatarPanda.SetBool("OpraoZube", false);
 			avatarPanda.SetBool("PoceoPranje", true);
 			
-            avatarPanda.SetFloat("PomeranjeUstaVodoravno", (pomerenaPoz / 1.5f));
-			avatarPanda.SetFloat("PomeranjeUstaUspravno", (udaljenost / 3.0f));
+            avatarPanda.SetFloat("PomeranjeUstaVodoravno", (xRazlika / 1.5f));
+			avatarPanda.SetFloat("PomeranjeUstaUspravno", (yRazlika / 3.0f));
 
-            avatarKomadiciDole.SetFloat("komadiciHranaVodo", (pomerenaPoz / 1.5f));
-            avatarKomadiciDole.SetFloat("komadiciHranaUspra", (udaljenost / 3.0f));
+            avatarKomadiciDole.SetFloat("komadiciHranaVodo", (xRazlika / 1.5f));
+            avatarKomadiciDole.SetFloat("komadiciHranaUspra", (yRazlika / 3.0f));
             
             
 
@@ -414,8 +414,7 @@ public class KontrolaPranjaZubaTut : MonoBehaviour {
 
         if (Physics.Raycast(ray, out hit, 30.0f))
         {
-            string hitTag = hit.transform.name;
-            return hitTag;
+            return hit.transform.name;
         }
         return string.Empty;
     }

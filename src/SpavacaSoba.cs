@@ -49,7 +49,7 @@ public class SpavacaSoba : MonoBehaviour
   public GameObject[] lampeAnim;
 
   public GameObject[] bubles;
-  private string pom = string.Empty;
+  private string pritisnutoDugme = string.Empty;
   private bool pratiGlavom;
   public Animator avatarAnim;
   public Transform pozicijaUsta;
@@ -288,7 +288,7 @@ public class SpavacaSoba : MonoBehaviour
 
     {
       PozicijaMisKrajnja = Input.mousePosition;
-      string rez22dKamera = RaycastFunct2DCamera(Input.mousePosition);      
+      string rez2dKameraPosle = RaycastFunct2DCamera(Input.mousePosition);      
       string rez3dKameraPosle = RaycastFunct3DCamera(Input.mousePosition);
       drziPristisnuto = false;
       // Uses the press-down result, so a press that started on a button is never treated as a 3D
@@ -306,9 +306,9 @@ public class SpavacaSoba : MonoBehaviour
           KlikNa3DObjekat(rez3dKameraPosle);
         }
       }else{
-        if (rez2dKamera == rez22dKamera)
+        if (rez2dKamera == rez2dKameraPosle)
         {
-          KlikNa2DObjekat(rez22dKamera);
+          KlikNa2DObjekat(rez2dKameraPosle);
         }
         AnimacijaDugmeta(rez2dKamera, 1);
       }           
@@ -793,26 +793,26 @@ public class SpavacaSoba : MonoBehaviour
   private void AnimacijaDugmeta(string arg, int on)
   {    
     if(on == 0){
-      pom = arg;
-      if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null){
-        GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+      pritisnutoDugme = arg;
+      if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null){
+        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
       }
     }else{
-      if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null){
-        GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+      if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null){
+        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
       }
     }    
   }
 
   private string RaycastFunct2DCamera(Vector3 tach)
   {    
-    RaycastHit zatvoriDijalog;
+    RaycastHit hit;
     // The offset adds 4.71 to screen z; rays reach 30 units and return the hit's name, or empty on
     // a miss.
     Ray raySpavaca = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-    if (Physics.Raycast(raySpavaca, out zatvoriDijalog, 30))
+    if (Physics.Raycast(raySpavaca, out hit, 30))
     {
-      return zatvoriDijalog.transform.name;
+      return hit.transform.name;
     }
 
     return string.Empty;
@@ -820,11 +820,11 @@ public class SpavacaSoba : MonoBehaviour
 
   private string RaycastFunct3DCamera(Vector3 tach)
   {
-    RaycastHit izZatvora;
+    RaycastHit hit;
     Ray raySpavaca = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-    if (Physics.Raycast(raySpavaca, out izZatvora, 30))
+    if (Physics.Raycast(raySpavaca, out hit, 30))
     {
-      return izZatvora.transform.name;
+      return hit.transform.name;
     }
     return string.Empty;
   }

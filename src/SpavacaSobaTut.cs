@@ -41,7 +41,7 @@ public class SpavacaSobaTut : MonoBehaviour
     public GameObject[] bubbles;
     public GameObject upaliNameYourPat;
     
-    private string pom = string.Empty; //ime dugmeta koje je pritisnuto
+    private string pritisnutoDugme = string.Empty; //ime dugmeta koje je pritisnuto
 
     
 
@@ -111,7 +111,7 @@ public class SpavacaSobaTut : MonoBehaviour
         if (Input.GetMouseButtonDown(0)) //tacka koja je pritisnuta, detektuje na sta je dodirnuo u 2d i na sta je dodirnuo u 3d
 		{
             // Any new touch cancels ZaspiSam.
-            base.StopCoroutine("ZaspiSam");
+            StopCoroutine("ZaspiSam");
             rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
             rez3dKamera = RaycastFunct3DCamera(Input.mousePosition);
 
@@ -129,22 +129,22 @@ public class SpavacaSobaTut : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0)) //kada se podigne s prsta onda se ispituje da li je kliknuo na rez2dKamera i da li je iznad i shodno tome poziva funkcije komunikacije
 		{
-			string secondrDef = RaycastFunct2DCamera(Input.mousePosition);//secondrDef sluzi da se proveri da je prst podignut na istom objektu na koji je pritisnut
+			string rez2dKameraPosle = RaycastFunct2DCamera(Input.mousePosition);//rez2dKameraPosle sluzi da se proveri da je prst podignut na istom objektu na koji je pritisnut
                                                                           //ako je kliknuo usao na 2d onda mu se izvrsava kod iza if-a
-            string secondrDef3d = RaycastFunct3DCamera(Input.mousePosition);
+            string rez3dKameraPosle = RaycastFunct3DCamera(Input.mousePosition);
 
             // A click counts only if the finger is lifted over the same object it pressed, so
             // dragging off a button cancels it.
             if (rez2dKamera == string.Empty && OnemoguciKlik == false)
             {
-                if (rez3dKamera == secondrDef3d)
-                    KlikNa3DObjekat(secondrDef3d);
+                if (rez3dKamera == rez3dKameraPosle)
+                    KlikNa3DObjekat(rez3dKameraPosle);
             }
             else
             {
-                if (rez2dKamera == secondrDef)
+                if (rez2dKamera == rez2dKameraPosle)
                 {
-                    KlikNa2DObjekat(secondrDef);
+                    KlikNa2DObjekat(rez2dKameraPosle);
                 }
                 // Always releases the pressed look, even when the finger was lifted somewhere
                 // else.
@@ -248,21 +248,21 @@ public class SpavacaSobaTut : MonoBehaviour
     }
 
     /// <summary>
-    /// on 0 remembers the pressed object in pom and sets its pressed state; any other value clears
-    /// the state on the remembered object, not on arg.
+    /// on 0 remembers the pressed object in pritisnutoDugme and sets its pressed state; any other
+    /// value clears the state on the remembered object, not on arg.
     /// </summary>
     void AnimacijaDugmeta(string arg, int on)
     {
         if (on == 0) // ovde je podesavanje da dugme kod kog je pritisnuto baci senku da je malo nize
         {
-            pom = arg;
-            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
-                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+            pritisnutoDugme = arg;
+            if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
-                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+            if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
         }
     }
 

@@ -74,7 +74,7 @@ public class TeretanaSoba : MonoBehaviour
 
     private bool blokirajKLik;
 
-    private string pom = string.Empty;
+    private string pritisnutoDugme = string.Empty;
 
 	private Komunikacija kom;
 
@@ -143,9 +143,9 @@ public class TeretanaSoba : MonoBehaviour
 
         // The reopen time is stored as DateTime.ToBinary text. With no key saved, the fallback is
         // "now", so the difference is about zero and the gym counts as open.
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("ZadnjeVremeVezbanja", DateTime.Now.ToBinary().ToString()));
+        long binarnoVreme = Convert.ToInt64(PlayerPrefs.GetString("ZadnjeVremeVezbanja", DateTime.Now.ToBinary().ToString()));
 
-        System.DateTime KadaCeMozeDaSeIgra = DateTime.FromBinary(temp);
+        System.DateTime KadaCeMozeDaSeIgra = DateTime.FromBinary(binarnoVreme);
 
         TimeSpan razlikaVremeDatuma = KadaCeMozeDaSeIgra.Subtract(trenutnoVreme);
 
@@ -446,11 +446,11 @@ public class TeretanaSoba : MonoBehaviour
         else if (Input.GetMouseButtonUp(0))
         {
 
-            string ekvivNa2dKlik = RaycastFunct2DCamera(Input.mousePosition);
+            string rez2dKameraPosle = RaycastFunct2DCamera(Input.mousePosition);
 
-            if (rez2dKamera == ekvivNa2dKlik)
+            if (rez2dKamera == rez2dKameraPosle)
             {
-                KlikNa2DObjekat(ekvivNa2dKlik);
+                KlikNa2DObjekat(rez2dKameraPosle);
             }
 
             AnimacijaDugmeta(rez2dKamera, 1);
@@ -909,11 +909,11 @@ public class TeretanaSoba : MonoBehaviour
         StartCoroutine("DijalogPosleVezbanja",true);
     }
 
-    IEnumerator DijalogPosleVezbanja(bool arg){
+    IEnumerator DijalogPosleVezbanja(bool uspesno){
         RukaCloseDugme.SetActive(true);
         float vreme = 2.7f;
 
-        if (arg)
+        if (uspesno)
         {
             vreme = 2.7f;
         }
@@ -924,12 +924,12 @@ public class TeretanaSoba : MonoBehaviour
         yield return new WaitForSeconds(vreme);
 
         ProveriTeretaneVezbanjeSve();
-        if (arg) kontrolaProtokaKrozEkrane.UpaliPosleVezbanjaDijalog();
+        if (uspesno) kontrolaProtokaKrozEkrane.UpaliPosleVezbanjaDijalog();
 	}
 
-    IEnumerator OdblokirajKlik(string arg)
+    IEnumerator OdblokirajKlik(string vezba)
     {
-        if(arg == "teg")
+        if(vezba == "teg")
         {
             vremecekanja = 1.9f;
         }
@@ -1035,13 +1035,13 @@ public class TeretanaSoba : MonoBehaviour
     /// closed countdown is recomputed from the wall clock, and the next tap can start a session
     /// again.
     /// </summary>
-    void OnApplicationPause(bool focus)
+    void OnApplicationPause(bool pauzirano)
     {
 
         if(pauza){
-		if (focus && vrednostTimer > 0) { PrekinuoVezbanje(); }
+		if (pauzirano && vrednostTimer > 0) { PrekinuoVezbanje(); }
 
-        if (!focus)
+        if (!pauzirano)
         {
             jednom = false;
             PodesiVreme();
@@ -1054,9 +1054,9 @@ public class TeretanaSoba : MonoBehaviour
     {
         System.DateTime trenutnoVreme = System.DateTime.Now;
 
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("ZadnjeVremeVezbanja", DateTime.Now.ToBinary().ToString()));
+        long binarnoVreme = Convert.ToInt64(PlayerPrefs.GetString("ZadnjeVremeVezbanja", DateTime.Now.ToBinary().ToString()));
 
-        System.DateTime KadaCeMozeDaSeIgra = DateTime.FromBinary(temp);
+        System.DateTime KadaCeMozeDaSeIgra = DateTime.FromBinary(binarnoVreme);
 
         TimeSpan razlikaVremeDatuma = KadaCeMozeDaSeIgra.Subtract(trenutnoVreme);
 
@@ -1098,21 +1098,21 @@ public class TeretanaSoba : MonoBehaviour
         {
             // The pressed name is kept so that release clears the pressed state on the same
             // object, even if the pointer moved.
-            pom = arg;
+            pritisnutoDugme = arg;
 
-            if (GameObject.Find(pom) != null)
+            if (GameObject.Find(pritisnutoDugme) != null)
 
-                if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
 
-                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pom) != null)
+            if (GameObject.Find(pritisnutoDugme) != null)
 
-                if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
 
-                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
         }
 
 

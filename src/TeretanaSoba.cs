@@ -774,9 +774,7 @@ public class TeretanaSoba : MonoBehaviour
         KazaljkaOtvorena.GetComponent<Animation>().Stop("Kazaljka");
         KazaljkaZatvorena.GetComponent<Animation>().Stop("Kazaljka");
 
-        int sss = 0;
-
-        tajmerOtvorenaTXT.text = sss.ToString();
+        tajmerOtvorenaTXT.text = "0";
 
 		if(kom!= null){ kom.LogujFlurryDogadjaj("ZavrsioVezbanjeNespesno"); }
 
@@ -800,7 +798,7 @@ public class TeretanaSoba : MonoBehaviour
 
 		yield return new WaitForSeconds (0.7f);
 
-		GameObject zvez = Instantiate(ZvezdiceNovcic);
+		Instantiate(ZvezdiceNovcic);
 
 		novcic.SetActive (false);
 
@@ -881,9 +879,7 @@ public class TeretanaSoba : MonoBehaviour
         KazaljkaOtvorena.GetComponent<Animation>().Stop("Kazaljka");
         KazaljkaZatvorena.GetComponent<Animation>().Stop("Kazaljka");
 
-        int sss = 0;
-
-        tajmerOtvorenaTXT.text = sss.ToString();
+        tajmerOtvorenaTXT.text = "0";
 
 		if(kom!= null){ kom.LogujFlurryDogadjaj("ZavrsioVezbanjeUspesno"); }
 

@@ -137,7 +137,7 @@ public class DressUpSoba : MonoBehaviour {
     /// and SacekajZaPonovo sets it again.
     /// </summary>
     private bool animMenjaStajling = true;
-    private string pom = string.Empty;
+    private string pritisnutoDugme = string.Empty;
 
     /// <summary>
     /// Runs only until the "BesplatnoDressUp" marker is written, so the setup below happens once
@@ -581,13 +581,13 @@ public class DressUpSoba : MonoBehaviour {
     }
 
     /// <summary>
-    /// arg is the category index, as in TrenutnoSelektovan. It returns the lowest-index unseen
+    /// deo is the category index, as in TrenutnoSelektovan. It returns the lowest-index unseen
     /// unlocked item through noviBroj. The arrows and tab buttons use it to jump straight to new
     /// items before stepping normally. Once every new item has been viewed (and so marked seen by
     /// ProveriDeo), it returns false.
     /// </summary>
-    private bool IspitajSledeciElement(int arg){
-        if(arg == 0){
+    private bool IspitajSledeciElement(int deo){
+        if(deo == 0){
             for(int i=0;i<KapeLeveli.Length;i++){
 
                 if(KapeLeveli[i] <= LevelKontroler.level && KapeLeveli[i] > 1 && !PlayerPrefs.HasKey("KapeNoveNew" + i.ToString())){
@@ -595,7 +595,7 @@ public class DressUpSoba : MonoBehaviour {
                     return true;
                 }
             }
-        }else if(arg == 1){
+        }else if(deo == 1){
             for(int i=0;i<OciLeveli.Length;i++){
 
                 if(OciLeveli[i] <= LevelKontroler.level && OciLeveli[i] > 1 && !PlayerPrefs.HasKey("OciNoveNew" + i.ToString())){
@@ -603,7 +603,7 @@ public class DressUpSoba : MonoBehaviour {
                     return true;
                 }
             }
-        }else if(arg == 2){
+        }else if(deo == 2){
             for(int i=0; i<NaocareLeveli.Length;i++){
 
                 if(NaocareLeveli[i] <= LevelKontroler.level && NaocareLeveli[i] > 1 && !PlayerPrefs.HasKey("NaocareNoveNew" + i.ToString())){
@@ -611,7 +611,7 @@ public class DressUpSoba : MonoBehaviour {
                     return true;
                 }   
             }
-        }else if(arg == 3){
+        }else if(deo == 3){
             for(int i=0;i<OdelaLeveli.Length;i++){
 
                 if(OdelaLeveli[i] <= LevelKontroler.level && OdelaLeveli[i] > 1 && !PlayerPrefs.HasKey("OdelaNoviNew" + i.ToString())){
@@ -619,7 +619,7 @@ public class DressUpSoba : MonoBehaviour {
                     return true;
                 }
             }
-        }else if(arg == 4){
+        }else if(deo == 4){
             for(int i=0;i<SkinLeveli.Length;i++){
 
                 if(SkinLeveli[i] <= LevelKontroler.level && SkinLeveli[i] > 1 && !PlayerPrefs.HasKey("SkinNoviNew" + i.ToString())){
@@ -781,10 +781,10 @@ public class DressUpSoba : MonoBehaviour {
         {
             if (rez.Contains("Duggme"))
             {
-                string ST=RaycastFunct(Input.mousePosition);
-                if (rez == ST )
+                string rezPosle=RaycastFunct(Input.mousePosition);
+                if (rez == rezPosle )
                 {
-                    if(ST=="CloseDuggme"){
+                    if(rezPosle=="CloseDuggme"){
                         kojiZvuk.PustiZvuk(0);
                         if (DnevnaSoba.DressUpIzDnevne)
                         {
@@ -816,7 +816,7 @@ public class DressUpSoba : MonoBehaviour {
                         }
 
                     }
-                    else if(ST=="KapeDuggme"){
+                    else if(rezPosle=="KapeDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         // Pressing the active tab again steps to the next item. Pressing another
                         // tab first switches to it (discarding previews), then steps.
@@ -840,7 +840,7 @@ public class DressUpSoba : MonoBehaviour {
                             ProveriDeo();
                         }
                         
-                    }else if(ST=="OciDuggme"){
+                    }else if(rezPosle=="OciDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         if(TrenutnoSelektovan==1)
                         {
@@ -859,7 +859,7 @@ public class DressUpSoba : MonoBehaviour {
                                 PromeniOciDesno(2);
                             ProveriDeo();                        
                         }
-                    }else if(ST=="NaocareDuggme"){
+                    }else if(rezPosle=="NaocareDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         if(TrenutnoSelektovan==2)
                         {
@@ -878,7 +878,7 @@ public class DressUpSoba : MonoBehaviour {
                                 PromeniNaocareDesno(2);
                             ProveriDeo();                        
                         }
-                    }else if(ST=="OdelaDuggme"){
+                    }else if(rezPosle=="OdelaDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         if(TrenutnoSelektovan==3)
                         {
@@ -897,7 +897,7 @@ public class DressUpSoba : MonoBehaviour {
                                 PromeniOdelaDesno(2);
                             ProveriDeo();
                         }
-                    }else if(ST=="SkinDuggme"){
+                    }else if(rezPosle=="SkinDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         if(TrenutnoSelektovan==4)
                         {
@@ -916,26 +916,26 @@ public class DressUpSoba : MonoBehaviour {
                                 PromeniSkinDesno(2);
                             ProveriDeo();
                         }
-                    }else if(ST=="StrelicaLevoDuggme"){
+                    }else if(rezPosle=="StrelicaLevoDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         PromeniLevo();
                         ProveriDeo();
                     }
-                    else if(ST=="StrelicaDesnoDuggme"){
+                    else if(rezPosle=="StrelicaDesnoDuggme"){
                         kojiZvuk.PustiZvuk(62);
                         PromeniDesno();
                         ProveriDeo();
                     }
-                    else if(ST=="ZakljucanoDuggme"){
+                    else if(rezPosle=="ZakljucanoDuggme"){
                         kojiZvuk.PustiZvuk(57);
                         Debug.Log("zakljucano je kupi ga skuplje");
                     }
-                    else if(ST=="OtkljucanoDuggme"){
+                    else if(rezPosle=="OtkljucanoDuggme"){
                         kojiZvuk.PustiZvuk(16);
                         Debug.Log("otkljucano je kupi ga");
                         OtkljucanoJeKupi();
                     }
-                    else if(ST=="UpaljenoDuggme"){
+                    else if(rezPosle=="UpaljenoDuggme"){
                         // The equip button for an owned item or "none". The item becomes equipped
                         // in memory only; it is saved on the next VratiNaOdabrane.
                         kojiZvuk.PustiZvuk(63);
@@ -943,7 +943,7 @@ public class DressUpSoba : MonoBehaviour {
                         IzaberiDeo();
                         ProveriDeo();
                         KontrolaAnimacija.RadujeSe=true;
-                    }else if(ST=="CoinsHolderDuggme"){
+                    }else if(rezPosle=="CoinsHolderDuggme"){
                         kojiZvuk.PustiZvuk(0);
                         kontrolaProtoka.UpaliShopZaCoins();
                     }
@@ -1363,46 +1363,46 @@ public class DressUpSoba : MonoBehaviour {
     /// </summary>
     private string RaycastFunct(Vector3 tach)
     {
-        RaycastHit izadjiMoze;
-        Ray emitovan = HudCamera.ScreenPointToRay(tach+Vector3.forward*4.71f);
+        RaycastHit hit;
+        Ray ray = HudCamera.ScreenPointToRay(tach+Vector3.forward*4.71f);
 
-        if (Physics.Raycast(emitovan, out izadjiMoze,30))
+        if (Physics.Raycast(ray, out hit,30))
         {
-            return izadjiMoze.transform.name;
+            return hit.transform.name;
         }
         return string.Empty;
     }
   
     /// <summary>
     /// on 0 = press, 1 = release. The tab and coin buttons stop blinking while held and resume on
-    /// release. pom carries the pressed name between the two calls.
+    /// release. pritisnutoDugme carries the pressed name between the two calls.
     /// </summary>
     private void AnimacijaDugmeta(string arg, int on)
     {
         if (on==0)
         {
-            pom = arg;
-            if (pom == "NaocareDuggme" || pom == "KapeDuggme" || pom == "SkinDuggme" || pom == "OdelaDuggme" || pom == "OciDuggme" || pom == "CoinsHolderDuggme")
+            pritisnutoDugme = arg;
+            if (pritisnutoDugme == "NaocareDuggme" || pritisnutoDugme == "KapeDuggme" || pritisnutoDugme == "SkinDuggme" || pritisnutoDugme == "OdelaDuggme" || pritisnutoDugme == "OciDuggme" || pritisnutoDugme == "CoinsHolderDuggme")
             {
-                if (GameObject.Find(pom) != null)
-                    if (GameObject.Find(pom).GetComponent<Animator>() != null)
-                        GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme", false);
+                if (GameObject.Find(pritisnutoDugme) != null)
+                    if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("treperiDugme", false);
             }
-            if (GameObject.Find(pom) != null)
-                if (GameObject.Find(pom).GetComponent<Animator>() != null)
-                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+            if (GameObject.Find(pritisnutoDugme) != null)
+                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pom) != null)
-                if (GameObject.Find(pom).GetComponent<Animator>() != null)
-                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+            if (GameObject.Find(pritisnutoDugme) != null)
+                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
 
-            if (pom == "NaocareDuggme" || pom == "KapeDuggme" || pom == "SkinDuggme" || pom == "OdelaDuggme" || pom == "OciDuggme" || pom == "CoinsHolderDuggme")
+            if (pritisnutoDugme == "NaocareDuggme" || pritisnutoDugme == "KapeDuggme" || pritisnutoDugme == "SkinDuggme" || pritisnutoDugme == "OdelaDuggme" || pritisnutoDugme == "OciDuggme" || pritisnutoDugme == "CoinsHolderDuggme")
             {
-                if (GameObject.Find(pom) != null)
-                    if (GameObject.Find(pom).GetComponent<Animator>() != null)
-                        GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme",true);                 
+                if (GameObject.Find(pritisnutoDugme) != null)
+                    if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("treperiDugme",true);                 
             }
         }
     }

@@ -148,11 +148,10 @@ public class DressUpSoba : MonoBehaviour {
     /// </summary>
     void Awake(){                                          //prvi put da se pokrene
         if(!PlayerPrefs.HasKey("BesplatnoDressUp")){
-            int index=0;
-            // index is always 0 here. Eye 0 and skin 0 are the defaults loaded when nothing is
-            // saved, so they are marked owned.
-            PlayerPrefs.SetString("OciNove"+index,"aaa");
-            PlayerPrefs.SetString("SkinNovi"+index,"aaa");
+            // Eye 0 and skin 0 are the defaults loaded when nothing is saved, so they are marked
+            // owned.
+            PlayerPrefs.SetString("OciNove0","aaa");
+            PlayerPrefs.SetString("SkinNovi0","aaa");
 
             for(int i=0;i<KapeLeveli.Length;i++){
                 // The HasKey check keeps an existing key untouched if it was written before the
@@ -1311,7 +1310,7 @@ public class DressUpSoba : MonoBehaviour {
     /// </summary>
     public void PromeniDugme(int koji){
         for(int i=0;i<4;i++){
-            DugmiciSelect[i].transform.localScale=new Vector3(1f,1f,1f);
+            DugmiciSelect[i].transform.localScale=Vector3.one;
             if(i==koji)
                 DugmiciSelect[i].SetActive(true);
             else

@@ -119,12 +119,12 @@ public class DecorKuhinjaSoba : MonoBehaviour
         if (!PlayerPrefs.HasKey("BesplatnoKuhinja"))
         {
             // Item 0 of every category is the default look and is always owned.
-            int posmatraniLevel = 0;
+            int prvaOpcija = 0;
 
-            PlayerPrefs.SetString("ZidoviKuhinja" + posmatraniLevel.ToString(), "aaa");
-            PlayerPrefs.SetString("StoloviKuhinja" + posmatraniLevel.ToString(), "aaa");
-            PlayerPrefs.SetString("FrizideriKuhinja" + posmatraniLevel.ToString(), "aaa");
-            PlayerPrefs.SetString("ProzoriKuhinja" + posmatraniLevel.ToString(), "aaa");
+            PlayerPrefs.SetString("ZidoviKuhinja" + prvaOpcija.ToString(), "aaa");
+            PlayerPrefs.SetString("StoloviKuhinja" + prvaOpcija.ToString(), "aaa");
+            PlayerPrefs.SetString("FrizideriKuhinja" + prvaOpcija.ToString(), "aaa");
+            PlayerPrefs.SetString("ProzoriKuhinja" + prvaOpcija.ToString(), "aaa");
 
             // Items gated by a level above 1 are pre-owned, so reaching the level is enough and no
             // coins are asked. Items at level 1 (other than index 0) have no key and must be
@@ -735,12 +735,12 @@ public class DecorKuhinjaSoba : MonoBehaviour
             {
                 // The Animator is looked up by name on the marker's grandparent, so that object's
                 // name must be unique in the scene.
-                string rez = PlaviDugmici[i].transform.parent.parent.gameObject.name;
+                string objName = PlaviDugmici[i].transform.parent.parent.gameObject.name;
                 PlaviDugmici[i].SetActive(true);
 
-                if (GameObject.Find(rez) != null)
-                    if (GameObject.Find(rez).GetComponent<Animator>() != null)
-                GameObject.Find(rez).GetComponent<Animator>().SetBool("treperiDugme", true);
+                if (GameObject.Find(objName) != null)
+                    if (GameObject.Find(objName).GetComponent<Animator>() != null)
+                GameObject.Find(objName).GetComponent<Animator>().SetBool("treperiDugme", true);
 
 
 
@@ -750,11 +750,11 @@ public class DecorKuhinjaSoba : MonoBehaviour
                 PlaviDugmici[i].SetActive(false);
 
 
-                string rez = PlaviDugmici[i].transform.parent.parent.gameObject.name;
+                string objName = PlaviDugmici[i].transform.parent.parent.gameObject.name;
 
-                if (GameObject.Find(rez) != null)
-                    if (GameObject.Find(rez).GetComponent<Animator>() != null)
-                        GameObject.Find(rez).GetComponent<Animator>().SetBool("treperiDugme", false);
+                if (GameObject.Find(objName) != null)
+                    if (GameObject.Find(objName).GetComponent<Animator>() != null)
+                        GameObject.Find(objName).GetComponent<Animator>().SetBool("treperiDugme", false);
 
             }
         }
@@ -853,7 +853,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         if (BrojTrenutanSto > TilingXSto.Length - 1)
             BrojTrenutanSto = 0;
 
-        PrebaciSlikuPod(BrojTrenutanSto);
+        PrebaciSlikuSto(BrojTrenutanSto);
     }
     public void PromeniStoLevo(int arg)
     {
@@ -865,7 +865,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         if (BrojTrenutanSto < 0)
             BrojTrenutanSto = TilingXSto.Length - 1;
 
-        PrebaciSlikuPod(BrojTrenutanSto);
+        PrebaciSlikuSto(BrojTrenutanSto);
     }
 
     public void PromeniZidDesno(int arg)
@@ -974,7 +974,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
          Resources.UnloadUnusedAssets();
     }
 
-    private void PrebaciSlikuPod(int broj)
+    private void PrebaciSlikuSto(int broj)
     {
         StoMat.mainTexture = Resources.Load("MenjanjeSoba/Kuhinja/Stoljanjaci/" + broj.ToString()) as Texture2D;
         StoMat.mainTextureScale = new Vector2(TilingXSto[broj], TilingYSto[broj]);
@@ -994,7 +994,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         PrebaciSlikuZid(BrojIzabranZid);
         BrojTrenutanZid = BrojIzabranZid;
 
-        PrebaciSlikuPod(BrojIzabranSto);
+        PrebaciSlikuSto(BrojIzabranSto);
         BrojTrenutanSto = BrojIzabranSto;
 
 

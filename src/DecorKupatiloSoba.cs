@@ -394,10 +394,10 @@ public class DecorKupatiloSoba : MonoBehaviour {
 		{
 			if (rez.Contains("Duggme"))
 			{
-				string rez2 = RaycastFunct(Input.mousePosition);
-				if (rez == rez2)
+				string rezUp = RaycastFunct(Input.mousePosition);
+				if (rez == rezUp)
 				{				
-					if (rez2 == "ZidDuggme")
+					if (rezUp == "ZidDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);          ////62
 						// Tapping a category button, even the one already open, jumps to the first
@@ -432,7 +432,7 @@ public class DecorKupatiloSoba : MonoBehaviour {
 						}
 						                        
 					}                    
-					else if (rez2 == "PodDuggme")
+					else if (rezUp == "PodDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);       //               62
 						if (TrenutnoSelektovan == 1)
@@ -463,7 +463,7 @@ public class DecorKupatiloSoba : MonoBehaviour {
 						}
                         
 					}                    
-					else if (rez2 == "TepihDuggme")
+					else if (rezUp == "TepihDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);       //                62
 						if (TrenutnoSelektovan == 2)
@@ -495,7 +495,7 @@ public class DecorKupatiloSoba : MonoBehaviour {
 						}
                         
 					}                    
-					else if (rez2 == "ZavesaDuggme")
+					else if (rezUp == "ZavesaDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);         //             62
 						if (TrenutnoSelektovan == 3)
@@ -525,7 +525,7 @@ public class DecorKupatiloSoba : MonoBehaviour {
 							ProveriDeo();
 						}
 					}
-					else if (rez2 == "OgledaloDuggme")
+					else if (rezUp == "OgledaloDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);                    //62
 						if (TrenutnoSelektovan == 4)
@@ -555,31 +555,31 @@ public class DecorKupatiloSoba : MonoBehaviour {
 							ProveriDeo();
 						}                        
 					}                    
-					else if (rez2 == "StrelicaLevoDuggme")
+					else if (rezUp == "StrelicaLevoDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);                      //        62
 						PromeniLevo();
 						ProveriDeo();
 					}					
-					else if (rez2 == "StrelicaDesnoDuggme")
+					else if (rezUp == "StrelicaDesnoDuggme")
 					{
                         ctrlZvuka.PustiZvuk(62);                       //        62
 						PromeniDesno();
 						ProveriDeo();
 					}
-					else if (rez2 == "ZakljucanoDuggme")
+					else if (rezUp == "ZakljucanoDuggme")
 					{
 						ctrlZvuka.PustiZvuk(57);                  //      57
 						Debug.Log("zakljucano je kupi ga skuplje");
 						
 					}
-					else if (rez2 == "OtkljucanoDuggme")
+					else if (rezUp == "OtkljucanoDuggme")
 					{
 						ctrlZvuka.PustiZvuk(16);              //        16
 						Debug.Log("otkljucano je kupi ga");
 						OtkljucanoJeKupi();						
 					}
-					else if (rez2 == "UpaljenoDuggme")
+					else if (rezUp == "UpaljenoDuggme")
 					{
 						ctrlZvuka.PustiZvuk(63);               //        63
 						Debug.Log("otkljucano je i kupljeno podesi ovaj deo");
@@ -588,12 +588,12 @@ public class DecorKupatiloSoba : MonoBehaviour {
 						ProveriDeo();
 						KontrolaAnimacija.RadujeSe = true;
 					}                    
-					else if (rez2 == "CloseDuggme")
+					else if (rezUp == "CloseDuggme")
 					{
 						ctrlZvuka.PustiZvuk(0);
 						kontrolaProtoka.UpaliPrethodnuSobu();						
 					}                    
-					else if (rez2 == "CoinsHolderDuggme")
+					else if (rezUp == "CoinsHolderDuggme")
 					{
 						ctrlZvuka.PustiZvuk(0);
 						kontrolaProtoka.UpaliShopZaCoins();						

@@ -223,15 +223,15 @@ public class DecorDnevnaSoba : MonoBehaviour
                 // slid off and no action ran.
                 if (rez.Contains("Duggme"))
                 {
-                    string cJe = RaycastFunct(Input.mousePosition);
-                    if (rez == cJe)
+                    string rezUp = RaycastFunct(Input.mousePosition);
+                    if (rez == rezUp)
                     {
                         // Pressing a category button that is already active moves to the next
                         // item. Pressing any other category first activates that category, which
                         // resets every preview to the applied choices, and then moves. Only the
                         // wall button sets zvukPozadina, so only wall changes start a background
                         // loop.
-                        if (cJe == "ZidDuggme")
+                        if (rezUp == "ZidDuggme")
                         {
                             zvukPozadina = true;
                             if (TrenutnoSelektovan == 0)
@@ -272,7 +272,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                         }
                         else
                         {
-                            if (cJe == "PodDuggme")
+                            if (rezUp == "PodDuggme")
                             {
                                 zvukPozadina = false;
                                 ctrlZvuka.PustiZvuk(62);
@@ -304,7 +304,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                             }
                             else
                             {
-                                if (cJe == "TepihDuggme")
+                                if (rezUp == "TepihDuggme")
                                 {
                                     zvukPozadina = false;
                                     ctrlZvuka.PustiZvuk(62);
@@ -337,7 +337,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (cJe == "KonzolaGamesDuggme")
+                                    if (rezUp == "KonzolaGamesDuggme")
                                     {
                                         zvukPozadina = false;
                                         ctrlZvuka.PustiZvuk(62);
@@ -370,7 +370,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                                     }
                                     else
                                     {
-                                        if (cJe == "KonzolaVezbanjeDuggme")
+                                        if (rezUp == "KonzolaVezbanjeDuggme")
                                         {
                                             zvukPozadina = false;
                                             ctrlZvuka.PustiZvuk(62);
@@ -402,7 +402,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                                         }
                                         else
                                         {
-                                            if (cJe == "StrelicaLevoDuggme")
+                                            if (rezUp == "StrelicaLevoDuggme")
                                             {
                                                 ctrlZvuka.PustiZvuk(62);
                                                 PromeniLevo();
@@ -410,7 +410,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                                             }
                                             else
                                             {
-                                                if (cJe == "StrelicaDesnoDuggme")
+                                                if (rezUp == "StrelicaDesnoDuggme")
                                                 {
                                                     ctrlZvuka.PustiZvuk(62);
                                                     PromeniDesno();
@@ -420,14 +420,14 @@ public class DecorDnevnaSoba : MonoBehaviour
                                                 {
                                                     // A locked item only plays a sound; nothing can be
                                                     // bought before its level.
-                                                    if (cJe == "ZakljucanoDuggme")
+                                                    if (rezUp == "ZakljucanoDuggme")
                                                     {
                                                         ctrlZvuka.PustiZvuk(57);
                                                         Debug.Log("zakljucano je kupi ga skuplje");
                                                     }
                                                     else
                                                     {
-                                                        if (cJe == "OtkljucanoDuggme")
+                                                        if (rezUp == "OtkljucanoDuggme")
                                                         {
                                                             Debug.Log("otkljucano je kupi ga");
                                                             OtkljucanoJeKupi();
@@ -437,7 +437,7 @@ public class DecorDnevnaSoba : MonoBehaviour
                                                             // Activates an owned item: it becomes the applied
                                                             // choice and is saved. ProveriDeo then shows button
                                                             // 0, because Trenutan now equals Izabran.
-                                                            if (cJe == "UpaljenoDuggme")
+                                                            if (rezUp == "UpaljenoDuggme")
                                                             {
                                                               
                                                                 ctrlZvuka.PustiZvuk(63);
@@ -448,14 +448,14 @@ public class DecorDnevnaSoba : MonoBehaviour
                                                             }
                                                             else
                                                             {
-                                                                if (cJe == "CloseDuggme")
+                                                                if (rezUp == "CloseDuggme")
                                                                 {
                                                                     ctrlZvuka.PustiZvuk(0);
                                                                     kontrolaProtoka.UpaliPrethodnuSobu();
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (cJe == "CoinsHolderDuggme")
+                                                                    if (rezUp == "CoinsHolderDuggme")
                                                                     {
                                                                         ctrlZvuka.PustiZvuk(0);
                                                                         kontrolaProtoka.UpaliShopZaCoins();
@@ -1560,10 +1560,9 @@ public class DecorDnevnaSoba : MonoBehaviour
         // 76. Every wall change first stops all sounds, so a previous loop never keeps playing.
         if (zvukPozadina)
         {
-            int prviBroj = 73 + BrojTrenutanZid;
             ctrlZvuka.ZaustaviSveZvuke();
             ctrlZvuka.PustiZvuk(62);
-            ctrlZvuka.PustiLoop(prviBroj);
+            ctrlZvuka.PustiLoop(73 + BrojTrenutanZid);
         }
         else
         {

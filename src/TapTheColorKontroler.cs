@@ -173,9 +173,9 @@ public class TapTheColorKontroler : MonoBehaviour
     void IzaberiBoje()
     {
 
-        int abc = UnityEngine.Random.Range(0, PaletaBoja.Length);
+        int boja1 = UnityEngine.Random.Range(0, PaletaBoja.Length);
         int boja2 = UnityEngine.Random.Range(0, PaletaBoja.Length);
-        if(boja2 == abc)
+        if(boja2 == boja1)
         {
             if(boja2 == PaletaBoja.Length-1)
             {
@@ -189,7 +189,7 @@ public class TapTheColorKontroler : MonoBehaviour
            
         }
 
-        boje[0] = PaletaBoja[abc];
+        boje[0] = PaletaBoja[boja1];
         boje[1] = PaletaBoja[boja2];
     
     }	
@@ -259,12 +259,11 @@ public class TapTheColorKontroler : MonoBehaviour
         {
             // Assumes names are "Zaba" followed by a holder index, e.g. "Zaba7" gives 7. Any other
             // suffix makes int.Parse throw.
-            string ID = imeObjekta.Substring(4);
-            int iD = int.Parse(ID);
+            int indeks = int.Parse(imeObjekta.Substring(4));
 
             if (!krajIgre)
             {
-                KlikNaElement(iD);
+                KlikNaElement(indeks);
             }
             else
             {
@@ -691,11 +690,11 @@ public class TapTheColorKontroler : MonoBehaviour
             }
            
             timerText.text = Mathf.RoundToInt(timer).ToString();
-            float bb = this.timerSkale.localScale.x;
-            float cc = this.timerSkale.localScale.x - korakLoadera;
+            float staraSirina = this.timerSkale.localScale.x;
+            float ciljnaSirina = this.timerSkale.localScale.x - korakLoadera;
 
-            float dd = Mathf.Lerp(bb, cc, Time.deltaTime);
-            this.timerSkale.localScale = new Vector3(dd, 1, 1);
+            float novaSirina = Mathf.Lerp(staraSirina, ciljnaSirina, Time.deltaTime);
+            this.timerSkale.localScale = new Vector3(novaSirina, 1, 1);
         }
         
 
@@ -764,10 +763,10 @@ public class TapTheColorKontroler : MonoBehaviour
 
         }
         timerText.text = Mathf.RoundToInt(timer).ToString();
-        float ss = this.timerSkale.localScale.x;
-        float ss1 = ss + time * this.korakLoadera;
-        ss1 = Mathf.Clamp(ss1, 0, 24.3f);
-        this.timerSkale.localScale = new Vector3(ss1, 1, 1);
+        float staraSirina = this.timerSkale.localScale.x;
+        float novaSirina = staraSirina + time * this.korakLoadera;
+        novaSirina = Mathf.Clamp(novaSirina, 0, 24.3f);
+        this.timerSkale.localScale = new Vector3(novaSirina, 1, 1);
 
         StopCoroutine("NastaviTimer");
         StartCoroutine("NastaviTimer");

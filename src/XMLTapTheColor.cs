@@ -48,14 +48,14 @@ public class XMLTapTheColor : MonoBehaviour
 		Vector3 novaSkalaTXT = new Vector3(1f, 1f, 1f);
 		// The language name is also the resource file name. It falls back to "Engleski" when none
 		// is saved.
-		aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/"+kojiJezik) as TextAsset;
+		aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/"+kojiJezik);
 	
-		XmlDocument Perspective = new XmlDocument();
-		Perspective.LoadXml(aset.ToString());
+		XmlDocument doc = new XmlDocument();
+		doc.LoadXml(aset.ToString());
 		
 		// The texts must sit under the first node, so the file cannot begin with an XML
 		// declaration or comment.
-		XmlNode Preview = Perspective.FirstChild;
+		XmlNode root = doc.FirstChild;
 		
 		if(kojiJezik == "Tajlandski")
 		{
@@ -72,9 +72,9 @@ public class XMLTapTheColor : MonoBehaviour
 
 		for(int i=0; i <brojkeZaTekstove.Length;i++)
 		{
-		Tekstovi[i].text = Preview.ChildNodes[brojkeZaTekstove[i]].InnerText;
+		Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
         // The first attribute of each node is that text's uniform scale.
-        skalaTeks = float.Parse(Preview.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+        skalaTeks = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         novaSkalaTXT.x = skalaTeks;
         novaSkalaTXT.y = skalaTeks;
         novaSkalaTXT.z = skalaTeks;

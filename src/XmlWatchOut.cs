@@ -35,21 +35,21 @@ public class XMLWatchOut : MonoBehaviour {
 	
 	public void PromeniJezik()
 	{
-		string sta = PlayerPrefs.GetString("jezik", ("Engleski"));
-		float sPom = 1f;
+		string jezik = PlayerPrefs.GetString("jezik", ("Engleski"));
+		float skala = 1f;
 		Vector3 Velicina = new Vector3(1f, 1f, 1f);
-		aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/" + sta);
+		aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/" + jezik);
 		XmlDocument doc = new XmlDocument();
 		// No external resolver is used, so the XML cannot pull in outside resources.
 		doc.XmlResolver = null;
 		doc.LoadXml(aset.ToString());
 		XmlNode root = doc.FirstChild;
-		if(sta == "Tajlandski")
+		if(jezik == "Tajlandski")
 		{
 			PromeniFontZaTai();
 			BioTaiJezik = true;
 		}
-		else if(sta != "Tajlandski")
+		else if(jezik != "Tajlandski")
 		{
 			VartiObicanFont();
 		}
@@ -59,15 +59,15 @@ public class XMLWatchOut : MonoBehaviour {
 			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			// The first attribute of each node is its text scale, written with a decimal point
 			// whatever the device culture.
-			sPom = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-			Velicina.x = sPom;
-			Velicina.y = sPom; 
-			Velicina.z = sPom;
+			skala = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+			Velicina.x = skala;
+			Velicina.y = skala; 
+			Velicina.z = skala;
 			Tekstovi[i].transform.localScale = Velicina;
 		}
 
 		// Arabic text is reshaped after loading, since TextMesh cannot join the letters itself.
-		if(sta == "Arapski")
+		if(jezik == "Arapski")
 		{
 			SrediArapskiObicni();
 		}

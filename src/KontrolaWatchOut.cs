@@ -71,17 +71,17 @@ public class KontrolaWatchOut : MonoBehaviour {
 		
 		// The run's points are also added to the saved coin total, so the coin count equals the
 		// score.
-		int pom = PlayerPrefs.GetInt("brojKoina");
-		int sum = pom + broj;
+		int brojKoina = PlayerPrefs.GetInt("brojKoina");
+		int sum = brojKoina + broj;
 		PlayerPrefs.SetInt("brojKoina",sum);
 	
 		// A missing key is treated as no previous record, so the first finished run always becomes
 		// the high score.
 		if (PlayerPrefs.HasKey("HighScoreWatch")) 
 		{
-			int pomocna = PlayerPrefs.GetInt("HighScoreWatch");
+			int rekord = PlayerPrefs.GetInt("HighScoreWatch");
 			
-			if(pomocna < broj)
+			if(rekord < broj)
 			{
 				HighscoreText.text = broj.ToString();
 				PlayerPrefs.SetInt("HighScoreWatch", broj);
@@ -93,11 +93,11 @@ public class KontrolaWatchOut : MonoBehaviour {
             }
 			else
 			{
-				HighscoreText.text =  pomocna.ToString();
+				HighscoreText.text =  rekord.ToString();
 
                 if (GameObject.Find("Komunikacija"))
                 {
-                    GameObject.Find("Komunikacija").SendMessage("ScoreZaWatchOut", pomocna, SendMessageOptions.DontRequireReceiver);
+                    GameObject.Find("Komunikacija").SendMessage("ScoreZaWatchOut", rekord, SendMessageOptions.DontRequireReceiver);
                 }
 			}
 		}
@@ -477,8 +477,8 @@ public class KontrolaWatchOut : MonoBehaviour {
 		RaycastHit hit;
 		// The ray hits only 3D colliders within 30 units, and returns the name of the object that
 		// was hit.
-		Ray arz = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if (Physics.Raycast(arz, out hit, 30))
+		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30))
 		{
 			return hit.transform.name;
 		}

@@ -79,11 +79,11 @@ public class GamePlay : MonoBehaviour
     string RaycastFunct(Vector3 tach)
     {
 
-        RaycastHit raychit;
+        RaycastHit hit;
         // The ray reaches 30 units; a miss gives an empty string, which the release check ignores.
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(tach + (Vector3.forward * 4.71f)), out raychit, 30))
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(tach + (Vector3.forward * 4.71f)), out hit, 30))
         {
-            return raychit.transform.name;
+            return hit.transform.name;
 
 
         }

@@ -14,11 +14,11 @@ public class GlavnaSve : MonoBehaviour
     /// </summary>
     public void UkljuciEkran(string pom)
     {
-        int bla = int.Parse(pom);
+        int brojEkrana = int.Parse(pom);
 
         for (int i = 0; i < Ekrani.Length; i++) 
         {
-            if( i==bla)
+            if( i==brojEkrana)
              Ekrani[i].SetActive(true);
             else
              Ekrani[i].SetActive(false);

@@ -189,7 +189,7 @@ public class PapirKamenMakazeSoba : MonoBehaviour
         novcic.SetActive(true);
         kojiZvuk.PustiZvuk(24);
         yield return new WaitForSeconds(0.7f);
-        GameObject zvez = Instantiate(ZvezdiceNovcic);
+        Instantiate(ZvezdiceNovcic);
         novcic.SetActive(false);
         // Moves the coin's first child off screen at x = 100 so it does not show when the coin is
         // next activated.

@@ -122,7 +122,7 @@ public class SlushanjeMuzikeSoba : MonoBehaviour {
         novcic.SetActive(true);
         kojiZvuk.PustiZvuk(24);
         yield return new WaitForSeconds(time);
-        GameObject zvez = Instantiate(zvezdiceEfekat);
+        Instantiate(zvezdiceEfekat);
         novcic.SetActive(false);
         novcic.transform.GetChild(0).position = new Vector3(100,0,0);
         CoinsKontroler.brojKoina += 5;

@@ -49,7 +49,7 @@ public class SviranjeKlaviraSoba : MonoBehaviour
     novcic.SetActive(true);
     kojiZvuk.PustiZvuk(24);    
     yield return new WaitForSeconds(time);      
-    GameObject zvez = (GameObject)Instantiate(zvezdiceEfekat);
+    Instantiate(zvezdiceEfekat);
     novcic.SetActive(false);
     // Moves the coin's child far aside before the next show so its effect restarts from a clean
     // place.

@@ -12,7 +12,6 @@ public class Loader : MonoBehaviour {
     private float procenat;
     public bool Unity_pro = true;
     public GameObject[] logoi;
-    private int i_test = 1;
 
     void OnEnable()
     {

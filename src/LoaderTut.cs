@@ -13,7 +13,6 @@ public class LoaderTut : MonoBehaviour {
     public GameObject[] logoi;
     private float procenat;
     public bool Unity_pro = true;
-    private int i_test = 1;
 
 
     void UpaliLogo(int arg)

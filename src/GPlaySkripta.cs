@@ -101,8 +101,6 @@ public class GPlaySkripta : MonoBehaviour
 	private string mAutoSaveName = "Autosave";
 	public static bool mozeDisable = true;	 //ovo ne sme da se resetuje nigde !!!!!!!
 
-	static System.Action<bool> afu;
-	static System.Action<bool> afv;
 
 
 	public GameObject LoaderGoogle;
@@ -500,12 +498,12 @@ public class GPlaySkripta : MonoBehaviour
     bool instaciraj = false;
     void InstancirajLoaderGlavnaScena()
     {
-        GameObject Player = (GameObject)Instantiate(LoaderGoogleGlavna, new Vector3(0f, 0f, 0f), Quaternion.identity);
+        GameObject loader = (GameObject)Instantiate(LoaderGoogleGlavna, new Vector3(0f, 0f, 0f), Quaternion.identity);
         // The loader is parented to this persistent object, so it survives scene changes with it.
         // The position is set in world space after parenting.
-        Player.transform.parent = gameObject.transform;
-        Player.transform.position = new Vector3(100f, 1.75f, 0f);
-        Player.SetActive(true);
+        loader.transform.parent = gameObject.transform;
+        loader.transform.position = new Vector3(100f, 1.75f, 0f);
+        loader.SetActive(true);
     }
 
     public void OmoguciNoviLoader()

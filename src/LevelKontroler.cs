@@ -144,10 +144,10 @@ public class LevelKontroler : MonoBehaviour
 		centarKocke.gameObject.SetActive(arg);
 		if (level<maksimalniLevel){
 			
-    	odnosPoena = ((float)Poeni / (float)MaxPoeniLevel[level-1]);
+    	odnosPoena = ((float)Poeni / MaxPoeniLevel[level-1]);
 		}
 		else {
-			odnosPoena = (float)Poeni / (float)1200f;
+			odnosPoena = (float)Poeni / 1200f;
 		}
     	float z = 360f * (odnosPoena);
     	if (!blokirajZvezdice){
@@ -269,7 +269,6 @@ public class LevelKontroler : MonoBehaviour
         PlayerPrefs.SetInt("TrenutniPoeni", Poeni);
     }
     bool dozvoljenoPovecanjeLevela = true;
-    bool test = true;
     
     void ProveriPoene()
     {
@@ -278,28 +277,28 @@ public class LevelKontroler : MonoBehaviour
     	 // This holds even if points keep exceeding the threshold.
     	 if (dozvoljenoPovecanjeLevela){
     	dozvoljenoPovecanjeLevela=false;
-    	float kasniTimmeTime = 0f;
+    	float kasnjenje = 0f;
     	// Waits 1.5 s before levelling up while the kitchen or tooth-brushing room is active. In
     	// other rooms it levels up immediately.
     	if (kuhinjaSoba.activeInHierarchy || pranjeZubSoba.activeInHierarchy){
-    		kasniTimmeTime = 1.5f;
+    		kasnjenje = 1.5f;
     	}
     	else {
-    		kasniTimmeTime = 0f;
+    		kasnjenje = 0f;
     	}
         // At level 72 the first part reads the last table entry (index 71). Above that, only the
         // fixed 1200 applies.
         if ( (level<=maksimalniLevel && (Poeni >= MaxPoeniLevel[level-1])) || (level>=maksimalniLevel && Poeni>=1200)  )
         {
-        	StartCoroutine("PovecaLevelZa",kasniTimmeTime);
+        	StartCoroutine("PovecaLevelZa",kasnjenje);
         }
         // Resets the green fill to empty even when no level-up starts.
         LevelCuttOfMatZeleno.SetFloat("_Cutoff", 1f);
     	}
     }
     
-    IEnumerator PovecaLevelZa(float timme){
-    	yield return new WaitForSeconds(timme);
+    IEnumerator PovecaLevelZa(float kasnjenje){
+    	yield return new WaitForSeconds(kasnjenje);
     	PovecajLevel();
     }
     
@@ -799,10 +798,10 @@ public class LevelKontroler : MonoBehaviour
     void Update ()
     {
     	if (level<maksimalniLevel){
-	     pomlevel = ((float)Poeni / (float)MaxPoeniLevel[level-1]);
+	     pomlevel = ((float)Poeni / MaxPoeniLevel[level-1]);
 	    }
 	    else {
-			pomlevel = (float)Poeni / (float)1200f;
+			pomlevel = (float)Poeni / 1200f;
 		}
 	    // Capped at 1.03, not 1, so the smoothed OdnosTemp can climb past 1 and trigger
 	    // ProveriPoene. With a cap of 1 the Lerp would only approach 1 and never level up.
@@ -821,21 +820,21 @@ public class LevelKontroler : MonoBehaviour
 	    // mozeAnimacija keeps the pulse coroutine from restarting every frame while the bar rises.
 	    // It is re-armed once the bar has caught up.
 	    if (mozeAnimacija) {StartCoroutine("TajmerZaZeleno");}
-		float opasnost = OdnosTemp;
+		float popunjenost = OdnosTemp;
 		// Cutoff never falls below 0.002.
-		if (opasnost>0.998f){
-		opasnost = 0.998f;
+		if (popunjenost>0.998f){
+		popunjenost = 0.998f;
 		}
-	    LevelCuttOfMatZeleno.SetFloat("_Cutoff", 1f - opasnost);
+	    LevelCuttOfMatZeleno.SetFloat("_Cutoff", 1f - popunjenost);
 		PodesiKocku(true);
 		}
 		else {
 		mozeAnimacija=true;
-		float opasnost = OdnosTemp;
-		if (opasnost>0.998f){
-		opasnost = 0.998f;
+		float popunjenost = OdnosTemp;
+		if (popunjenost>0.998f){
+		popunjenost = 0.998f;
 		}
-	    LevelCuttOfMatZeleno.SetFloat("_Cutoff", 1f - opasnost);
+	    LevelCuttOfMatZeleno.SetFloat("_Cutoff", 1f - popunjenost);
 		PodesiKocku(false);
 		}
     }

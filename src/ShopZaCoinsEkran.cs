@@ -377,8 +377,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
                 float diff = HudCamera.ScreenToWorldPoint(Input.mousePosition).y - pocetnaMis.y;
                 // Moves the list by the vertical pointer distance since the press, kept within
                 // granicaDole and granicaGore.
-                float posSliderX = pocetnaSlider.y + diff;
-                float nov = Mathf.Clamp(posSliderX, granicaDole, granicaGore);
+                float posSliderY = pocetnaSlider.y + diff;
+                float nov = Mathf.Clamp(posSliderY, granicaDole, granicaGore);
                 sliderHolder.localPosition = new Vector3(sliderHolder.localPosition.x, nov, sliderHolder.localPosition.z);
             }
         }
@@ -451,8 +451,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             companylike = true;
             PlayerPrefs.SetString("LikeCompany", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -468,8 +467,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             facelike = true;
             PlayerPrefs.SetString("LikeGame", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -485,8 +483,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             followTwitter = true;
             PlayerPrefs.SetString("FollowOnTwitter", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -501,8 +498,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             twitshare = true;
             PlayerPrefs.SetString("Tweet", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -518,8 +514,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             share = true;
             PlayerPrefs.SetString("Share", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -535,8 +530,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             followonvk = true;
             PlayerPrefs.SetString("vk", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {
@@ -552,8 +546,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             youtube = true;
             PlayerPrefs.SetString("youtube", "ss");
-            int a = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina", a + 100);
+            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
             PodesiDugmice();
             if (kom != null)
             {

@@ -121,7 +121,7 @@ public class Komunikacija : MonoBehaviour
         else
             PlayerPrefs.DeleteKey("IzborKovcega");
 
-        UnityEngine.Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        UnityEngine.Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // From here on, resume events re-run the internet, installed-app and download checks.
         pauza = true;
 
@@ -809,62 +809,54 @@ public class Komunikacija : MonoBehaviour
     public void ScoreZaSmash(int arg)
     {
         Debug.Log("SkorZaSmash: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.Smash;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.Smash, arg);
     }
     public void ScoreZaFlappy(int arg)
     {
         Debug.Log("ScoreZaFlappy: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.Flappy;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.Flappy, arg);
     }
     public void ScoreZaSpikes(int arg)
     {
         Debug.Log("ScoreZaSpikes: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.Spikes;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.Spikes, arg);
     }
     public void ScoreZaSnakes(int arg)
     {
         Debug.Log("ScoreZaSnakes: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.Snakes;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.Snakes, arg);
     }
 
     public void ScoreZaWatchOut(int arg)
     {
         Debug.Log("ScoreZaWatchOut: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.WatchOut;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.WatchOut, arg);
     }
 
     public void ScoreZaJump(int arg)
     {
         Debug.Log("ScoreZaJump: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.JumpOut;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.JumpOut, arg);
     }
 
     public void ScoreZaMajmune(int arg)
     {
         Debug.Log("ScoreZaMajmune: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.Majmuni;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.Majmuni, arg);
     }
     public void ScoreZaTapTheColor(int arg)
     {
         Debug.Log("ScoreZaTapTheColor: " + arg);
-        int broj = (int)GPlaySkripta.leaderboards.TapTheColor;
-        saljiSkor.PublishScore(broj, arg);
+        saljiSkor.PublishScore((int)GPlaySkripta.leaderboards.TapTheColor, arg);
     }
 
     public void Invajtovao(string pom)
     {
-        int a = PlayerPrefs.GetInt("brojacInvajtova");
-        a = a + 1;
-        PlayerPrefs.SetInt("brojacInvajtova", a);
+        int brojInvajtova = PlayerPrefs.GetInt("brojacInvajtova");
+        brojInvajtova = brojInvajtova + 1;
+        PlayerPrefs.SetInt("brojacInvajtova", brojInvajtova);
         // The Invite flag is set exactly on the fifth invite; each invite also gives 300 coins.
-        if (a == 5)
+        if (brojInvajtova == 5)
             PlayerPrefs.SetString("Invite", "ss");
         CoinsKontroler.brojKoina = CoinsKontroler.brojKoina + 300;
     }

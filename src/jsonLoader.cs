@@ -9,10 +9,7 @@ public class parseJSON {
 	public string country;
 }
 	
-public class jsonTest : MonoBehaviour {  public jsonTest()
-
-{
-}
+public class jsonTest : MonoBehaviour {
 
 	
 	IEnumerator  Start() {
@@ -27,7 +24,7 @@ public class jsonTest : MonoBehaviour {  public jsonTest()
 		// A null error means the download succeeded.
 		if (www.error == null) {
 			//success
-			ProcessBooks(www.data);
+			ProcessSubscribers(www.data);
 			
 		} else {
 			//error
@@ -37,30 +34,30 @@ public class jsonTest : MonoBehaviour {  public jsonTest()
 	}
 	
 	
-	private void ProcessBooks(string jsonString) {
+	private void ProcessSubscribers(string jsonString) {
 		
 		var json = JsonMapper.ToObject(jsonString);
 		
 		// Expects a top-level "result" array. Each entry needs "name", "email" and "language"
 		// keys.
 		for (var i = 0; i < json["result"].Count; i++) {
-			var book = new parseJSON();			
-			book.name =json["result"][i]["name"].ToString();	
-            book.email = json["result"][i]["email"].ToString();
+			var subscriber = new parseJSON();			
+			subscriber.name =json["result"][i]["name"].ToString();	
+            subscriber.email = json["result"][i]["email"].ToString();
             // Country is filled from the "language" field.
-            book.country = json["result"][i]["language"].ToString();
+            subscriber.country = json["result"][i]["language"].ToString();
 					
 		    	
-			LoadBook(book);				
+			LoadSubscriber(subscriber);				
 			
 		
 		
 		}
 }
 
-	private void LoadBook(parseJSON book) {
+	private void LoadSubscriber(parseJSON subscriber) {
 		
-		Debug.Log(book.email.ToString());		
+		Debug.Log(subscriber.email.ToString());		
 		
 
 }

@@ -40,11 +40,11 @@ public GameObject GreskaKodLogovanjaIliLoadovanja;
 		else
 		if (Input.GetMouseButtonUp(0))
 		{
-			string pokusajPonovo = RaycastFunct2DCamera(Input.mousePosition);
+			string rez2d = RaycastFunct2DCamera(Input.mousePosition);
 			
-			if (rez2dKamera == pokusajPonovo)
+			if (rez2dKamera == rez2d)
 			{
-				KlikNa2DObjekat(pokusajPonovo);
+				KlikNa2DObjekat(rez2d);
 			}
 			AnimacijaDugmeta(rez2dKamera,1);
 		}

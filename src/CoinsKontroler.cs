@@ -12,7 +12,7 @@ public class CoinsKontroler : MonoBehaviour
 
 	float vremePromene;
 
-	private bool pauza;
+	private bool pokrenut;
 
 	void Start()
 	{
@@ -24,7 +24,7 @@ public class CoinsKontroler : MonoBehaviour
 		{
 			brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
 		}
-		pauza = true;
+		pokrenut = true;
 	}
 
 	public void PovecajBrojKoina(int broj)
@@ -131,7 +131,7 @@ public class CoinsKontroler : MonoBehaviour
 	{
 		// On resume, balance and figure jump to the saved value, dropping any animation still
 		// running.
-		if (pauza && !paused)
+		if (pokrenut && !paused)
 		{
 			brojKoina = PlayerPrefs.GetInt("brojKoina", 1000);
 			trenutnoPrikazanBroj = brojKoina;

@@ -58,7 +58,7 @@ public class Komunikacija : MonoBehaviour
     /// Stays false until Start runs, so OnApplicationPause does nothing for a pause or resume that
     /// comes before setup.
     /// </summary>
-    private bool pauza = false;
+    private bool pokrenut = false;
 
     //Nativni reklame
     public static bool imaNativeAdDreaming;
@@ -123,7 +123,7 @@ public class Komunikacija : MonoBehaviour
 
         UnityEngine.Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // From here on, resume events re-run the internet, installed-app and download checks.
-        pauza = true;
+        pokrenut = true;
 
         ProveriDownload2();
 
@@ -963,7 +963,7 @@ public class Komunikacija : MonoBehaviour
     void OnApplicationPause(bool arg)
     {
         // Only a resume (arg false) runs the checks again; a pause does nothing.
-        if (pauza)
+        if (pokrenut)
         {
             if (arg == false)
             {

@@ -15,7 +15,7 @@ public class LevelInfoEkran : MonoBehaviour {
     public GameObject upaliti;
 
 	string ime_kar = " ";
-	string temp = string.Empty;
+	string novoIme = string.Empty;
 	TouchScreenKeyboard keyboard;
 	public TextMesh ime_karaktera_tekst;
     public TextMesh velicinaPande;
@@ -116,8 +116,8 @@ public class LevelInfoEkran : MonoBehaviour {
 		{
 			if(keyboard != null){
 				if (keyboard.text.Length < 14 && keyboard.text.Length != 0){
-					temp = keyboard.text;
-					ime_karaktera_tekst.text = temp;
+					novoIme = keyboard.text;
+					ime_karaktera_tekst.text = novoIme;
 					PlayerPrefs.SetString("imePande", this.ime_karaktera_tekst.text);
 				}
 			}

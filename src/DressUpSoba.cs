@@ -137,7 +137,7 @@ public class DressUpSoba : MonoBehaviour {
     /// and SacekajZaPonovo sets it again.
     /// </summary>
     private bool animMenjaStajling = true;
-    private string pritisnutoDugme = string.Empty;
+    private string pom = string.Empty;
 
     /// <summary>
     /// Runs only until the "BesplatnoDressUp" marker is written, so the setup below happens once
@@ -1374,34 +1374,34 @@ public class DressUpSoba : MonoBehaviour {
   
     /// <summary>
     /// on 0 = press, 1 = release. The tab and coin buttons stop blinking while held and resume on
-    /// release. pritisnutoDugme carries the pressed name between the two calls.
+    /// release. pom carries the pressed name between the two calls.
     /// </summary>
     private void AnimacijaDugmeta(string arg, int on)
     {
         if (on==0)
         {
-            pritisnutoDugme = arg;
-            if (pritisnutoDugme == "NaocareDuggme" || pritisnutoDugme == "KapeDuggme" || pritisnutoDugme == "SkinDuggme" || pritisnutoDugme == "OdelaDuggme" || pritisnutoDugme == "OciDuggme" || pritisnutoDugme == "CoinsHolderDuggme")
+            pom = arg;
+            if (pom == "NaocareDuggme" || pom == "KapeDuggme" || pom == "SkinDuggme" || pom == "OdelaDuggme" || pom == "OciDuggme" || pom == "CoinsHolderDuggme")
             {
-                if (GameObject.Find(pritisnutoDugme) != null)
-                    if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("treperiDugme", false);
+                if (GameObject.Find(pom) != null)
+                    if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                        GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme", false);
             }
-            if (GameObject.Find(pritisnutoDugme) != null)
-                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+            if (GameObject.Find(pom) != null)
+                if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pritisnutoDugme) != null)
-                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+            if (GameObject.Find(pom) != null)
+                if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
 
-            if (pritisnutoDugme == "NaocareDuggme" || pritisnutoDugme == "KapeDuggme" || pritisnutoDugme == "SkinDuggme" || pritisnutoDugme == "OdelaDuggme" || pritisnutoDugme == "OciDuggme" || pritisnutoDugme == "CoinsHolderDuggme")
+            if (pom == "NaocareDuggme" || pom == "KapeDuggme" || pom == "SkinDuggme" || pom == "OdelaDuggme" || pom == "OciDuggme" || pom == "CoinsHolderDuggme")
             {
-                if (GameObject.Find(pritisnutoDugme) != null)
-                    if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("treperiDugme",true);                 
+                if (GameObject.Find(pom) != null)
+                    if (GameObject.Find(pom).GetComponent<Animator>() != null)
+                        GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme",true);                 
             }
         }
     }

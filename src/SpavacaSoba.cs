@@ -49,7 +49,7 @@ public class SpavacaSoba : MonoBehaviour
   public GameObject[] lampeAnim;
 
   public GameObject[] bubles;
-  private string pritisnutoDugme = string.Empty;
+  private string pom = string.Empty;
   private bool pratiGlavom;
   public Animator avatarAnim;
   public Transform pozicijaUsta;
@@ -793,13 +793,13 @@ public class SpavacaSoba : MonoBehaviour
   private void AnimacijaDugmeta(string arg, int on)
   {    
     if(on == 0){
-      pritisnutoDugme = arg;
-      if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null){
-        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+      pom = arg;
+      if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null){
+        GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
       }
     }else{
-      if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null){
-        GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+      if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null){
+        GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
       }
     }    
   }

@@ -41,7 +41,7 @@ public class SpavacaSobaTut : MonoBehaviour
     public GameObject[] bubbles;
     public GameObject upaliNameYourPat;
     
-    private string pritisnutoDugme = string.Empty; //ime dugmeta koje je pritisnuto
+    private string pom = string.Empty; //ime dugmeta koje je pritisnuto
 
     
 
@@ -248,21 +248,21 @@ public class SpavacaSobaTut : MonoBehaviour
     }
 
     /// <summary>
-    /// on 0 remembers the pressed object in pritisnutoDugme and sets its pressed state; any other
-    /// value clears the state on the remembered object, not on arg.
+    /// on 0 remembers the pressed object in pom and sets its pressed state; any other value clears
+    /// the state on the remembered object, not on arg.
     /// </summary>
     void AnimacijaDugmeta(string arg, int on)
     {
         if (on == 0) // ovde je podesavanje da dugme kod kog je pritisnuto baci senku da je malo nize
         {
-            pritisnutoDugme = arg;
-            if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+            pom = arg;
+            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
+                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pritisnutoDugme) != null && GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
-                GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+            if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
+                GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
         }
     }
 

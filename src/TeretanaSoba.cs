@@ -74,7 +74,7 @@ public class TeretanaSoba : MonoBehaviour
 
     private bool blokirajKLik;
 
-    private string pritisnutoDugme = string.Empty;
+    private string pom = string.Empty;
 
 	private Komunikacija kom;
 
@@ -1094,21 +1094,21 @@ public class TeretanaSoba : MonoBehaviour
         {
             // The pressed name is kept so that release clears the pressed state on the same
             // object, even if the pointer moved.
-            pritisnutoDugme = arg;
+            pom = arg;
 
-            if (GameObject.Find(pritisnutoDugme) != null)
+            if (GameObject.Find(pom) != null)
 
-                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                if (GameObject.Find(pom).GetComponent<Animator>() != null)
 
-                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
         }
         else
         {
-            if (GameObject.Find(pritisnutoDugme) != null)
+            if (GameObject.Find(pom) != null)
 
-                if (GameObject.Find(pritisnutoDugme).GetComponent<Animator>() != null)
+                if (GameObject.Find(pom).GetComponent<Animator>() != null)
 
-                    GameObject.Find(pritisnutoDugme).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+                    GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
         }
 
 

@@ -341,8 +341,8 @@ public class Kontrola : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string secondrDef = RaycastFunct(Input.mousePosition);
-            if (pom == secondrDef)
+            string rezPosle = RaycastFunct(Input.mousePosition);
+            if (pom == rezPosle)
             {
                 if (rez == "PauzaDugme")
                 {
@@ -380,7 +380,7 @@ public class Kontrola : MonoBehaviour
     }
 
     /// <summary>
-    /// PrvoCekanje and Cekanje are stopped on game over, but nothing in the shown code starts them.
+    /// PrvoCekanje and Cekanje are stopped on game over, but nothing starts them.
     /// </summary>
     IEnumerator PrvoCekanje()
     {

@@ -55,11 +55,11 @@ public class ReviveEkranFlappy : MonoBehaviour
             {
                 AnimacijaDugmeta(rez2dKamera, 1);
             }
-            string secondrDef = RaycastFunct2DCamera(Input.mousePosition);
+            string rez2dKameraPosle = RaycastFunct2DCamera(Input.mousePosition);
             // A click counts only if the press and the release land on the same object.
-            if (rez2dKamera == secondrDef)
+            if (rez2dKamera == rez2dKameraPosle)
             {
-                KlikNa2DObjekat(secondrDef);
+                KlikNa2DObjekat(rez2dKameraPosle);
             }
 
 

@@ -73,7 +73,7 @@ public class IksOksXML : MonoBehaviour
         }
         else if (jezikUIgric != "Tajlandski")
         {
-            VartiObicanFont();
+            VratiObicanFont();
         }
 
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
@@ -131,7 +131,7 @@ public class IksOksXML : MonoBehaviour
 
     }
 
-    void VartiObicanFont()
+    void VratiObicanFont()
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {

@@ -66,7 +66,7 @@ public class XMLMini : MonoBehaviour
             }
             else if(jezikUIgric!="Tajlandski")
             {
-                VartiObicanFont();
+                VratiObicanFont();
             }
 
             for (int i = 0; i < brojkeZaTekstove.Length; i++)
@@ -122,7 +122,7 @@ public class XMLMini : MonoBehaviour
 
     }
 
-    void VartiObicanFont()
+    void VratiObicanFont()
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {

@@ -66,7 +66,7 @@ public class XMLTapTheColor : MonoBehaviour
 		else if(kojiJezik != "Tajlandski")
 		{
 
-				VartiObicanFont();
+				VratiObicanFont();
 
 		}
 
@@ -110,7 +110,7 @@ public class XMLTapTheColor : MonoBehaviour
 	}
 
 
-	void VartiObicanFont()
+	void VratiObicanFont()
 	{
 
 		for(int i=0; i <brojkeZaTekstove.Length;i++)

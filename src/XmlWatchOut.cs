@@ -51,7 +51,7 @@ public class XMLWatchOut : MonoBehaviour {
 		}
 		else if(jezik != "Tajlandski")
 		{
-			VartiObicanFont();
+			VratiObicanFont();
 		}
 
 		for(int i = 0; i < brojkeZaTekstove.Length; i++)
@@ -82,7 +82,7 @@ public class XMLWatchOut : MonoBehaviour {
 		}
 	}
 	
-	void VartiObicanFont()
+	void VratiObicanFont()
 	{
 		for(int i = 0; i < brojkeZaTekstove.Length; i++)
 		{

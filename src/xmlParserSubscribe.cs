@@ -68,7 +68,7 @@ public class xmlParserSubscribe : MonoBehaviour
         }
         else if (jezik != "Tajlandski")
         {
-            VartiObicanFont();
+            VratiObicanFont();
         }
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
@@ -99,7 +99,7 @@ public class xmlParserSubscribe : MonoBehaviour
             Tekstovi[i].font = taiFont;
             Tekstovi[i].GetComponent<Renderer>().material = taiMaterijal;
             float yPom = 0f;
-            // The offsets per index must match those in VartiObicanFont, or the texts drift after
+            // The offsets per index must match those in VratiObicanFont, or the texts drift after
             // a Thai round trip.
             if (i == 0 || i == 1 || i == 2 || i == 8) yPom = 0.2f;
             else if (i == 9 || i == 10) yPom = 0.6f;
@@ -109,7 +109,7 @@ public class xmlParserSubscribe : MonoBehaviour
         }
 
     }
-    void VartiObicanFont()
+    void VratiObicanFont()
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {

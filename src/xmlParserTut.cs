@@ -59,7 +59,7 @@ public class xmlParserTut : MonoBehaviour
         }
         else if (jezik != "Tajlandski")
         {
-            VartiObicanFont();
+            VratiObicanFont();
         }
 
 
@@ -93,7 +93,7 @@ public class xmlParserTut : MonoBehaviour
         }
     }
 
-    private void VartiObicanFont()
+    private void VratiObicanFont()
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {

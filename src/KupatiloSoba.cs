@@ -26,7 +26,7 @@ public class KupatiloSoba : MonoBehaviour {
 	private Komunikacija kom;
 
 	/// <summary>
-	/// Unused by the code shown here.
+	/// Unused.
 	/// </summary>
 	private float granica = 0.5f;
 

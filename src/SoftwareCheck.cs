@@ -36,7 +36,7 @@ public class SoftwareCheck : MonoBehaviour
         }
     }
     /// <summary>
-    /// Expected to be called from outside, since nothing shown here calls it.
+    /// Called from outside: nothing in the game calls it.
     /// </summary>
     public void ImaUpdate()
     {

@@ -580,7 +580,7 @@ public class TeretanaSoba : MonoBehaviour
             ideNazadSlider = true;
 
             // This limits the exercise animation to one per 1.9 s for weights or 1.7 s for balls,
-            // set in OnblokirajKlik. Taps in between still fill the bar.
+            // set in OdblokirajKlik. Taps in between still fill the bar.
             if (!blokirajKLik)
             {
 
